@@ -1,0 +1,602 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.SceneManagement;
+using System.Linq;
+using System;
+using Boo.Lang;
+using System.Collections.Generic;
+using UnityEngine.UI;
+using System.IO;
+using System.Text.RegularExpressions;
+using VacuumShaders.TextureExtensions;
+
+public partial class AccountPhotoPage : MonoBehaviour {
+
+	internal sealed partial class ImageLoadGenerator : GenericGenerator<UnityEngine.WWW> {
+		internal sealed partial class ImageLoadEnumerator : GenericGeneratorEnumerator<UnityEngine.WWW>, System.Collections.IEnumerator {
+
+			public override bool MoveNext() {
+				switch (_state) {
+					case 1:
+						return false;
+					case 2:
+						return ApplyLoadedTexture();
+					default:
+						return RequestTexture();
+				}
+			}
+
+			private bool RequestTexture() {
+				// A memory-cache hit ends the coroutine at once with no request. It only assigns
+				// the texture when LoadMode is "load". A duplicate URL resolves to its first
+				// cached entry.
+				Index = 0;
+				while (Index < Owner.cartTextureWeb.Count)
+				{
+				    if(LinkUrl == Owner.cartTextureWeb[Index]){
+				        if(LoadMode==("load")){
+				            TargetObject.GetComponent<RawImage>().texture = (UnityEngine.Texture)Owner.cartTexture[Index];
+							if(Owner.cartTexture[Index].width <= Owner.cartTexture[Index].height){
+								// The image is fitted so its longer side equals TargetWidth and
+								// the other side keeps the aspect ratio. For example, 400x800 with
+								// TargetWidth 880 gives 440x880.
+								TargetObject.GetComponent<RectTransform>().sizeDelta = new Vector2(Owner.cartTexture[Index].width*1.0F/Owner.cartTexture[Index].height*1.0F*TargetWidth,TargetWidth);
+							}else{
+								TargetObject.GetComponent<RectTransform>().sizeDelta = new Vector2(TargetWidth, Owner.cartTexture[Index].height*1.0F/Owner.cartTexture[Index].width*1.0F*TargetWidth);
+							}
+						}
+				        return false;
+				    }
+				    Index++;
+				}
+
+				Request = null;
+				// Relative "filter_" JPEG paths are fetched from node._Url directly only on
+				// devices reporting more than 600 MB of memory. Every other relative path is
+				// prefixed with CloudSize, minus its "profileWorkout" marker, and then node._Url.
+				// Backslashes are stripped from every form of the link.
+				if (LinkUrl.Contains("filter_")&&LinkUrl.Contains(".jpeg")&&SystemInfo.systemMemorySize>600&&(!LinkUrl.Contains("http"))) {
+				    Request = new WWW((Owner.node._Url+LinkUrl.Replace("\\",string.Empty)));
+				} else if (LinkUrl.Contains("http")) {
+				    Request = new WWW(LinkUrl.Replace("\\",string.Empty));
+				} else {
+				    Request = new WWW((((CloudSize.Replace("profileWorkout",string.Empty)+Owner.node._Url)+LinkUrl.Replace("\\",string.Empty))));
+				}
+				Path = Request.url.Replace(".","_").Replace("/","-");
+				// When a cached copy exists, the remote request is replaced by a local file read.
+				// ApplyLoadedTexture then sees a "file:/" URL and does not write the file again.
+				if(File.Exists(Owner.loadTextureTemp.imgTempPath()+"/"+Path)){
+				    Request = new WWW(("file:///"+Owner.loadTextureTemp.imgTempPath()+"/"+Path));
+				}
+				print(Request.url);
+				return Yield(2, Request);
+			}
+
+			private bool ApplyLoadedTexture() {
+				if (string.IsNullOrEmpty(Request.error)) {
+				    Texture = new Texture2D(2,2,TextureFormat.DXT1,false);
+				    Texture.LoadImage(Request.bytes, true);
+				    // Only payloads that are not local files and have bytes/1000 under 2000 are
+				    // written to the disk cache. Because of integer division, the limit is up to
+				    // 1,999,999 bytes.
+				    if(Request.bytes.Length/1000<2000&&(!Request.url.Contains("file:/"))){
+				        Owner.StartCoroutine(Owner.loadTextureTemp.createFile(Request.url, Request.bytes));
+				    }
+				    if (CloudSize.Contains("profileWorkout")) {
+				        FallbackTexture = null;
+				        // Profile workout images are always rescaled to 256 wide with the aspect
+				        // ratio kept, using integer division. For example, 1024x768 becomes
+				        // 256x192. The source texture is destroyed once the resized copy replaces
+				        // it.
+				        TextureResizePro.ResizePro(Texture, 256, (((256*Texture.height)/Texture.width)), out FallbackTexture, false);
+				        UnityEngine.Object.Destroy((UnityEngine.Object)Texture);
+				        Texture = FallbackTexture;
+				    } else {
+				        if(Texture.width>800){
+				            FallbackTexture = null;
+					        // Other images are only shrunk when wider than 800. For example,
+					        // 1600x1200 becomes 800x600, and an image 800 wide or less is kept as
+					        // loaded.
+					        TextureResizePro.ResizePro(Texture, 800, (((800*Texture.height)/Texture.width)), out FallbackTexture, false);
+					        UnityEngine.Object.Destroy((UnityEngine.Object)Texture);
+					        Texture = FallbackTexture;
+				        }
+				    }
+				    GC.Collect();
+				    // A texture exactly 8 wide is destroyed and never added to the memory cache.
+				    if (Texture.width==8) {
+				        UnityEngine.Object.Destroy((UnityEngine.Object)Texture);
+				    } else {
+				        // The memory cache is kept only on devices reporting more than 600 MB.
+				        // cartTexture and cartTextureWeb are parallel lists, so both must always
+				        // be appended together to keep indexes matched. RequestTexture relies on
+				        // this when it reads cartTexture[Index] for a URL found at
+				        // cartTextureWeb[Index].
+				        if (SystemInfo.systemMemorySize>600) {
+				            Owner.cartTexture.Add((UnityEngine.Texture)Texture);
+				            Owner.cartTextureWeb.Add(LinkUrl);
+				        }
+				    }
+				    if (LoadMode==("load")) {
+				        try {
+				            TargetObject.GetComponent<RawImage>().texture = (UnityEngine.Texture)Texture;
+					        if(Texture.width <= Texture.height){
+					        	TargetObject.GetComponent<RectTransform>().sizeDelta = new Vector2(Texture.width*1.0F/Texture.height*1.0F*TargetWidth,TargetWidth);
+					        }else{
+					        	TargetObject.GetComponent<RectTransform>().sizeDelta = new Vector2(TargetWidth, Texture.height*1.0F/Texture.width*1.0F*TargetWidth);
+					        }
+				        } catch (Exception) {
+				        }
+				    }
+				} else {
+				    UnityEngine.Debug.Log((object)Request.error);
+				}
+				// The request is disposed and assets unloaded on both success and error paths,
+				// before the coroutine ends in state 1.
+				Request.Dispose();
+				Request = null;
+				Resources.UnloadUnusedAssets();
+				YieldDefault(1);
+				return false;
+			}
+		}
+	}
+
+	[System.Serializable]
+	internal sealed class ProductPhotoNavigationGenerator : GenericGenerator<UnityEngine.WaitForSeconds> {
+		internal string action;
+		
+		internal AccountPhotoPage owner;
+
+		public ProductPhotoNavigationGenerator(string action, AccountPhotoPage self_) {
+			this.action = action;
+			owner = self_;
+		}
+
+		public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator() {
+			return new AccountPhotoPage.ProductPhotoNavigationGenerator.ProductPhotoNavigationEnumerator(action, owner);
+		}
+
+		[System.Serializable]
+		internal sealed class ProductPhotoNavigationEnumerator : GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator {
+			internal int photoIndex;
+			
+			internal string action;
+			
+			internal AccountPhotoPage owner;
+
+			public ProductPhotoNavigationEnumerator(string action, AccountPhotoPage self_) {
+				this.action = action;
+				owner = self_;
+			}
+
+			public override bool MoveNext() {
+				switch (_state) {
+					case 1:
+						return false;
+					case 2:
+					case 3:
+						return ShowSelectedPhoto();
+					default:
+						return SlidePhoto();
+				}
+			}
+
+			private bool SlidePhoto() {
+				UnityEngine.Debug.Log((object)">>>>>productPhotoNext");
+				// With exactly one product photo there is nothing to slide, so navigation is
+				// handed straight to productNextF.
+				if (!(((object)owner.node.productDetail) == ((object)null))&&!(((object)owner.node.productDetail.GetField((string)("detail"))) == ((object)null))&&owner.node.productDetail.GetField((string)("detail")).Count==1) {
+				    owner.productNextF(action);
+				    return false;
+				}
+				// "left" puts productTexture[0] into productImg2 and [1] into productImg1 before
+				// the animation plays. Any other action uses [2] and [0]. Null textures keep their
+				// previous size.
+				if (action==("left")) {
+				    owner.productPhotoAdd.GetComponent<Animator>().Play((string)"productAnim0", (int)0, (float)0f);
+				    owner.productImg2.texture = (Texture)owner.productTexture[0];
+				    owner.productImg1.texture = (Texture)owner.productTexture[1];
+				    if (owner.productTexture[0]!=null) {
+				        if (owner.productTexture[0].width<=owner.productTexture[0].height) {
+				            ((UnityEngine.Component)owner.productImg2).GetComponent<RectTransform>().sizeDelta = new Vector2(owner.productTexture[0].width*1.0F/owner.productTexture[0].height*1.0F*owner.productWidth, owner.productWidth);
+				        } else {
+				            ((UnityEngine.Component)owner.productImg2).GetComponent<RectTransform>().sizeDelta = new Vector2(owner.productWidth, owner.productTexture[0].height*1.0F/owner.productTexture[0].width*1.0F*owner.productWidth);
+				        }
+				    }
+				    if (owner.productTexture[1]!=null) {
+				        if (owner.productTexture[1].width<=owner.productTexture[1].height) {
+				            ((UnityEngine.Component)owner.productImg1).GetComponent<RectTransform>().sizeDelta = new Vector2(owner.productTexture[1].width*1.0F/owner.productTexture[1].height*1.0F*owner.productWidth, owner.productWidth);
+				        } else {
+				            ((UnityEngine.Component)owner.productImg1).GetComponent<RectTransform>().sizeDelta = new Vector2(owner.productWidth, owner.productTexture[1].height*1.0F/owner.productTexture[1].width*1.0F*owner.productWidth);
+				        }
+				    }
+				    // The photo index stops at Count-1 going left and at 0 going the other way. At
+				    // either end the move is passed to productNextF instead, and no dots are
+				    // redrawn.
+				    if (owner.productPhotoNumber < owner.node.productDetail.GetField((string)("detail")).Count-1) {
+				        owner.productPhotoNumber = owner.productPhotoNumber+1;
+				    } else {
+				        owner.productNextF(action);
+				        return false;
+				    }
+				    // After a 50 ms pause, state 2 or 3 redraws the indicator dots for the new
+				    // index.
+				    return Yield(2, new WaitForSeconds(0.050000f));
+				} else {
+				    owner.productPhotoAdd.GetComponent<Animator>().Play((string)"productAnim", (int)0, (float)0f);
+				    owner.productImg2.texture = (Texture)owner.productTexture[2];
+				    owner.productImg1.texture = (Texture)owner.productTexture[0];
+				    if (owner.productTexture[2]!=null) {
+				        if (owner.productTexture[2].width<=owner.productTexture[2].height) {
+				            ((UnityEngine.Component)owner.productImg2).GetComponent<RectTransform>().sizeDelta = new Vector2(owner.productTexture[2].width*1.0F/owner.productTexture[2].height*1.0F*owner.productWidth, owner.productWidth);
+				        } else {
+				            ((UnityEngine.Component)owner.productImg2).GetComponent<RectTransform>().sizeDelta = new Vector2(owner.productWidth, owner.productTexture[2].height*1.0F/owner.productTexture[2].width*1.0F*owner.productWidth);
+				        }
+				    }
+				    if (owner.productTexture[0]!=null) {
+				        if (owner.productTexture[0].width<=owner.productTexture[0].height) {
+				            ((UnityEngine.Component)owner.productImg1).GetComponent<RectTransform>().sizeDelta = new Vector2(owner.productTexture[0].width*1.0F/owner.productTexture[0].height*1.0F*owner.productWidth, owner.productWidth);
+				        } else {
+				            ((UnityEngine.Component)owner.productImg1).GetComponent<RectTransform>().sizeDelta = new Vector2(owner.productWidth, owner.productTexture[0].height*1.0F/owner.productTexture[0].width*1.0F*owner.productWidth);
+				        }
+				    }
+				    if (owner.productPhotoNumber > 0) {
+				        owner.productPhotoNumber = owner.productPhotoNumber-1;
+				    } else {
+				        owner.productNextF(action);
+				        return false;
+				    }
+				    return Yield(3, new WaitForSeconds(0.050000f));
+				}
+			}
+
+			private bool ShowSelectedPhoto() {
+				owner.StartCoroutine((string)("productShow"), (object)("next"));
+				owner.productCircleText.text = string.Empty;
+				if (owner.node.productDetail.GetField((string)("detail"))) {
+				    photoIndex = 0;
+				    // One character per photo is drawn: "●" for the current index and "○" for the
+				    // rest. For example, three photos with index 1 give "○●○".
+				    while (photoIndex<owner.node.productDetail.GetField((string)("detail")).Count) {
+				        if (photoIndex == owner.productPhotoNumber) {
+				            if (owner.node.productDetail.GetField((string)("detail")).Count > 0) {
+				                owner.productCircleText.text = owner.productCircleText.text+"●".ToString();
+				            }
+				        } else {
+				            owner.productCircleText.text = owner.productCircleText.text+"○".ToString();
+				        }
+				        photoIndex++;
+				    }
+				} else {
+				    owner.productCircleText.text = string.Empty;
+				}
+				YieldDefault(1);
+				return false;
+			}
+		}
+	}
+
+	[System.Serializable]
+	internal sealed class PhotoCaptureGenerator : GenericGenerator<UnityEngine.YieldInstruction> {
+		internal AccountPhotoPage owner;
+
+		public PhotoCaptureGenerator(AccountPhotoPage self_) {
+			owner = self_;
+		}
+
+		public override System.Collections.Generic.IEnumerator<UnityEngine.YieldInstruction> GetEnumerator() {
+			return new AccountPhotoPage.PhotoCaptureGenerator.PhotoCaptureEnumerator(owner);
+		}
+
+		[System.Serializable]
+		internal sealed class PhotoCaptureEnumerator : GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator {
+			internal AccountPhotoPage owner;
+
+			public PhotoCaptureEnumerator(AccountPhotoPage self_) {
+				owner = self_;
+			}
+
+			public override bool MoveNext() {
+				switch (_state) {
+					case 1:
+						return false;
+					case 2:
+						return Yield(3, owner.StartCoroutine(owner.node.submitAnswer(owner.workoutScoreValue.ToString(), owner.workoutID, owner.workoutImage, string.Empty, string.Empty)));
+					case 3:
+						owner.workoutDownChange(1);
+						owner.StartCoroutine((string)("finishWorkout"));
+						YieldDefault(1);
+						return false;
+					default:
+						return CapturePhoto();
+				}
+			}
+
+			/// <summary>
+			/// Fetching the workout ID with workoutDay as an index assumes that day exists in the
+			/// workout array.
+			/// </summary>
+			private bool CapturePhoto() {
+				if(!(((object)owner.node.workouts) == ((object)null))&&!(((object)owner.node.workouts.GetField((string)("workout"))) == ((object)null))){
+				    owner.workoutID = owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("_id")).str;
+				    UnityEngine.Debug.Log((object)("workoutID: "+owner.workoutID+"workoutDay:"+owner.workoutDay));
+				}
+				owner.photoImg.GetComponent<RawImage>().texture = owner.webCamUI.GetComponent<RawImage>().texture;
+				owner.photoImg.gameObject.transform.localPosition = owner.webCamUI.gameObject.transform.localPosition;
+				owner.photoImg.gameObject.transform.localEulerAngles = owner.webCamUI.gameObject.transform.localEulerAngles;
+				owner.photoImg.gameObject.transform.localScale = owner.webCamUI.gameObject.transform.localScale;
+				owner.photoImg.gameObject.GetComponent<RectTransform>().sizeDelta = owner.webCamUI.gameObject.GetComponent<RectTransform>().sizeDelta;
+				UnityEngine.Debug.Log((object)(((owner.takePhoto).width-(owner.takePhoto).height)/2));
+				// The camera frame is cropped to a centered square on its shorter side.
+				// shootMoveValue shifts the crop along the longer side. It is given relative to
+				// 1080 pixels and scaled to the frame, so at 1920x1080 the crop starts at x = 420
+				// + ceil(shift). The scaled value is written back to shootMoveValue, so each
+				// capture rescales the stored value again.
+				if(owner.takePhoto.width>owner.takePhoto.height){
+				    owner.newPhoto= new Texture2D((owner.takePhoto).height,(owner.takePhoto).height,TextureFormat.RGB24,false);
+				    owner.shootMoveValue= owner.shootMoveValue*(owner.takePhoto).height/1080;
+				    owner.newPhoto.SetPixels(owner.takePhoto.GetPixels((int)((((owner.takePhoto).width-(owner.takePhoto).height)/2)+Mathf.Ceil((float)((owner.shootMoveValue*1)))),0,(owner.takePhoto).height,(owner.takePhoto).height));
+				    UnityEngine.Debug.Log((object)(">>>>>>>>>>>>>>GiveScore"+(((owner.takePhoto).width-(owner.takePhoto).height)/2)));
+				}else{
+				    owner.newPhoto= new Texture2D((owner.takePhoto).width,(owner.takePhoto).width,TextureFormat.RGB24,false);
+				    owner.shootMoveValue= owner.shootMoveValue*(owner.takePhoto).width/1080;
+				    owner.newPhoto.SetPixels(owner.takePhoto.GetPixels(0,(int)((((owner.takePhoto).height-(owner.takePhoto).width)/2)+Mathf.Ceil((float)((owner.shootMoveValue*1)))),(owner.takePhoto).width,(owner.takePhoto).width));
+				    UnityEngine.Debug.Log((object)(">>>>>>>>>>>>>>GiveScore"+(((owner.takePhoto).width-(owner.takePhoto).height)/2)));
+				}
+				// Apply must run before EncodeToJPG so the copied pixels are in the texture that
+				// gets encoded.
+				owner.newPhoto.Apply();
+				owner.workoutImage = owner.newPhoto.EncodeToJPG();
+				// The photo is submitted after a one-second pause. Only once submitAnswer
+				// completes are the workout state advanced and finishWorkout started.
+				return Yield(2, new WaitForSeconds(1f));
+			}
+		}
+	}
+
+	[System.Serializable]
+	internal sealed class WeightSubmitGenerator : GenericGenerator<UnityEngine.Coroutine> {
+		internal AccountPhotoPage owner;
+
+		public WeightSubmitGenerator(AccountPhotoPage self_) {
+			owner = self_;
+		}
+
+		public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() {
+			return new AccountPhotoPage.WeightSubmitGenerator.WeightSubmitEnumerator(owner);
+		}
+
+		[System.Serializable]
+		internal sealed class WeightSubmitEnumerator : GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator {
+			internal AccountPhotoPage owner;
+
+			public WeightSubmitEnumerator(AccountPhotoPage self_) {
+				owner = self_;
+			}
+
+			public override bool MoveNext() {
+				switch (_state) {
+					case 1:
+						return false;
+					case 2:
+						owner.workoutDownChange(1);
+						owner.StartCoroutine((string)("finishWorkout"));
+						YieldDefault(1);
+						return false;
+					default:
+						if(!(((object)owner.node.workouts) == ((object)null))&&!(((object)owner.node.workouts.GetField((string)("workout"))) == ((object)null))){
+						    owner.workoutID = owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("_id")).str;
+						    UnityEngine.Debug.Log((object)("workoutID: "+owner.workoutID+"workoutDay:"+owner.workoutDay));
+						}
+						// The check-in sends no score and no image, only the waist and weight text
+						// as typed. The inputs are passed without any validation here.
+						return Yield(2, owner.StartCoroutine(owner.node.submitAnswer(null, owner.workoutID, null, owner.waistInput.text, owner.weightInput.text)));
+				}
+			}
+		}
+	}
+
+	[System.Serializable]
+	internal sealed class RefreshWorkoutsGenerator : GenericGenerator<UnityEngine.Coroutine> {
+		internal AccountPhotoPage owner;
+
+		public RefreshWorkoutsGenerator(AccountPhotoPage self_) {
+			owner = self_;
+		}
+
+		public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() {
+			return new AccountPhotoPage.RefreshWorkoutsGenerator.RefreshWorkoutsEnumerator(owner);
+		}
+
+		[System.Serializable]
+		internal sealed class RefreshWorkoutsEnumerator : GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator {
+			internal AccountPhotoPage owner;
+
+			public RefreshWorkoutsEnumerator(AccountPhotoPage self_) {
+				owner = self_;
+			}
+
+			public override bool MoveNext() {
+				switch (_state) {
+					case 1:
+						return false;
+					case 2:
+						return Yield(3, owner.StartCoroutine(owner.node.getUserProfile()));
+					case 3:
+						owner.StartCoroutine(owner.workoutNext((string)("complete")));
+						YieldDefault(1);
+						return false;
+					default:
+						// loadProfile is cleared before fetching workouts. The profile is then
+						// reloaded, and only after both finish does the plan move on with
+						// "complete".
+						owner.node.loadProfile = false;
+						return Yield(2, owner.StartCoroutine(owner.node.getWorkouts()));
+				}
+			}
+		}
+	}
+
+	[System.Serializable]
+	internal sealed class ShowWorkoutGenerator : GenericGenerator<UnityEngine.YieldInstruction> {
+		internal AccountPhotoPage owner;
+
+		public ShowWorkoutGenerator(AccountPhotoPage self_) {
+			owner = self_;
+		}
+
+		public override System.Collections.Generic.IEnumerator<UnityEngine.YieldInstruction> GetEnumerator() {
+			return new AccountPhotoPage.ShowWorkoutGenerator.ShowWorkoutEnumerator(owner);
+		}
+
+		[System.Serializable]
+		internal sealed class ShowWorkoutEnumerator : GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator {
+			internal AccountPhotoPage owner;
+
+			public ShowWorkoutEnumerator(AccountPhotoPage self_) {
+				owner = self_;
+			}
+
+			public override bool MoveNext() {
+				switch (_state) {
+					case 1:
+						return false;
+					case 2:
+						return ShowCurrentWorkout();
+					case 3:
+						owner.loadOther();
+						YieldDefault(1);
+						return false;
+					default:
+						// The loading overlay stays up and the weight and level panels stay hidden
+						// until getWorkouts returns.
+						owner.loadBack.SetActive((true));
+						owner.uploadWeight.SetActive((false));
+						owner.workoutsLevel.SetActive(false);
+						return Yield(2, owner.StartCoroutine(owner.node.getWorkouts()));
+				}
+			}
+
+			private bool ShowCurrentWorkout() {
+                bool b_trueShadow = true;
+				owner.loadBack.SetActive((false));
+				owner.StartCoroutine(owner.changeTrailerInfo());
+				owner.workoutDay = 0;
+				// The day animations are only reset when the page being shown is the one the user
+				// clicked.
+				if (owner.pageState == owner.currentClickPage) {
+				    owner.workoutDownState = 0;
+				    owner.workouts3D_Add.transform.GetComponent<Animator>().Play((string)"workoutNext0", (int)0, (float)0.780000f);
+				    owner.workouts3D_Add.transform.parent.transform.GetComponent<Animator>().Play((string)"workOutAddout0", (int)0, (float)0f);
+				    owner.workouts3D_Add.transform.GetComponent<Animator>().enabled = true;
+				}
+				if (((object)owner.node.workouts) == ((object)null)) {
+				    owner.popUpHandle(owner.languageChange.noInternet);
+				    return false;
+				}
+				// This check reads entry 0, which matches workoutDay having just been set to 0. An
+				// empty workout list is not guarded here.
+				if (((object)owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("_id"))) == ((object)null)) {
+				    owner.popUpHandle(owner.languageChange.noInternet);
+				    return false;
+				}
+				// When the plan is enabled, the shown day is the last entry. If that entry is
+				// flagged "last", the shown day is the one before it. For example, 6 entries with
+				// the final one flagged "last" give workoutDay 4. When the plan is not enabled,
+				// day 0 is shown.
+				if(!(((object)owner.node.workouts) == ((object)null))&&!(((object)owner.node.workouts.GetField((string)("workout"))) == ((object)null))&&!(((object)owner.node.workouts.GetField((string)("enable"))) == ((object)null))&&owner.node.workouts.GetField((string)("enable")).b == b_trueShadow){
+				    if(!(((object)owner.node.workouts.GetField((string)("workout"))[owner.node.workouts.GetField((string)("workout")).Count-1].GetField((string)("last"))) == ((object)null))&&owner.node.workouts.GetField((string)("workout"))[owner.node.workouts.GetField((string)("workout")).Count-1].GetField((string)("last")).b == b_trueShadow){
+				        owner.workoutDay = owner.node.workouts.GetField((string)("workout")).Count-2;
+				    }else{
+				        owner.workoutDay = owner.node.workouts.GetField((string)("workout")).Count-1;
+				    }
+				}
+				
+				// Both images are cleared before loading so the previous day's thumbnail is not
+				// shown while the new one arrives.
+				owner.workoutImage1.transform.GetComponent<RawImage>().texture = null;
+				owner.workoutImage2.transform.GetComponent<RawImage>().texture = null;
+				if(!(((object)owner.node.workouts.GetField((string)("enable"))) == ((object)null))) {owner.workoutCanUse = owner.node.workouts.GetField((string)("enable")).b;}
+				if (!(((object)owner.node.workouts.GetField((string)("workout"))) == ((object)null))) {
+				    owner.StartCoroutine(owner.loadTexture(owner.cloundinaryCMYK, owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("thumbnail")).str, (string)("load"), owner.workoutImage1, 880));
+				    owner.StartCoroutine(owner.loadTexture(owner.cloundinaryCMYK, owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("thumbnail")).str, (string)("load"), owner.workoutImage2, 880));
+				}
+
+				owner.workoutsDay.transform.Find((string)("workoutsGroup/title")).GetComponent<Text>().text = Regex.Unescape(owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("title")).str);
+				owner.workoutsDay.transform.Find((string)("workoutsGroup/content")).GetComponent<Text>().text = Regex.Unescape(owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("description")).str);
+				// The day number is shown with two digits, for example 3 becomes "03".
+				owner.workoutsDay.transform.Find((string)("workoutsGroup/dayNum")).GetComponent<Text>().text = owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("day")).n.ToString((string)("00"));
+				// A disabled plan shows the lock and hides the confirm button. The completed or
+				// done styling is only applied when the plan is enabled.
+				if (owner.workoutCanUse == false) {
+				    owner.workout_lockBg.SetActive(true);
+				    owner.workout_confirmBtn.SetActive(false);
+				} else {
+				    owner.workout_lockBg.SetActive(false);
+				    owner.workout_confirmBtn.SetActive(true);
+				    UnityEngine.Debug.Log((object)("AAAAAAAAAAAA:"+owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("completed")).b+"workoutDay:   "+owner.workoutDay));
+				    if(!(((object)owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("completed"))) == ((object)null)))if(owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("completed")).b){
+				        owner.workout_confirmBtn.transform.Find((string)("Text")).GetComponent<UnityEngine.UI.Text>().text = owner.languageChange.finishedWorkout;
+				        owner.workout_confirmBtn.transform.Find((string)("Text")).GetComponent<UnityEngine.UI.Text>().color = new Color(0.590000f, 0.590000f, 0.590000f, 1.000000f);
+				        owner.workout_confirmBtn.transform.Find((string)("outline")).GetComponent<RawImage>().color = new Color(0f, 0f, 0f, 0.320000f);
+				        // The weight upload panel is offered only on a completed day at zero-based
+				        // index 4, 9 or 14.
+				        if (owner.workoutDay == 4||owner.workoutDay==9||owner.workoutDay==14) {
+				        	owner.uploadWeight.SetActive((true));
+				        }
+				    }else{
+				        owner.workout_confirmBtn.transform.Find((string)("Text")).GetComponent<UnityEngine.UI.Text>().text = owner.languageChange.doneWorkout;
+				        owner.workout_confirmBtn.transform.Find((string)("Text")).GetComponent<UnityEngine.UI.Text>().color = new Color(0.309000f, 0.730000f, 0.700000f, 1.000000f);
+				        owner.workout_confirmBtn.transform.Find((string)("outline")).GetComponent<RawImage>().color = new Color(1f, 1f, 1f, 1f);
+				    }
+				}
+				owner.workoutID = owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("_id")).str;
+				UnityEngine.Debug.Log((object)("workoutID: "+owner.workoutID+"workoutDay:"+owner.workoutDay));
+				// A day flagged "last" shows the rest panel. When next_date is present, the
+				// description is replaced with the next training date.
+				if (!(((object)owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("last"))) == ((object)null))&&owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("last")).b) {
+				    owner.workout_Rest.SetActive((true));
+				    UnityEngine.Debug.Log((object)owner.node.workouts.GetField((string)("workout"))[owner.workoutDay-1].GetField((string)("complete")));
+				    owner.workout_Rest.transform.Find((string)("Text")).GetComponent<UnityEngine.UI.Text>().text = owner.languageChange.restFirst;
+				    if(!(((object)owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("next_date"))) == ((object)null)))	owner.workoutsDay.transform.Find((string)("workoutsGroup/content")).GetComponent<UnityEngine.UI.Text>().text = owner.languageChange.nextTrain+owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("next_date")).str;
+				} else {
+				    owner.workout_Rest.SetActive(false);
+				}
+				UnityEngine.Debug.Log((object)("workoutDayworkoutDayworkoutDay:  "+owner.workoutDay));
+				// loadOther runs half a second after the day is shown.
+				return Yield(3, new WaitForSeconds(0.500000f));
+			}
+		}
+	}
+
+	[System.Serializable]
+	internal sealed partial class WorkoutDaySwitcher : GenericGenerator<UnityEngine.WaitForSeconds> {
+		internal string action;
+		
+		internal AccountPhotoPage owner;
+
+		public WorkoutDaySwitcher(string next, AccountPhotoPage self_) {
+			action = next;
+			owner = self_;
+		}
+
+		public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator() {
+			return new AccountPhotoPage.WorkoutDaySwitcher.WorkoutDaySwitchEnumerator(action, owner);
+		}
+
+		[System.Serializable]
+		internal sealed partial class WorkoutDaySwitchEnumerator : GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator {
+			internal int PreviousDay;
+			
+			internal string Direction;
+			
+			internal AccountPhotoPage Owner;
+
+			public WorkoutDaySwitchEnumerator(string next, AccountPhotoPage self_) {
+				Direction = next;
+				Owner = self_;
+			}
+		}
+	}
+}

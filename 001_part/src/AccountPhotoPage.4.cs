@@ -1,0 +1,448 @@
+using System;
+using System.Collections;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+public partial class AccountPhotoPage : MonoBehaviour
+{
+	public virtual IEnumerator addUITreatment()
+	{
+		if (!(bool)node.treatmentObj.GetField("treatments"))
+		{
+			errorHandle("Fail to get treatment!");
+			yield break;
+		}
+		if (node.treatmentObj.GetField("treatments").Count > 0)
+		{
+			// Old rows are cleared only when the new list has entries. An empty list leaves the
+			// previous rows in place.
+			foreach (Transform child in treatmentAdd.transform)
+			{
+				UnityEngine.Object.Destroy(child.gameObject);
+			}
+		}
+		for (int i = 0; i < node.treatmentObj.GetField("treatments").Count; i++)
+		{
+			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(my_treatmentNew, new Vector3(0f, 0f, 0f), Quaternion.identity);
+			gameObject.transform.parent = treatmentAdd.transform;
+			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+			gameObject.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0f, -320 - 500 * i, 0f);
+			gameObject.name = RuntimeServices.op_Addition("treatment", i + 1);
+			gameObject.transform.GetChild(1).GetChild(0).GetChild(0)
+				.GetComponent<Text>()
+				.text = node.treatmentObj.GetField("treatments")[i].GetField("treatmentName").ToString().Replace("\"", string.Empty);
+			gameObject.transform.GetChild(1).GetChild(0).GetChild(5)
+				.GetComponent<Button>()
+				.onClick
+				.AddListener(() => showContent(connectNode.ID_BOOKING));
+			gameObject.transform.GetChild(1).GetChild(0).GetChild(6)
+				.GetComponent<Button>()
+				.onClick
+				.AddListener(delegate
+				{
+					showContent(connectNode.ID_MY_SEHCDULE);
+					StartCoroutine(addUISchedule());
+				});
+		}
+		RectTransform treatmentRect = treatmentAdd.transform.parent.GetComponent<RectTransform>();
+		Vector2 size = treatmentRect.sizeDelta;
+		// One row needs 600 of height, and each further row adds 500. Three treatments give 1600.
+		size.y = 600 + (node.treatmentObj.GetField("treatments").Count - 1) * 500;
+		treatmentRect.sizeDelta = size;
+		for (int i = 0; i < node.treatmentObj.GetField("treatments").Count; i++)
+		{
+			// Treatments without an image keep the prefab's image.
+			if (!(bool)node.treatmentObj.GetField("treatments")[i].GetField("treatmentImage"))
+			{
+				continue;
+			}
+			WWW www = new WWW(node.treatmentObj.GetField("treatments")[i].GetField("treatmentImage").ToString().Replace("\"", string.Empty));
+			print(www.url);
+			// Images load one after another. Each row waits for the download before it.
+			yield return www;
+			// A texture 8 pixels wide is not applied, and the prefab image stays.
+			if (string.IsNullOrEmpty(www.error) && www.texture.width != 8)
+			{
+				// Rows are found by child index, so the order of children must match the order of
+				// treatments.
+				treatmentAdd.transform.GetChild(i).GetChild(0).GetComponent<RawImage>().texture = www.texture;
+				treatmentAdd.transform.GetChild(i).GetChild(0).GetComponent<RectTransform>()
+					.sizeDelta = new Vector2(1087f, (float)www.texture.height * 1f / (float)www.texture.width * 1f * 1087f);
+			}
+			www.Dispose();
+			// The download and unused assets are freed after each image, not after the loop ends.
+			Resources.UnloadUnusedAssets();
+		}
+	}
+
+	public virtual IEnumerator addUISchedule()
+	{
+		// The tapped button sits three levels below a row named "treatmentN", so this stores N
+		// (1-based). showHistory reads a nonzero value as "open this row", not the row that was
+		// tapped.
+		selectScheduleNum = int.Parse((EventSystem.current.currentSelectedGameObject.transform.parent.parent.parent).name.Replace("treatment", string.Empty));
+		print(selectScheduleNum);
+		print("addUISchedule");
+		foreach (Transform child in myScheduleAdd.transform)
+		{
+			UnityEngine.Object.Destroy(child.gameObject);
+		}
+		// This is stored for showHistory, which looks rows up by name from 1 to this total.
+		ScheduleNumTotal = node.treatmentObj.GetField("treatments").Count;
+		for (int i = 0; i < node.treatmentObj.GetField("treatments").Count; i++)
+		{
+			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(mySchedule, new Vector3(0f, 0f, 0f), Quaternion.identity);
+			gameObject.transform.parent = myScheduleAdd.transform;
+			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+			gameObject.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0f, -320 - 500 * i, 0f);
+			gameObject.name = RuntimeServices.op_Addition("schedule", i + 1);
+			gameObject.transform.Find("Button/slide/title").GetComponent<Text>().text = node.treatmentObj.GetField("treatments")[i].GetField("treatmentName").ToString().Replace("\"", string.Empty);
+			gameObject.transform.Find("Button/slide/treatmentNum/totalNum").GetComponent<Text>().text = node.treatmentObj.GetField("treatments")[i].GetField("treatmentTotal").ToString().Replace("\"", string.Empty);
+			// Remaining sessions are treatmentTotal minus the number of appointments.
+			// treatmentTotal must parse as an integer.
+			gameObject.transform.Find("Button/slide/treatmentNum/bookingNum").GetComponent<Text>().text = (int.Parse(
+				node.treatmentObj.GetField("treatments")[i].GetField("treatmentTotal").ToString()) - node.treatmentObj.GetField("treatments")[i].GetField("appointments").Count).ToString().Replace("\"", string.Empty);
+			JSONObject tempTreatment = node.treatmentObj.GetField("treatments")[i];
+			if (tempTreatment.GetField("appointments").Count > 0)
+			{
+				// Only the date part before "T" of the last appointment is shown. It is read as
+				// year-month-day.
+				string[] array = tempTreatment.GetField("appointments")[tempTreatment.GetField("appointments").Count - 1].ToString().Replace("\"", string.Empty)
+					.Split("T"[0]);
+				string[] array2 = array[0].Split("-"[0]);
+				string thisYear = array2[0];
+				string thisMonth = array2[1];
+				string thisDay = array2[2];
+				DateTime dateTime = new DateTime(int.Parse(thisYear), int.Parse(thisMonth), int.Parse(thisDay));
+				Debug.Log(dateTime.DayOfWeek);
+				gameObject.transform.Find("Button/slide/dateTimeBtn/day").GetComponent<Text>().text = thisYear + " / " + thisMonth + " / " + thisDay;
+				// The weekday comes from the parsed date. Its enum name is shortened by
+				// weekStringToShort.
+				gameObject.transform.Find("Button/slide/dateTimeBtn/week").GetComponent<Text>().text = weekStringToShort(RuntimeServices.op_Addition(dateTime.DayOfWeek, string.Empty));
+				if (tempTreatment.GetField("appointmentNotes").Count > 0)
+				{
+					gameObject.transform.Find("Button/slide/dateTimeBtn/time").GetComponent<Text>().text = tempTreatment.GetField("appointmentNotes")[tempTreatment.GetField("appointments").Count - 1].ToString().Replace("\"", string.Empty);
+				}
+				else
+				{
+					gameObject.transform.Find("Button/slide/dateTimeBtn/time").GetComponent<Text>().text = string.Empty;
+				}
+			}
+			else
+			{
+				gameObject.transform.Find("Button/slide/dateTimeBtn/day").GetComponent<Text>().text = "No upcoming appointment";
+				gameObject.transform.Find("Button/slide/dateTimeBtn/week").GetComponent<Text>().text = string.Empty;
+				gameObject.transform.Find("Button/slide/dateTimeBtn/time").GetComponent<Text>().text = "--:--:-- --:--:--";
+			}
+			// A tap leaves selectScheduleNum at zero, so showHistory uses the tapped row.
+			gameObject.transform.Find("Button").GetComponent<Button>().onClick.AddListener(() => showHistoryF());
+			print(gameObject.name);
+		}
+		RectTransform listRect = myScheduleAdd.transform.parent.GetComponent<RectTransform>();
+		Vector2 listSize = listRect.sizeDelta;
+		listSize.y = 600 + (node.treatmentObj.GetField("treatments").Count - 1) * 500;
+		listRect.sizeDelta = listSize;
+		if ((bool)node.treatmentObj.GetField("treatments"))
+		{
+			for (int i = 0; i < node.treatmentObj.GetField("treatments").Count; i++)
+			{
+				if (!(bool)node.treatmentObj.GetField("treatments")[i].GetField("treatmentImage"))
+				{
+					continue;
+				}
+				WWW www = new WWW(node.treatmentObj.GetField("treatments")[i].GetField("treatmentImage").ToString().Replace("\"", string.Empty));
+				print(www.url);
+				yield return www;
+				if (string.IsNullOrEmpty(www.error) && www.texture.width != 8)
+				{
+					myScheduleAdd.transform.GetChild(i).GetChild(0).GetComponent<RawImage>().texture = www.texture;
+					myScheduleAdd.transform.GetChild(i).GetChild(0).GetComponent<RectTransform>()
+						.sizeDelta = new Vector2(1087f, (float)www.texture.height * 1f / (float)www.texture.width * 1f * 1087f);
+				}
+				www.Dispose();
+				Resources.UnloadUnusedAssets();
+			}
+		}
+		// Once the list is built, the history of the selected treatment opens.
+		StartCoroutine("showHistory");
+	}
+
+	public virtual void showHistoryF()
+	{
+		StartCoroutine("showHistory");
+	}
+
+	public virtual IEnumerator showHistory()
+	{
+		print("Click");
+		GameObject gameObject = null;
+		int scheduleNum = default(int);
+		print(scheduleNum);
+		// Nonzero means the call came from the treatment list. The target row is scrolled to the
+		// top and the value is cleared further down.
+		if (selectScheduleNum != 0)
+		{
+			scheduleNum = selectScheduleNum;
+			gameObject = myScheduleAdd.transform.Find(RuntimeServices.op_Addition("schedule", scheduleNum)).gameObject;
+			RectTransform component = myScheduleAdd.transform.parent.GetComponent<RectTransform>();
+			Vector3 scrollPosition = component.anchoredPosition3D;
+			// Rows sit at -320 - 500*(n-1), so this scrolls by 500*(n-1). For example, row 3 at
+			// -1320 gives a scroll of 1000.
+			scrollPosition.y = gameObject.GetComponent<RectTransform>().anchoredPosition3D.y * -1f - 320f;
+			component.anchoredPosition3D = scrollPosition;
+			print(RuntimeServices.op_Addition(scheduleNum, "Hey!!!"));
+		}
+		else
+		{
+			// On a direct tap, the selected object is the row's Button, and its parent is the
+			// "scheduleN" row.
+			gameObject = EventSystem.current.currentSelectedGameObject.transform.parent.gameObject;
+			scheduleNum = int.Parse(gameObject.name.ToString().Replace("schedule", string.Empty));
+		}
+		// Only one history panel exists at a time. It is removed before any rows move.
+		if ((bool)myScheduleAdd.transform.Find("openSchedule"))
+		{
+			UnityEngine.Object.Destroy(myScheduleAdd.transform.Find("openSchedule").gameObject);
+		}
+		// All rows go back to their base positions first, so shifts from an earlier opened panel
+		// do not add up.
+		for (int i = 1; i < ScheduleNumTotal + 1; i++)
+		{
+			RectTransform scheduleRect = myScheduleAdd.transform.Find(RuntimeServices.op_Addition("schedule", i)).GetComponent<RectTransform>();
+			Vector3 resetPosition = scheduleRect.anchoredPosition3D;
+			resetPosition.y = -320 - 500 * (i - 1);
+			scheduleRect.anchoredPosition3D = resetPosition;
+		}
+		int hisNum = 0;
+		// scheduleNum is 1-based, while the JSON array is 0-based.
+		JSONObject tempTreatment = node.treatmentObj.GetField("treatments")[scheduleNum - 1];
+		if (tempTreatment.GetField("appointments").Count > 0)
+		{
+			hisNum = tempTreatment.GetField("appointments").Count;
+		}
+		else
+		{
+			// With no appointments, no panel opens and the list returns to its collapsed height.
+			RectTransform emptyListRect = myScheduleAdd.transform.parent.GetComponent<RectTransform>();
+			Vector2 emptyListSize = emptyListRect.sizeDelta;
+			emptyListSize.y = 600 + (node.treatmentObj.GetField("treatments").Count - 1) * 500;
+			emptyListRect.sizeDelta = emptyListSize;
+			if (selectScheduleNum != 0)
+			{
+				selectScheduleNum = 0;
+			}
+			yield break;
+		}
+		// The value is cleared before the wait, so later taps on rows use the tapped row. The
+		// one-second pause happens only on the path from the treatment list.
+		if (selectScheduleNum != 0)
+		{
+			selectScheduleNum = 0;
+			yield return new WaitForSeconds(1f);
+		}
+		GameObject tempOpenSchedule = (GameObject)UnityEngine.Object.Instantiate(openschedule, new Vector3(0f, 0f, 0f), Quaternion.identity);
+		tempOpenSchedule.transform.parent = myScheduleAdd.transform;
+		tempOpenSchedule.transform.localScale = new Vector3(1f, 1f, 1f);
+		tempOpenSchedule.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0f, gameObject.GetComponent<RectTransform>().anchoredPosition3D.y - 90f, 0f);
+		RectTransform openRect = tempOpenSchedule.GetComponent<RectTransform>();
+		Vector2 openSize = openRect.sizeDelta;
+		// Each history line is 70 tall, plus 10 of padding. Three appointments give 220.
+		openSize.y = 10 + hisNum * 70;
+		openRect.sizeDelta = openSize;
+		tempOpenSchedule.name = "openSchedule";
+		if (scheduleNum < ScheduleNumTotal)
+		{
+			// Rows below the opened one move down by the panel height, so the panel does not
+			// overlap them.
+			for (int i = scheduleNum + 1; i < ScheduleNumTotal + 1; i++)
+			{
+				RectTransform scheduleRect = myScheduleAdd.transform.Find(RuntimeServices.op_Addition("schedule", i)).GetComponent<RectTransform>();
+				Vector3 shiftedPosition = scheduleRect.anchoredPosition3D;
+				shiftedPosition.y = scheduleRect.anchoredPosition3D.y - (float)(10 + hisNum * 70);
+				scheduleRect.anchoredPosition3D = shiftedPosition;
+			}
+		}
+		RectTransform listRect = myScheduleAdd.transform.parent.GetComponent<RectTransform>();
+		Vector2 listSize = listRect.sizeDelta;
+		// The list grows by the same panel height. With 2 treatments and 3 appointments: 600 + 500
+		// + 220 = 1320.
+		listSize.y = 600 + (node.treatmentObj.GetField("treatments").Count - 1) * 500 + 10 + hisNum * 70;
+		listRect.sizeDelta = listSize;
+		for (int i = 1; i < tempTreatment.GetField("appointments").Count + 1; i++)
+		{
+			GameObject gameObject4 = (GameObject)UnityEngine.Object.Instantiate(dateTimeHist, new Vector3(0f, 0f, 0f), Quaternion.identity);
+			gameObject4.transform.parent = tempOpenSchedule.transform;
+			gameObject4.transform.localScale = new Vector3(1f, 1f, 1f);
+			// Newest first. When i = 1 the last appointment is shown, and it is numbered with the
+			// full count.
+			gameObject4.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0f, -70 - (i - 1) * 70, 0f);
+			gameObject4.transform.Find("number").GetComponent<Text>().text = RuntimeServices.op_Addition(tempTreatment.GetField("appointments").Count + 1 - i, string.Empty);
+			string[] array = tempTreatment.GetField("appointments")[tempTreatment.GetField("appointments").Count - i].ToString().Replace("\"", string.Empty)
+				.Split("T"[0]);
+			string[] array2 = array[0].Split("-"[0]);
+			string thisYear = array2[0];
+			string thisMonth = array2[1];
+			string thisDay = array2[2];
+			DateTime dateTime = new DateTime(int.Parse(thisYear), int.Parse(thisMonth), int.Parse(thisDay));
+			Debug.Log(dateTime.DayOfWeek);
+			if (tempTreatment.GetField("appointmentNotes").Count > 0)
+			{
+				// The notes are indexed like the appointments, so appointmentNotes must have at
+				// least as many entries as appointments.
+				gameObject4.transform.Find("time").GetComponent<Text>().text = tempTreatment.GetField("appointmentNotes")[tempTreatment.GetField("appointments").Count - i].ToString().Replace("\"", string.Empty);
+			}
+			else
+			{
+				gameObject4.transform.Find("time").GetComponent<Text>().text = string.Empty;
+			}
+			gameObject4.transform.Find("day").GetComponent<Text>().text = thisYear + " / " + thisMonth + " / " + thisDay;
+			gameObject4.transform.Find("week").GetComponent<Text>().text = weekStringToShort(RuntimeServices.op_Addition(dateTime.DayOfWeek, string.Empty));
+		}
+	}
+
+	public virtual void getOrder()
+	{
+	}
+
+	public virtual void addUIMeOrder()
+	{
+		foreach (Transform child in orderAdd.transform)
+		{
+			UnityEngine.Object.Destroy(child.gameObject);
+		}
+		for (int i = 0; i < node.orderObj.Count; i++)
+		{
+			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(myOrderNew, new Vector3(0f, 0f, 0f), Quaternion.identity);
+			// Rows are placed in reverse. The last order sits at y = 0, and each earlier one is
+			// 500 lower.
+			int num = node.orderObj.Count - 1 - i;
+			gameObject.transform.parent = orderAdd.transform;
+			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+			gameObject.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0f, 0 - 500 * num, 0f);
+			// The row name and title use the loop position, but the data is read from index num.
+			gameObject.name = RuntimeServices.op_Addition("order", i + 1);
+			gameObject.transform.Find("Button").Find("slide").Find("title")
+				.GetComponent<Text>()
+				.text = RuntimeServices.op_Addition(languageChange.orderString, (i + 1).ToString("00000"));
+			gameObject.transform.Find("Button").Find("slide").Find("createDate")
+				.GetComponent<Text>()
+				.text = RuntimeServices.op_Addition("Create Date: ", orderDate(node.orderObj[num].GetField("createdAt").ToString().Replace("\"", string.Empty)));
+			gameObject.transform.Find("Button").Find("slide").Find("totalPrice")
+				.GetComponent<Text>()
+				.text = RuntimeServices.op_Addition(languageChange.orderPrice, node.orderObj[num].GetField("totalPrice").ToString().Replace("\"", string.Empty));
+			gameObject.transform.Find("Button").Find("slide").Find("scheduleBtn/Text")
+				.GetComponent<Text>()
+				.text = languageChange.orderDetail;
+			gameObject.transform.GetChild(1).GetChild(0).GetChild(6)
+				.GetComponent<Button>()
+				.onClick
+				.AddListener(delegate
+				{
+					showContent(connectNode.ID_ORDER_DETAIL);
+					addUIOrder();
+				});
+		}
+		RectTransform orderRect = orderAdd.transform.parent.GetComponent<RectTransform>();
+		Vector2 orderSize = orderRect.sizeDelta;
+		// The base height of 1357 covers the first order, and 500 is added per extra order.
+		orderSize.y = 1357 + (node.orderObj.Count - 1) * 500;
+		orderRect.sizeDelta = orderSize;
+	}
+
+	/// <summary>
+	/// Only the day-of-month field of "updateAt" is compared. Day 05 against day 12 gives -7, and
+	/// the month and year are ignored.
+	/// </summary>
+	public virtual int sortOrder(JSONObject a, JSONObject b)
+	{
+		string[] array = a.GetField("updateAt").ToString().Split("T"[0]);
+		string[] array2 = b.GetField("updateAt").ToString().Split("T"[0]);
+		string[] array3 = array[0].Split("-"[0]);
+		string[] array4 = array2[0].Split("-"[0]);
+		int num = int.Parse(array3[2]);
+		int num2 = int.Parse(array4[2]);
+		return num - num2;
+	}
+
+	public virtual void addUIOrder()
+	{
+		foreach (Transform child in orderInAdd.transform)
+		{
+			UnityEngine.Object.Destroy(child.gameObject);
+		}
+		int num = 0;
+		// The loop runs backwards, and num2 counts up from 0. The title "#i+1" therefore runs in
+		// the opposite direction to the data index.
+		for (int i = node.orderObj.Count - 1; i >= 0; i--)
+		{
+			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(orderDetail, new Vector3(0f, 0f, 0f), Quaternion.identity);
+			int num2 = node.orderObj.Count - 1 - i;
+			gameObject.transform.parent = orderInAdd.transform;
+			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+			// num is the running height, so each order card starts below all items and cards
+			// before it.
+			gameObject.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0f, 0 - num, 0f);
+			gameObject.name = RuntimeServices.op_Addition("orderDetail", i + 1);
+			int j = 0;
+			try
+			{
+				for (; j < node.orderObj[num2].GetField("purchaseItemsDetail").Count; j++)
+				{
+					GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(orderItem, new Vector3(0f, 0f, 0f), Quaternion.identity);
+					// Each item adds 200 to the running height. The card adds another 220 after
+					// its items.
+					num += 200;
+					gameObject2.transform.parent = gameObject.transform;
+					gameObject2.transform.localScale = new Vector3(1f, 1f, 1f);
+					gameObject2.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0f, 0 - 200 * (j + 1), 0f);
+					gameObject2.name = RuntimeServices.op_Addition("item", j + 1);
+					gameObject2.transform.Find("name").GetComponent<Text>().text = node.orderObj[num2].GetField("purchaseItemsDetail")[j].GetField("name")
+						.ToString()
+						.Replace("\"", string.Empty);
+					gameObject2.transform.Find("price").GetComponent<Text>().text = RuntimeServices.op_Addition("$", node.orderObj[num2].GetField("purchaseItemsDetail")[j].GetField("price").ToString().Replace("\"", string.Empty));
+					gameObject2.transform.Find("num").GetComponent<Text>().text = RuntimeServices.op_Addition(orderItemString, node.orderObj[num2].GetField("purchaseItemsDetail")[j].GetField("quantity").ToString().Replace("\"", string.Empty));
+				}
+				gameObject.transform.Find("orderCode").GetComponent<Text>().text = RuntimeServices.op_Addition("Order: #", (i + 1).ToString("00000"));
+				gameObject.transform.Find("date").GetComponent<Text>().text = orderInDate(node.orderObj[num2].GetField("createdAt").ToString().Replace("\"", string.Empty));
+				gameObject.transform.Find("price").GetComponent<Text>().text = RuntimeServices.op_Addition("$", node.orderObj[num2].GetField("totalPrice").ToString().Replace("\"", string.Empty));
+			}
+			catch (Exception)
+			{
+				errorHandle("Fail to get order!");
+				return;
+			}
+			// The card's price moves below its last item. With 2 items it goes to -235.
+			int num4 = j * -200 + 165;
+			gameObject.transform.Find("price").GetComponent<RectTransform>().localPosition = new Vector3(gameObject.transform.Find("price").GetComponent<RectTransform>().localPosition.x, num4, gameObject.transform.Find("price").GetComponent<RectTransform>().localPosition.z);
+			num += 220;
+		}
+		RectTransform infoRect = orderInAdd.transform.parent.GetComponent<RectTransform>();
+		Vector2 infoSize = infoRect.sizeDelta;
+		// The container height is the sum of all items and cards. Orders with 2 items and 1 item
+		// give 400 + 220 + 200 + 220 = 1040.
+		infoSize.y = num;
+		infoRect.sizeDelta = infoSize;
+	}
+
+	/// <summary>
+	/// The input must contain "T" followed by a time. "DATE T hh:mm:ss.fff" becomes "DATE
+	/// hh:mm:ss".
+	/// </summary>
+	public virtual string orderDate(string date)
+	{
+		string[] array = date.Split("T"[0]);
+		string[] array2 = array[1].Split("."[0]);
+		return RuntimeServices.op_Addition(array[0], " ") + array2[0];
+	}
+
+	public virtual string orderInDate(string date)
+	{
+		// Only the date part before "T" is returned. The split on "." keeps the same requirement
+		// of a time part.
+		string[] array = date.Split("T"[0]);
+		string[] array2 = array[1].Split("."[0]);
+		return array[0];
+	}
+}
