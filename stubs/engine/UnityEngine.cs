@@ -377,7 +377,7 @@ namespace UnityEngine
         internal static Vector3 s_LastFramePosition;
         internal static readonly HashSet<KeyCode> s_Keys = new HashSet<KeyCode>(), s_KeysDown = new HashSet<KeyCode>();
         public static Vector3 mousePosition { get; internal set; }
-        public static DeviceOrientation deviceOrientation { get; internal set; } = DeviceOrientation.Portrait;
+        public static DeviceOrientation deviceOrientation { get; internal set; } = DeviceOrientation.Unknown;
         public static bool GetMouseButton(int button) => button == 0 && s_Held;
         public static bool GetMouseButtonDown(int button) => button == 0 && s_Down;
         public static bool GetMouseButtonUp(int button) => button == 0 && s_Up;

@@ -1,0 +1,4 @@
+// Stand-in for the NativeShare plugin: the device's share sheet, which is not rebuilt.
+public class NativeShare
+{
+}
