@@ -298,31 +298,6 @@ public partial class AccountPhotoPage : MonoBehaviour {
 		if(newEditPass==true)showContent(connectNode.ID_EDIT_SUCCESS); 
 	}
 
-	//qr-code
-	public IEnumerator checkQR(){
-		// Polls every 0.5 s for text the scanner writes into resultT. The first non-empty result
-		// strips quotes, starts the payment once and ends the poll.
-		while(true){
-			yield return new WaitForSeconds(0.5f);
-			currentStaff=string.Empty;
-			node.currentStaff = currentStaff;
-
-			if(resultT.text!=string.Empty){
-				paymentError.text=string.Empty;
-				string tempData=string.Empty;
-				tempData=resultT.text.Replace("\"", string.Empty);
-				print(tempData);
-				loadQR.SetActive(true);
-				loadBack.SetActive(false);
-				goToQR(tempData);
-				yield break;
-			}else{
-				loadQR.SetActive(false);
-				yield return null;
-			}
-		}
-	}
-
 	public IEnumerator webCamCenter(){
 		node.uploadFormAlbumT=false;
 		webCamState=true;

@@ -9,6 +9,13 @@ public partial class AccountPhotoPage : MonoBehaviour {
 
 	internal sealed partial class PlaceholderSequence : Boo.Lang.GenericGenerator<WaitForSeconds>
 	{
+		internal AccountPhotoPage Owner;
+
+		public PlaceholderSequence (AccountPhotoPage self_)
+		{
+			this.Owner = self_;
+		}
+
 		public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator ()
 		{
 			return new QrCodeWatchdogEnumerator(this.Owner);
@@ -656,4 +663,20 @@ public partial class AccountPhotoPage : MonoBehaviour {
 		}
 	}
 
+	// Listeners of the generator classes above; each does what its plain twin's listener does.
+	public void OpenBooking ()
+	{
+		showContent(connectNode.ID_BOOKING);
+	}
+
+	public void OpenSchedule ()
+	{
+		showContent(connectNode.ID_MY_SEHCDULE);
+		StartCoroutine(addUISchedule());
+	}
+
+	public void ShowHistory ()
+	{
+		showHistoryF();
+	}
 }

@@ -750,4 +750,10 @@ public partial class AccountPhotoPage : MonoBehaviour
 			}
 		}
 	}
+
+	// Listener of NewsListGenerator's items, as createNewsUI's.
+	public void OpenNewPost()
+	{
+		showContent(connectNode.ID_NEW_POST);
+	}
 }

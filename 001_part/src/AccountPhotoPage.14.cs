@@ -668,4 +668,30 @@ public partial class AccountPhotoPage : MonoBehaviour
 			}
 		}
 	}
+
+	// Listeners of ProfileLoader's items, as profileShow's.
+	public void ShowWorkoutPhotoHandler()
+	{
+		showWorkoutPhoto();
+	}
+
+	public void InvokeCreateOrderDetails()
+	{
+		orderDetailScript.createOrderDetailsF();
+	}
+
+	public void OpenOrderDetailContent()
+	{
+		showContent(connectNode.ID_ORDER_DETAIL);
+	}
+
+	public void OpenCart()
+	{
+		node.getCartF();
+	}
+
+	public void HideProductDetailHandler()
+	{
+		hideProductDetail();
+	}
 }

@@ -257,36 +257,36 @@ public partial class AccountPhotoPage : MonoBehaviour
 		string type = bodyType;
 		if (type == "T1")
 		{
-			this.photoTS20G.transform.GetComponent<RawImage>().texture = this.photoTS20[0];
+			this.photoTS20G.transform.GetComponent<RawImage>().texture = this.photoQUAVALOR[0];
 			this.photoTypeG.transform.GetComponent<RawImage>().texture = this.photoType[0];
-			this.photoTS20G_2.transform.GetComponent<RawImage>().texture = this.photoTS20[0];
+			this.photoTS20G_2.transform.GetComponent<RawImage>().texture = this.photoQUAVALOR[0];
 			this.photoTypeG_2.transform.GetComponent<RawImage>().texture = this.photoType[0];
 			this.photoDay.text = day.ToString("00");
 			this.photoDay_2.text = day.ToString("00");
 		}
 		else if (type == "T2")
 		{
-			this.photoTS20G.transform.GetComponent<RawImage>().texture = this.photoTS20[1];
+			this.photoTS20G.transform.GetComponent<RawImage>().texture = this.photoQUAVALOR[1];
 			this.photoTypeG.transform.GetComponent<RawImage>().texture = this.photoType[1];
-			this.photoTS20G_2.transform.GetComponent<RawImage>().texture = this.photoTS20[1];
+			this.photoTS20G_2.transform.GetComponent<RawImage>().texture = this.photoQUAVALOR[1];
 			this.photoTypeG_2.transform.GetComponent<RawImage>().texture = this.photoType[1];
 			this.photoDay.text = day.ToString("00");
 			this.photoDay_2.text = day.ToString("00");
 		}
 		else if (type == "S1")
 		{
-			this.photoTS20G.transform.GetComponent<RawImage>().texture = this.photoTS20[2];
+			this.photoTS20G.transform.GetComponent<RawImage>().texture = this.photoQUAVALOR[2];
 			this.photoTypeG.transform.GetComponent<RawImage>().texture = this.photoType[2];
-			this.photoTS20G_2.transform.GetComponent<RawImage>().texture = this.photoTS20[2];
+			this.photoTS20G_2.transform.GetComponent<RawImage>().texture = this.photoQUAVALOR[2];
 			this.photoTypeG_2.transform.GetComponent<RawImage>().texture = this.photoType[2];
 			this.photoDay.text = day.ToString("00");
 			this.photoDay_2.text = day.ToString("00");
 		}
 		else if (type == "S2")
 		{
-			this.photoTS20G.transform.GetComponent<RawImage>().texture = this.photoTS20[3];
+			this.photoTS20G.transform.GetComponent<RawImage>().texture = this.photoQUAVALOR[3];
 			this.photoTypeG.transform.GetComponent<RawImage>().texture = this.photoType[3];
-			this.photoTS20G_2.transform.GetComponent<RawImage>().texture = this.photoTS20[3];
+			this.photoTS20G_2.transform.GetComponent<RawImage>().texture = this.photoQUAVALOR[3];
 			this.photoTypeG_2.transform.GetComponent<RawImage>().texture = this.photoType[3];
 			this.photoDay.text = day.ToString("00");
 			this.photoDay_2.text = day.ToString("00");

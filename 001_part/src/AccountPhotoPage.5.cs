@@ -443,51 +443,14 @@ public partial class AccountPhotoPage : MonoBehaviour
 		Debug.Log("Done!!!!!2");
 	}
 
+	// ProductTextureLoader and ImageLoadGenerator are the fuller copies of these two loaders: they
+	// cache in memory and on disk, and loadTexture's generator builds the URL and honours load.
 	public virtual IEnumerator loadProductTexture(string link,int loadTo , string load){
-		WWW www = null;
-
-		if(link.Contains("http")){
-			www = new WWW(link);
-		}else{
-			www = new WWW(node._Url + link);
-		}
-
-		yield return www; 
-		// A failed download leaves its slot unchanged. Only "load" also puts the texture on both
-		// product images at once.
-		if (string.IsNullOrEmpty(www.error) && www.texture.width != 8) {
-			if(load == "load"){
-				productImg1.texture = www.texture;
-				productImg2.texture = www.texture;
-			}
-			productTexture[loadTo] = www.texture;
-
-		}
-
-		www.Dispose();
-		Resources.UnloadUnusedAssets();
-			
+		return new ProductTextureLoader(link, loadTo, load, this).GetEnumerator();
 	}
 
 	public virtual IEnumerator loadTexture(string cloundSize ,string link,string load,GameObject target , int width){
-		WWW www = null;
-		if(link.Contains("http")){
-			www = new WWW(imageLink(link,cloundSize));
-		}else{
-			www = new WWW(imageLink(node._Url + link,cloundSize));
-		}
-		yield return www; 
-		if (string.IsNullOrEmpty(www.error) && www.texture.width != 8) {
-			try{
-				target.GetComponent<RawImage>().texture = www.texture;
-				// The target keeps the aspect ratio at the given width. Failures to find the
-				// components are ignored.
-				target.GetComponent<RectTransform>().sizeDelta = new Vector2(width, ((float)www.texture.height / (float)www.texture.width) * 1f * width);
-			}catch(Exception e){
-			}
-		}
-		www.Dispose();
-		Resources.UnloadUnusedAssets();
+		return new ImageLoadGenerator(cloundSize, link, load, target, width, this).GetEnumerator();
 	}
 
 

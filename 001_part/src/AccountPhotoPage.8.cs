@@ -386,4 +386,19 @@ public partial class AccountPhotoPage : MonoBehaviour {
             StartCoroutine("profileShow");
     }
 
+    /// <summary>
+    /// READ MORE on a home promotion: the products page, on the product at that index.
+    /// </summary>
+    public virtual void showProductInfo(int id)
+    {
+    }
+
+    // The cart rows' buttons: remove a line, or set its quantity, then show the cart again.
+    public virtual void delProductInCart(string productId)
+    {
+    }
+
+    public virtual void addProductNumOfCart(string productId, float quantity)
+    {
+    }
 }

@@ -142,6 +142,11 @@ namespace UnityEngine
             foreach (var c in m_Components) if (type.IsInstanceOfType(c) && !c.m_Destroyed) return c;
             return m_Placeholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract ? AddComponent(type) : null;
         }
+        public bool TryGetComponent<T>(out T component)
+        {
+            component = m_Components.OfType<T>().FirstOrDefault(c => !((Component)(object)c).m_Destroyed);
+            return component != null;
+        }
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
         public Component AddComponent(Type type)
         {

@@ -88,5 +88,12 @@ namespace App.Tests
             Assert.Same(focus.inputField.gameObject, EventSystem.current.currentSelectedGameObject);
             Assert.True(focus.inputField.isFocused);
         }
+    
+        [Fact]
+        public void ClipboardGivesBackWhatWasCopied()
+        {
+            UniClipboard.SetText("AMY500");
+            Assert.Equal("AMY500", UniClipboard.GetText());
+        }
     }
 }

@@ -1,5 +1,10 @@
 using System;
 using System.IO;
+using System.Linq;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Hosting.Server;
+using Microsoft.AspNetCore.Hosting.Server.Features;
+using Microsoft.Extensions.DependencyInjection;
 using StandIn;
 using UnityEngine;
 using Xunit;
@@ -32,6 +37,47 @@ namespace App.Tests
         public virtual void Dispose()
         {
             try { Directory.Delete(Host.DataPath, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
+        }
+    }
+
+    /// <summary>The app against the server stand-in, started in-process on a free loopback port,
+    /// with the scene the example builds.</summary>
+    public abstract class AppTest : SceneTest
+    {
+        protected readonly WebApplication server;
+        protected readonly string url;
+        protected AccountPhotoPage page;
+        protected connectNode node;
+
+        protected AppTest()
+        {
+            server = ServerApp.Create("http://127.0.0.1:0");
+            server.StartAsync().Wait();
+            url = server.Services.GetRequiredService<IServer>().Features.Get<IServerAddressesFeature>().Addresses.First();
+            SceneBuilder.ServerUrl = url;
+        }
+
+        /// <summary>Loads the scene and lets the start run.</summary>
+        protected void StartApp(float seconds = 10)
+        {
+            Host.Load(SceneBuilder.Build);
+            Host.Wait(seconds);
+            Refresh();
+        }
+
+        /// <summary>The scripts of the current scene (a reload makes new ones).</summary>
+        protected void Refresh()
+        {
+            page = Host.FindComponent<AccountPhotoPage>();
+            node = Host.FindComponent<connectNode>();
+        }
+
+        protected static string TextOf(string path) => Host.Find(path).GetComponent<UnityEngine.UI.Text>().text;
+
+        public override void Dispose()
+        {
+            server.StopAsync().Wait();
+            base.Dispose();
         }
     }
 }

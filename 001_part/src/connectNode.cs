@@ -1,0 +1,276 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// The app's network and data class, on "Main Camera" beside AccountPhotoPage. Each request is a
+/// WWW it yields on; the answer goes into the field its callers read next, and the flow goes on in
+/// AccountPhotoPage where it needs to.
+/// </summary>
+[Serializable]
+public class connectNode : MonoBehaviour
+{
+	//page ids: indexes of AccountPhotoPage.menuC and menuLogo
+	public const int ID_LOADING = 0;
+	public const int ID_NEWS = 1;
+	public const int ID_PRODUCT = 2;
+	public const int ID_PORTAL = 3;
+	public const int ID_MINUS_PAY = 4;
+	public const int ID_ME = 5;
+	public const int ID_SETTING = 6;
+	public const int ID_LOGIN = 7;
+	public const int ID_MY_POUNDS = 8;
+	public const int ID_EDIT_PROFILE = 9;
+	public const int ID_TERMS = 10;
+	public const int ID_PRIVACY = 11;
+	public const int ID_BOOKING = 12;
+	public const int ID_SCHEDULE = 13;
+	public const int ID_FORGET_PASSWORD = 14;
+	public const int ID_NEW_AC = 15;
+	public const int ID_REGISTER_SUCCESS = 16;
+	public const int ID_NEW_POST = 17;
+	public const int ID_BOOKING_P2 = 18;
+	public const int ID_BOOKING_SUCCESS = 19;
+	public const int ID_ERROR_PAGE = 20;
+	public const int ID_PAYMENT_DETAIL = 21;
+	public const int ID_MY_SEHCDULE = 22;
+	public const int ID_PAYMENT_SUCCESS = 23;
+	public const int ID_ORDER_DETAIL = 24;
+	public const int ID_EDIT_SUCCESS = 25;
+	public const int ID_WORKOUT = 26;
+	public const int ID_MY_CART = 27;
+	public const int ID_CHECKOUT = 28;
+	public const int ID_BODY_TYPE = 29;
+	public const int ID_VERIFY = 30;
+	public const int ID_TS_POUNDS = 31;
+
+	//PlayerPrefs keys
+	public const string FCM_TOKEN = "FCM_TOKEN";
+	public const string LAST_TOKEN_TIME = "LAST_TOKEN_TIME";
+	public const string TEMP_PAYMENT = "TEMP_PAYMENT";
+	public const string TEMP_PROMOCODE = "TEMP_PROMOCODE";
+
+	//"success", or the server's message when an account could not be created
+	public static string createResult = string.Empty;
+
+	//server
+	public string _Url = "http://localhost:3000";
+	//the link the user's own code carries
+	public string AppLink = "https://coupon-link.example/coupon";
+	public AccountPhotoPage game;
+
+	//ui
+	public Text forgotError;
+	public InputField promotionCode;
+	public GameObject poundsBtn;
+	public GameObject poundsPay;
+	public GameObject myCartContent;
+	public float myCartContentPreY;
+
+	//data from the server
+	public JSONObject home;
+	public JSONObject newsObj = new JSONObject();
+	public JSONObject products;
+	public JSONObject productDetail;
+	public JSONObject cart = new JSONObject();
+	public JSONObject orders;
+	public JSONObject orderDetail;
+	public JSONObject orderObj;
+	public JSONObject infoObj;
+	public JSONObject quiz;
+	public JSONObject workouts;
+	public JSONObject workoutHistory = new JSONObject();
+	public JSONObject treatmentObj;
+
+	//state
+	public int currentPage;
+	public int productCurrentNumber;
+	public int workoutType;
+	public string currentStaff = string.Empty;
+	public string campaignId = string.Empty;
+	public string behaviorUser = string.Empty;
+	public bool getAppLink;
+	public bool loginState;
+	public bool loginSucess;
+	public bool stopAll;
+	public bool notificationStop;
+	public bool loadProfile;
+	public bool uploadFormAlbumT;
+	public bool productDetailLoading;
+
+	//send a request; a form makes it a POST. Logged-in requests carry the access token.
+	WWW send(string path, WWWForm form = null)
+	{
+		Dictionary<string, string> headers = form != null ? form.headers : new Dictionary<string, string>();
+		if (PlayerPrefs.HasKey("access_token"))
+			headers["Authorization"] = "Bearer " + PlayerPrefs.GetString("access_token");
+		return new WWW(_Url + path, form != null ? form.data : null, headers);
+	}
+
+	//false when no server answered: the no-internet popup shows
+	bool reached(WWW www)
+	{
+		if (www.responseHeaders.Count == 0 && !string.IsNullOrEmpty(www.error)) {
+			game.popUpHandle("No Internet Connection");
+			return false;
+		}
+		return true;
+	}
+
+	//the message of an error answer
+	static string message(WWW www)
+	{
+		JSONObject answer = new JSONObject(www.text);
+		return answer.GetField("message") != null ? answer.GetField("message").str : www.error;
+	}
+
+	//the answer as JSON, or null when the request failed: the no-internet popup or the server's
+	//message shows
+	JSONObject answer(WWW www)
+	{
+		if (!reached(www))
+			return null;
+		if (!string.IsNullOrEmpty(www.error)) {
+			game.popUpHandle(message(www));
+			return null;
+		}
+		return new JSONObject(www.text);
+	}
+
+	//News: the promotions and the news list, then the page is built
+	public IEnumerator getHome()
+	{
+		WWW homeRequest = send("/api/home");
+		yield return homeRequest;
+		JSONObject homeAnswer = answer(homeRequest);
+		if (homeAnswer == null)
+			yield break;
+		WWW newsRequest = send("/api/news");
+		yield return newsRequest;
+		JSONObject newsAnswer = answer(newsRequest);
+		if (newsAnswer == null)
+			yield break;
+		home = homeAnswer;
+		newsObj = newsAnswer;
+		game.StartCoroutine(game.createNewsUI());
+		game.homeNews();
+	}
+
+	public IEnumerator getProductList(bool b)
+	{
+		yield break;
+	}
+
+	public void getProductF()
+	{
+	}
+
+	public IEnumerator createAccToServer()
+	{
+		yield break;
+	}
+
+	public IEnumerator editAccToServer()
+	{
+		yield break;
+	}
+
+	public IEnumerator getUserProfile()
+	{
+		yield break;
+	}
+
+	public IEnumerator getOrder()
+	{
+		yield break;
+	}
+
+	public IEnumerator getOrderDetail(string orderId)
+	{
+		yield break;
+	}
+
+	public IEnumerator getWorkouts()
+	{
+		yield break;
+	}
+
+	public IEnumerator getWorkoutHistory()
+	{
+		yield break;
+	}
+
+	public IEnumerator getQuiz(string workoutId)
+	{
+		yield break;
+	}
+
+	public IEnumerator submitAnswer(string score, string workoutId, byte[] image, string waist, string weight)
+	{
+		yield break;
+	}
+
+	public IEnumerator treatmentGetServer()
+	{
+		yield break;
+	}
+
+	public IEnumerator updateUserLang()
+	{
+		yield break;
+	}
+
+	public IEnumerator removeDeviceToken(string token)
+	{
+		yield break;
+	}
+
+	public IEnumerator getDeliveryDetail(string deliveryMethod)
+	{
+		yield break;
+	}
+
+	public IEnumerator promoCodeAdd()
+	{
+		yield break;
+	}
+
+	public IEnumerator getUrl()
+	{
+		yield break;
+	}
+
+	public void BranchLogout()
+	{
+	}
+
+	public void navigateToPage(string page, string content)
+	{
+	}
+
+	public void addToCartF(string qty)
+	{
+	}
+
+	public void getCartF()
+	{
+	}
+
+	public void changeVideo(string url)
+	{
+	}
+
+	public void closeVideo()
+	{
+	}
+
+	public void shareLink(string coupon, string nickname, string descript1, string descript2, string appUrl, string promoText)
+	{
+	}
+
+	public void getLink(string coupon, string appUrl, string promoText)
+	{
+	}
+}

@@ -1,0 +1,95 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using StandIn;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Runs the app: loads the scene, lets 10 seconds of frames pass (start and the News page), then
+/// reads commands, one a line:
+///   call Component.method [args]   call a script's method as a scene button or animation event would
+///   tap path                       tap an object (select it and run its Button listeners)
+///   type path text                 type into an InputField
+///   drag x1 y1 x2 y2               press, move over 10 frames and release
+///   camera file                    the picture the device camera shows
+///   wait seconds                   let time pass
+///   print path | Component.field   an object's active state and text, or a script's field
+///   quit
+/// A path names an object from the root, e.g. "menuC[1]" or "Main Camera".
+/// </summary>
+public static class Program
+{
+    public static void Main(string[] args)
+    {
+        Host.Load(SceneBuilder.Build);
+        Host.Wait(10);
+        string line;
+        while (!Host.QuitRequested && (line = Console.ReadLine()) != null)
+        {
+            line = line.Trim();
+            if (line.Length == 0 || line.StartsWith("#")) continue;
+            Console.WriteLine("> " + line);
+            var parts = line.Split(' ', 2);
+            var rest = parts.Length > 1 ? parts[1] : "";
+            try
+            {
+                switch (parts[0])
+                {
+                    case "call":
+                        var words = rest.Split(' ');
+                        var dot = words[0].LastIndexOf('.');
+                        Host.Call((MonoBehaviour)Script(words[0].Substring(0, dot)), words[0].Substring(dot + 1), words.Skip(1).ToArray());
+                        break;
+                    case "tap": Host.Tap(Object(rest)); break;
+                    case "type":
+                        var split = rest.Split(' ', 2);
+                        Host.TypeText(Object(split[0]).GetComponent<InputField>(), split.Length > 1 ? split[1] : "");
+                        break;
+                    case "drag":
+                        var p = rest.Split(' ').Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray();
+                        Host.Press(p[0], p[1]);
+                        for (int i = 1; i <= 10; i++) { Host.MoveTo(p[0] + (p[2] - p[0]) * i / 10, p[1] + (p[3] - p[1]) * i / 10); Host.Frame(); }
+                        Host.Release();
+                        break;
+                    case "camera": Host.CameraPicture = rest; break;
+                    case "wait": Host.Wait(float.Parse(rest, CultureInfo.InvariantCulture)); continue;
+                    case "print": Console.WriteLine(Describe(rest)); continue;
+                    case "quit": return;
+                    default: Console.WriteLine("unknown command: " + parts[0]); continue;
+                }
+            }
+            catch (Exception e) { Console.WriteLine("error: " + (e.InnerException ?? e).Message); }
+            Host.Frame();
+        }
+    }
+
+    static Component Script(string type) =>
+        Host.AllComponents().FirstOrDefault(c => c.GetType().Name == type) ?? throw new ArgumentException("no script " + type);
+
+    static GameObject Object(string path) => Host.Find(path) ?? throw new ArgumentException("no object " + path);
+
+    static string Describe(string what)
+    {
+        var dot = what.IndexOf('.');
+        if (dot > 0 && Host.AllComponents().Any(c => c.GetType().Name == what.Substring(0, dot)))
+        {
+            object value = Script(what.Substring(0, dot));
+            foreach (var name in what.Substring(dot + 1).Split('.'))
+            {
+                var type = value.GetType();
+                var f = type.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                value = f != null ? f.GetValue(value) : type.GetProperty(name).GetValue(value);
+            }
+            return value is GameObject g ? Describe(g) : value is Component c ? Describe(c.gameObject) : value + "";
+        }
+        return Describe(Object(what));
+    }
+
+    static string Describe(GameObject go)
+    {
+        var text = go.TryGetComponent(out Text t) ? t.text : go.TryGetComponent(out InputField f) ? f.text : null;
+        return go.name + (go.activeInHierarchy ? " (active)" : " (inactive)") + (text != null ? ": " + text : "");
+    }
+}

@@ -1,0 +1,53 @@
+using System;
+using System.Collections.Generic;
+using StandIn;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Builds the app's scene the way Unity loads it: "Main Camera" carrying AccountPhotoPage,
+/// connectNode and HtmlParse, blank placeholders for everything else the scripts reference, and by
+/// hand the few values that only the missing scene holds.
+/// </summary>
+public static class SceneBuilder
+{
+    /// <summary>The server connectNode talks to; null keeps connectNode's own default.</summary>
+    public static string ServerUrl = Environment.GetEnvironmentVariable("APP_SERVER_URL");
+
+    public static void Build()
+    {
+        var camera = new GameObject("Main Camera");
+        var page = camera.AddComponent<AccountPhotoPage>();
+        var node = camera.AddComponent<connectNode>();
+        camera.AddComponent<HtmlParse>();
+        if (ServerUrl != null) node._Url = ServerUrl;
+        Host.FillPlaceholders();
+
+        // Overlays and logged-in entries that the scene keeps hidden until the app shows them.
+        foreach (var hidden in new[] { page.blockClickIn, page.popUp, page.popUpPWMsg, page.popUpConfirm, page.popUpPhoto,
+                     page.popSelectMsg, page.bubblePounds, page.cardShow, page.cardShowMenu, page.videoManager, page.playVideo,
+                     page.lockedBuy, page.dateBg, page.loadBack, page.loadQR, page.workoutPhotoR, page.menuNBtnOut,
+                     page.menuBtnN[6], page.menuBtnN[7], page.weightSubmitOut, page.uploadWeight, node.poundsBtn })
+            hidden.SetActive(false);
+
+        // The language dropdown and the birthday pickers (day, month, year) have their options in the scene.
+        page.lang.options = Options("English", "繁體中文", "简体中文");
+        var days = new List<string>();
+        for (int d = 1; d <= 31; d++) days.Add(d.ToString());
+        page.dateValue[0].options = Options(days.ToArray());
+        page.dateValue[1].options = Options("Jan", "Feb", "Mar", "Apr", "May", "Jun", "Jul", "Aug", "Sep", "Oct", "Nov", "Dec");
+        var years = new List<string>();
+        for (int y = 1950; y <= 2020; y++) years.Add(y.ToString());
+        page.dateValue[2].options = Options(years.ToArray());
+
+        // Lists whose holder the scripts size or animate: in the scene they sit inside one.
+        foreach (var list in new[] { page.newsAdd, page.treatmentAdd, page.myScheduleAdd, page.cartAdd, page.orderAdd, page.orderInAdd, page.workouts3D_Add })
+            list.transform.parent = Host.Placeholder(list.name + "Holder").transform;
+
+        // The promotions carousel pages through the children of homeContent.
+        page.homeContent.AddComponent<newSlide>().game = page;
+    }
+
+    static List<Dropdown.OptionData> Options(params string[] texts) =>
+        new List<string>(texts).ConvertAll(t => new Dropdown.OptionData(t));
+}

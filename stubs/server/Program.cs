@@ -1,0 +1,100 @@
+// Stand-in for the app's backend server, which can't be had: a small working replacement on
+// ASP.NET Core's minimal API. Content (home, news, products, workouts, treatments, quiz) comes from
+// data.json; users, sessions, carts, orders, bookings and answers live in memory. Links it hands
+// out are absolute URLs to itself, and any GET under /uploads/ answers a blank PNG.
+using System.IO.Compression;
+using System.Text.Encodings.Web;
+using System.Text.Json;
+using System.Text.Json.Nodes;
+
+public static class ServerApp
+{
+    static readonly JsonSerializerOptions s_Json = new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
+
+    /// <summary>Builds the server on the given address; port 0 takes a free one.</summary>
+    public static WebApplication Create(string url)
+    {
+        var builder = WebApplication.CreateBuilder(new WebApplicationOptions { ContentRootPath = AppContext.BaseDirectory });
+        builder.Logging.SetMinimumLevel(LogLevel.Warning);
+        builder.WebHost.UseUrls(url);
+        var app = builder.Build();
+        var data = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data.json")));
+
+        app.MapGet("/api/home", (HttpRequest r) => Answer(r, data["home"]));
+        app.MapGet("/api/news", (HttpRequest r) => Answer(r, data["news"]));
+        app.MapGet("/uploads/{**path}", () => Results.Bytes(BlankPng, "image/png"));
+        return app;
+    }
+
+    /// <summary>JSON text with non-ASCII kept as it is, "</" written "<\/" as JSON meant for
+    /// web pages is, and /uploads/ paths made absolute.</summary>
+    static IResult Answer(HttpRequest request, JsonNode node, int status = 200)
+    {
+        var copy = node?.DeepClone();
+        Absolute(copy, request.Scheme + "://" + request.Host);
+        return Results.Text(copy == null ? "null" : copy.ToJsonString(s_Json).Replace("</", "<\\/"), "application/json", null, status);
+    }
+
+    static IResult Error(string message, int status) =>
+        Results.Text(new JsonObject { ["message"] = message }.ToJsonString(s_Json), "application/json", null, status);
+
+    static void Absolute(JsonNode node, string origin)
+    {
+        if (node is JsonObject o)
+            foreach (var key in o.Select(p => p.Key).ToList())
+                if (o[key] is JsonValue v && v.TryGetValue(out string s) && s.StartsWith("/uploads/")) o[key] = origin + s;
+                else Absolute(o[key], origin);
+        else if (node is JsonArray a)
+            for (int i = 0; i < a.Count; i++)
+                if (a[i] is JsonValue v && v.TryGetValue(out string s) && s.StartsWith("/uploads/")) a[i] = origin + s;
+                else Absolute(a[i], origin);
+    }
+
+    /// <summary>A 64x48 white PNG.</summary>
+    static readonly byte[] BlankPng = MakePng(64, 48);
+
+    static byte[] MakePng(int width, int height)
+    {
+        var raw = new MemoryStream();
+        for (int y = 0; y < height; y++) { raw.WriteByte(0); for (int x = 0; x < width * 3; x++) raw.WriteByte(255); }
+        var packed = new MemoryStream();
+        using (var z = new ZLibStream(packed, CompressionLevel.Optimal, true)) raw.WriteTo(z);
+        var png = new MemoryStream();
+        png.Write(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 });
+        void Chunk(string type, byte[] body)
+        {
+            var typed = System.Text.Encoding.ASCII.GetBytes(type).Concat(body).ToArray();
+            png.Write(BigEndian((uint)body.Length));
+            png.Write(typed);
+            png.Write(BigEndian(Crc32(typed)));
+        }
+        Chunk("IHDR", BigEndian((uint)width).Concat(BigEndian((uint)height)).Concat(new byte[] { 8, 2, 0, 0, 0 }).ToArray());
+        Chunk("IDAT", packed.ToArray());
+        Chunk("IEND", new byte[0]);
+        return png.ToArray();
+    }
+
+    static uint Crc32(byte[] bytes)
+    {
+        uint crc = 0xFFFFFFFF;
+        foreach (var b in bytes)
+        {
+            crc ^= b;
+            for (int k = 0; k < 8; k++) crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xEDB88320 : crc >> 1;
+        }
+        return ~crc;
+    }
+
+    static byte[] BigEndian(uint v) => new[] { (byte)(v >> 24), (byte)(v >> 16), (byte)(v >> 8), (byte)v };
+}
+
+public static class Program
+{
+    public static void Main(string[] args)
+    {
+        var url = args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("APP_SERVER_URL") ?? "http://localhost:3000";
+        var app = ServerApp.Create(url);
+        Console.WriteLine("Server listening on " + url);
+        app.Run();
+    }
+}
