@@ -578,8 +578,10 @@ public partial class AccountPhotoPage : MonoBehaviour {
 		loginUser.text = user;
 		//if access_token exists, and can use, then login
 
-		if (PlayerPrefs.HasKey (ACCESS_TOKEN) == true)
+		if (PlayerPrefs.HasKey (ACCESS_TOKEN) == true) {
 			Debug.Log("access token found");
+			StartCoroutine (node.renewLogin ());
+		}
 	}
 
 	//error show 1. Fill email and password  2. incorrect username and password

@@ -63,6 +63,7 @@ public class connectNode : MonoBehaviour
 
 	//ui
 	public Text forgotError;
+	public InputField forgotEmail;
 	public InputField promotionCode;
 	public GameObject poundsBtn;
 	public GameObject poundsPay;
@@ -158,6 +159,76 @@ public class connectNode : MonoBehaviour
 		game.homeNews();
 	}
 
+	//LOG IN button of the login page
+	public void loginF()
+	{
+		StartCoroutine(login());
+	}
+
+	public IEnumerator login()
+	{
+		WWWForm form = new WWWForm();
+		form.AddField("email", game.loginUser.text);
+		form.AddField("password", game.loginPw.text);
+		WWW www = send("/api/login", form);
+		yield return www;
+		if (!reached(www))
+			yield break;
+		if (!string.IsNullOrEmpty(www.error)) {
+			game.errorShow(message(www));
+			yield break;
+		}
+		saveSession(new JSONObject(www.text));
+		game.StartCoroutine(game.loginIn());
+	}
+
+	//renews the saved session at start; when the server refuses, the app stays logged out on News
+	public IEnumerator renewLogin()
+	{
+		WWWForm form = new WWWForm();
+		form.AddField("refresh_token", PlayerPrefs.GetString("refresh_token"));
+		WWW www = send("/api/token", form);
+		yield return www;
+		if (!reached(www))
+			yield break;
+		if (!string.IsNullOrEmpty(www.error)) {
+			game.showContent(ID_NEWS);
+			yield break;
+		}
+		saveSession(new JSONObject(www.text));
+		game.StartCoroutine(game.loginIn());
+	}
+
+	void saveSession(JSONObject tokens)
+	{
+		PlayerPrefs.SetString("access_token", tokens.GetField("access_token").str);
+		PlayerPrefs.SetString("refresh_token", tokens.GetField("refresh_token").str);
+		PlayerPrefs.SetString(LAST_TOKEN_TIME, DateTime.UtcNow.ToString("o"));
+		loginSucess = true;
+	}
+
+	//SEND button of the forgot password page
+	public void forgotPasswordF()
+	{
+		StartCoroutine(forgotPassword());
+	}
+
+	public IEnumerator forgotPassword()
+	{
+		forgotError.text = string.Empty;
+		WWWForm form = new WWWForm();
+		form.AddField("email", forgotEmail.text);
+		WWW www = send("/api/forgot", form);
+		yield return www;
+		if (!reached(www))
+			yield break;
+		if (!string.IsNullOrEmpty(www.error)) {
+			forgotError.text = message(www);
+			yield break;
+		}
+		game.popUpHandle("forgetSuccess");
+	}
+
 	public IEnumerator getProductList(bool b)
 	{
 		yield break;
@@ -217,14 +288,23 @@ public class connectNode : MonoBehaviour
 		yield break;
 	}
 
+	//the chosen language, for the server's messages to this user
 	public IEnumerator updateUserLang()
 	{
-		yield break;
+		WWWForm form = new WWWForm();
+		form.AddField("language", PlayerPrefs.GetString("language"));
+		WWW www = send("/api/user/language", form);
+		yield return www;
+		reached(www);
 	}
 
+	//this device stops getting the user's notifications
 	public IEnumerator removeDeviceToken(string token)
 	{
-		yield break;
+		WWWForm form = new WWWForm();
+		form.AddField("token", token);
+		WWW www = send("/api/device-token/remove", form);
+		yield return www;
 	}
 
 	public IEnumerator getDeliveryDetail(string deliveryMethod)
@@ -244,6 +324,7 @@ public class connectNode : MonoBehaviour
 
 	public void BranchLogout()
 	{
+		Branch.logout();
 	}
 
 	public void navigateToPage(string page, string content)

@@ -17,13 +17,49 @@ public static class ServerApp
         var builder = WebApplication.CreateBuilder(new WebApplicationOptions { ContentRootPath = AppContext.BaseDirectory });
         builder.Logging.SetMinimumLevel(LogLevel.Warning);
         builder.WebHost.UseUrls(url);
-        var app = builder.Build();
         var data = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data.json")));
+        var store = new Store(data);
+        builder.Services.AddSingleton(store);
+        var app = builder.Build();
 
         app.MapGet("/api/home", (HttpRequest r) => Answer(r, data["home"]));
         app.MapGet("/api/news", (HttpRequest r) => Answer(r, data["news"]));
         app.MapGet("/uploads/{**path}", () => Results.Bytes(BlankPng, "image/png"));
+
+        app.MapPost("/api/login", (HttpRequest r) =>
+        {
+            string email = r.Form["email"], password = r.Form["password"];
+            if (string.IsNullOrEmpty(email) || string.IsNullOrEmpty(password)) return Error("Please fill in email and password", 400);
+            var user = store.UserByEmail(email);
+            if (user == null || (string)user["password"] != password) return Error("incorrect username or password", 401);
+            return Answer(r, store.NewSession(user));
+        });
+        app.MapPost("/api/token", (HttpRequest r) =>
+        {
+            var user = store.TakeRefresh(r.Form["refresh_token"]);
+            return user == null ? Error("Please login", 401) : Answer(r, store.NewSession(user));
+        });
+        app.MapPost("/api/forgot", (HttpRequest r) =>
+            store.UserByEmail(r.Form["email"]) == null ? Error("User not exist", 404) : Answer(r, new JsonObject { ["message"] = "sent" }));
+        app.MapPost("/api/device-token/remove", (HttpRequest r) => WithUser(r, store, user =>
+        {
+            var tokens = user["deviceTokens"].AsArray();
+            foreach (var t in tokens.Where(t => (string)t == r.Form["token"]).ToList()) tokens.Remove(t);
+            return Answer(r, new JsonObject { ["message"] = "removed" });
+        }));
+        app.MapPost("/api/user/language", (HttpRequest r) => WithUser(r, store, user =>
+        {
+            user["language"] = (string)r.Form["language"];
+            return Answer(r, new JsonObject { ["language"] = (string)r.Form["language"] });
+        }));
         return app;
+    }
+
+    /// <summary>Runs the handler for the user whose access token the request carries.</summary>
+    static IResult WithUser(HttpRequest r, Store store, Func<JsonObject, IResult> handler)
+    {
+        var user = store.UserByAccess(r.Headers.Authorization.ToString().Replace("Bearer ", ""));
+        return user == null ? Error("Please login", 401) : handler(user);
     }
 
     /// <summary>JSON text with non-ASCII kept as it is, "</" written "<\/" as JSON meant for
@@ -86,6 +122,35 @@ public static class ServerApp
     }
 
     static byte[] BigEndian(uint v) => new[] { (byte)(v >> 24), (byte)(v >> 16), (byte)(v >> 8), (byte)v };
+}
+
+/// <summary>What the server holds: content from data.json, and users and sessions in memory.</summary>
+public class Store
+{
+    public readonly JsonNode Data;
+    readonly Dictionary<string, JsonObject> m_Access = new(), m_Refresh = new();
+
+    public Store(JsonNode data) { Data = data; }
+
+    public JsonArray Users => Data["users"].AsArray();
+    public JsonObject UserByEmail(string email) =>
+        Users.OfType<JsonObject>().FirstOrDefault(u => string.Equals((string)u["email"], email, StringComparison.OrdinalIgnoreCase));
+    public JsonObject UserByAccess(string token) => token != null && m_Access.TryGetValue(token, out var u) ? u : null;
+
+    /// <summary>A refresh token works once: renewing takes it.</summary>
+    public JsonObject TakeRefresh(string token)
+    {
+        if (token == null || !m_Refresh.Remove(token, out var user)) return null;
+        return user;
+    }
+
+    public JsonObject NewSession(JsonObject user)
+    {
+        string access = Guid.NewGuid().ToString("N"), refresh = Guid.NewGuid().ToString("N");
+        m_Access[access] = user;
+        m_Refresh[refresh] = user;
+        return new JsonObject { ["access_token"] = access, ["refresh_token"] = refresh };
+    }
 }
 
 public static class Program
