@@ -64,6 +64,7 @@ public class connectNode : MonoBehaviour
 	//ui
 	public Text forgotError;
 	public InputField forgotEmail;
+	public InputField oldPasswordType;
 	public InputField promotionCode;
 	public GameObject poundsBtn;
 	public GameObject poundsPay;
@@ -238,14 +239,42 @@ public class connectNode : MonoBehaviour
 	{
 	}
 
-	public IEnumerator createAccToServer()
+	//the new account form: game.newAccType[i] is the field named at i ("" is checked on the page only)
+	static readonly string[] newAccFields = { "email", "", "password", "", "first_name", "last_name", "", "area_code", "phone", "area", "address" };
+	//the edit profile form, the same way with game.newEditAccType
+	static readonly string[] editAccFields = { "", "new_password", "", "first_name", "last_name", "area_code", "phone", "area", "address" };
+
+	static void addFields(WWWForm form, string[] names, InputField[] fields)
 	{
-		yield break;
+		for (int i = 0; i < names.Length; i++)
+			if (names[i] != string.Empty)
+				form.AddField(names[i], fields[i].text);
 	}
 
+	//creates the account; createResult is "success" or the server's message
+	public IEnumerator createAccToServer()
+	{
+		WWWForm form = new WWWForm();
+		addFields(form, newAccFields, game.newAccType);
+		form.AddField("birthday", game.dateString.text);
+		WWW www = send("/api/users", form);
+		yield return www;
+		if (www.responseHeaders.Count == 0)
+			createResult = "No Internet Connection";
+		else
+			createResult = string.IsNullOrEmpty(www.error) ? "success" : message(www);
+	}
+
+	//saves the edited profile, checked against the old password from the popup
 	public IEnumerator editAccToServer()
 	{
-		yield break;
+		WWWForm form = new WWWForm();
+		addFields(form, editAccFields, game.newEditAccType);
+		form.AddField("birthday", game.dateEditString.text);
+		form.AddField("old_password", oldPasswordType.text);
+		WWW www = send("/api/user/profile", form);
+		yield return www;
+		answer(www);
 	}
 
 	public IEnumerator getUserProfile()

@@ -52,6 +52,34 @@ public static class ServerApp
             user["language"] = (string)r.Form["language"];
             return Answer(r, new JsonObject { ["language"] = (string)r.Form["language"] });
         }));
+        app.MapPost("/api/users", (HttpRequest r) =>
+        {
+            var f = r.Form;
+            if (string.IsNullOrEmpty(f["email"]) || string.IsNullOrEmpty(f["password"])) return Error("Please fill in email and password", 400);
+            if (store.UserByEmail(f["email"]) != null) return Error("Email already registered", 409);
+            var user = new JsonObject { ["_id"] = Store.NewId(), ["password"] = (string)f["password"], ["body_type"] = "-", ["pounds_available"] = 0,
+                ["avatar"] = "/uploads/avatar/new.png", ["language"] = "en", ["deviceTokens"] = new JsonArray(), ["workoutAccess"] = false };
+            foreach (var key in Store.ProfileFields) user[key] = (string)f[key];
+            user["nickname"] = (string)f["first_name"];
+            user["coupon"] = ((string)f["first_name"] ?? "").ToUpperInvariant() + "100";
+            store.Users.Add(user);
+            return Answer(r, new JsonObject { ["message"] = "success" });
+        });
+        app.MapPost("/api/user/profile", (HttpRequest r) => WithUser(r, store, user =>
+        {
+            var f = r.Form;
+            if ((string)user["password"] != f["old_password"]) return Error("incorrect username or password", 401);
+            foreach (var key in Store.ProfileFields.Where(k => k != "email")) user[key] = (string)f[key];
+            if (!string.IsNullOrEmpty(f["new_password"])) user["password"] = (string)f["new_password"];
+            return Answer(r, new JsonObject { ["message"] = "success" });
+        }));
+        // The sign-up form that SignupFormSubmitter posts.
+        app.MapPost("/", (HttpRequest r) =>
+        {
+            var signup = new JsonObject { ["first_name"] = (string)r.Form["first_name"], ["last_name"] = (string)r.Form["last_name"], ["email"] = (string)r.Form["email"] };
+            store.Signups.Add(signup);
+            return Answer(r, new JsonObject { ["message"] = "Thank you for signing up", ["email"] = (string)r.Form["email"] });
+        });
         return app;
     }
 
@@ -130,7 +158,12 @@ public class Store
     public readonly JsonNode Data;
     readonly Dictionary<string, JsonObject> m_Access = new(), m_Refresh = new();
 
+    public readonly List<JsonObject> Signups = new();
+    public static readonly string[] ProfileFields = { "email", "first_name", "last_name", "birthday", "area_code", "phone", "area", "address" };
+
     public Store(JsonNode data) { Data = data; }
+
+    public static string NewId() => Guid.NewGuid().ToString("N").Substring(0, 24);
 
     public JsonArray Users => Data["users"].AsArray();
     public JsonObject UserByEmail(string email) =>

@@ -72,6 +72,19 @@ namespace App.Tests
             node = Host.FindComponent<connectNode>();
         }
 
+        /// <summary>The login page's fields and LOG IN button.</summary>
+        protected void LogIn(string email, string password)
+        {
+            page.showContent(connectNode.ID_LOGIN);
+            Host.Wait(2);
+            Host.TypeText(page.loginUser, email);
+            Host.TypeText(page.loginPw, password);
+            node.loginF();
+            Host.Wait(3);
+        }
+
+        protected Store Store => server.Services.GetRequiredService<Store>();
+
         protected static string TextOf(string path) => Host.Find(path).GetComponent<UnityEngine.UI.Text>().text;
 
         public override void Dispose()

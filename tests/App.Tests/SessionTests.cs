@@ -10,17 +10,7 @@ namespace App.Tests
     /// <summary>Log in, log out, the saved session, and the forgotten password.</summary>
     public class SessionTests : AppTest
     {
-        protected void LogIn(string email, string password)
-        {
-            page.showContent(connectNode.ID_LOGIN);
-            Host.Wait(2);
-            Host.TypeText(page.loginUser, email);
-            Host.TypeText(page.loginPw, password);
-            node.loginF();
-            Host.Wait(3);
-        }
-
-        void AssertLoggedIn(bool loggedIn)
+        internal void AssertLoggedIn(bool loggedIn)
         {
             Assert.Equal(loggedIn, page.menuNBtnOut.activeSelf);
             Assert.Equal(!loggedIn, page.menuNBtnIn.activeSelf);
