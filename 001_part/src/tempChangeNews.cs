@@ -45,7 +45,7 @@ public partial class tempChangeNews : MonoBehaviour
         try
         {
             var language = PlayerPrefs.GetString("language");
-            if (language == "Eng")
+            if (language == "en")
             {
                 title.text = this.connectNode.newsObj[newNum].GetField("title").ToString().Replace("\"", string.Empty);
                 // Quotes are stripped, and escaped \n and \r sequences in the stored text become
@@ -53,13 +53,13 @@ public partial class tempChangeNews : MonoBehaviour
                 contentIn.text = this.connectNode.newsObj[newNum].GetField("content").ToString().Replace("\"", string.Empty).Replace("\\n", "\n").Replace("\\r", "\r");
                 actionTextT.text = this.connectNode.newsObj[newNum].GetField("actionText").ToString().Replace("\"", string.Empty);
             }
-            else if (language == "ChineseT")
+            else if (language == "zh-hk")
             {
                 title.text = this.connectNode.newsObj[newNum].GetField("titleZh").ToString().Replace("\"", string.Empty);
                 contentIn.text = this.connectNode.newsObj[newNum].GetField("contentZh").ToString().Replace("\"", string.Empty).Replace("\\n", "\n").Replace("\\r", "\r");
                 actionTextT.text = this.connectNode.newsObj[newNum].GetField("actionTextZh").ToString().Replace("\"", string.Empty);
             }
-            else if (language == "ChineseS")
+            else if (language == "cn")
             {
                 title.text = this.connectNode.newsObj[newNum].GetField("titleCn").ToString().Replace("\"", string.Empty);
                 contentIn.text = this.connectNode.newsObj[newNum].GetField("contentCn").ToString().Replace("\"", string.Empty).Replace("\\n", "\n").Replace("\\r", "\r");
