@@ -44,6 +44,9 @@ public static class SceneBuilder
         foreach (var list in new[] { page.newsAdd, page.treatmentAdd, page.myScheduleAdd, page.cartAdd, page.orderAdd, page.orderInAdd, page.workouts3D_Add })
             list.transform.parent = Host.Placeholder(list.name + "Holder").transform;
 
+        // The product card on screen is the last child of product3D_Add.
+        page.product3D.transform.parent = page.product3D_Add.transform;
+
         // The promotions carousel pages through the children of homeContent.
         page.homeContent.AddComponent<newSlide>().game = page;
     }

@@ -391,6 +391,8 @@ public partial class AccountPhotoPage : MonoBehaviour {
     /// </summary>
     public virtual void showProductInfo(int id)
     {
+        node.productCurrentNumber = id;
+        showContent(connectNode.ID_PRODUCT);
     }
 
     // The cart rows' buttons: remove a line, or set its quantity, then show the cart again.

@@ -156,6 +156,8 @@ public class connectNode : MonoBehaviour
 			yield break;
 		home = homeAnswer;
 		newsObj = newsAnswer;
+		//homeNews finds each promotion's product in this list
+		yield return StartCoroutine(getProductList(false));
 		game.StartCoroutine(game.createNewsUI());
 		game.homeNews();
 	}
@@ -230,13 +232,27 @@ public class connectNode : MonoBehaviour
 		game.popUpHandle("forgetSuccess");
 	}
 
-	public IEnumerator getProductList(bool b)
+	//the products; with show, the products page then shows the current one
+	public IEnumerator getProductList(bool show)
 	{
-		yield break;
+		productDetailLoading = true;
+		WWW www = send("/api/products");
+		yield return www;
+		productDetailLoading = false;
+		JSONObject list = answer(www);
+		if (list == null)
+			yield break;
+		products = list;
+		if (productCurrentNumber >= products.Count)
+			productCurrentNumber = 0;
+		productDetail = products[productCurrentNumber];
+		if (show)
+			game.StartCoroutine("productShow", "start");
 	}
 
 	public void getProductF()
 	{
+		StartCoroutine(getProductList(false));
 	}
 
 	//the new account form: game.newAccType[i] is the field named at i ("" is checked on the page only)

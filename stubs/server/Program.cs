@@ -24,6 +24,7 @@ public static class ServerApp
 
         app.MapGet("/api/home", (HttpRequest r) => Answer(r, data["home"]));
         app.MapGet("/api/news", (HttpRequest r) => Answer(r, data["news"]));
+        app.MapGet("/api/products", (HttpRequest r) => Answer(r, data["products"]));
         app.MapGet("/uploads/{**path}", () => Results.Bytes(BlankPng, "image/png"));
 
         app.MapPost("/api/login", (HttpRequest r) =>
