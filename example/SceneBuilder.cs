@@ -44,8 +44,16 @@ public static class SceneBuilder
         foreach (var list in new[] { page.newsAdd, page.treatmentAdd, page.myScheduleAdd, page.cartAdd, page.orderAdd, page.orderInAdd, page.workouts3D_Add })
             list.transform.parent = Host.Placeholder(list.name + "Holder").transform;
 
-        // The product card on screen is the last child of product3D_Add.
+        // The product card on screen is the last child of product3D_Add. A card holds its
+        // quantity (starting at 01) and the tap panel; the white cover loads the same photos.
         page.product3D.transform.parent = page.product3D_Add.transform;
+        page.productNum.transform.parent = page.product3D.transform.Find("productGroup");
+        page.productNum.text = "01";
+        page.product3DNew.transform.Find("productGroup/productNum").GetComponent<Text>().text = "01";
+        foreach (var card in new[] { page.product3D, page.product3DNew })
+            card.transform.Find("productGroup/click").gameObject.AddComponent<ProductPanel>();
+        page.coverWhiteS.productImg1 = page.productImg1;
+        page.coverWhiteS.productImg2 = page.productImg2;
 
         // The promotions carousel pages through the children of homeContent.
         page.homeContent.AddComponent<newSlide>().game = page;
