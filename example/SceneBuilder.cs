@@ -40,6 +40,11 @@ public static class SceneBuilder
         for (int y = 1950; y <= 2020; y++) years.Add(y.ToString());
         page.dateValue[2].options = Options(years.ToArray());
 
+        // Every field sits in a form panel, which lifts while the field is typed in.
+        foreach (var field in Host.AllComponents())
+            if (field is InputField && field.transform.parent == null)
+                field.transform.parent = Host.Placeholder(field.name + "Panel").transform;
+
         // Lists whose holder the scripts size or animate: in the scene they sit inside one.
         foreach (var list in new[] { page.newsAdd, page.treatmentAdd, page.myScheduleAdd, page.cartAdd, page.orderAdd, page.orderInAdd, page.workouts3D_Add })
             list.transform.parent = Host.Placeholder(list.name + "Holder").transform;
@@ -54,6 +59,9 @@ public static class SceneBuilder
             card.transform.Find("productGroup/click").gameObject.AddComponent<ProductPanel>();
         page.coverWhiteS.productImg1 = page.productImg1;
         page.coverWhiteS.productImg2 = page.productImg2;
+
+        // The cart page's promo code field is the one a scanned code goes into.
+        node.promotionCode = page.promotionCode;
 
         // The promotions carousel pages through the children of homeContent.
         page.homeContent.AddComponent<newSlide>().game = page;

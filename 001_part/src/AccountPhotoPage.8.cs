@@ -398,9 +398,11 @@ public partial class AccountPhotoPage : MonoBehaviour {
     // The cart rows' buttons: remove a line, or set its quantity, then show the cart again.
     public virtual void delProductInCart(string productId)
     {
+        StartCoroutine(node.changeCart(productId, 0));
     }
 
     public virtual void addProductNumOfCart(string productId, float quantity)
     {
+        StartCoroutine(node.changeCart(productId, quantity));
     }
 }

@@ -65,6 +65,7 @@ public class connectNode : MonoBehaviour
 	public Text forgotError;
 	public InputField forgotEmail;
 	public InputField oldPasswordType;
+	public Dropdown deliveryMethod;
 	public InputField promotionCode;
 	public GameObject poundsBtn;
 	public GameObject poundsPay;
@@ -85,6 +86,7 @@ public class connectNode : MonoBehaviour
 	public JSONObject workouts;
 	public JSONObject workoutHistory = new JSONObject();
 	public JSONObject treatmentObj;
+	public JSONObject deliveryDetail;
 
 	//state
 	public int currentPage;
@@ -181,8 +183,7 @@ public class connectNode : MonoBehaviour
 			game.errorShow(message(www));
 			yield break;
 		}
-		saveSession(new JSONObject(www.text));
-		game.StartCoroutine(game.loginIn());
+		yield return StartCoroutine(loggedIn(new JSONObject(www.text)));
 	}
 
 	//renews the saved session at start; when the server refuses, the app stays logged out on News
@@ -198,16 +199,20 @@ public class connectNode : MonoBehaviour
 			game.showContent(ID_NEWS);
 			yield break;
 		}
-		saveSession(new JSONObject(www.text));
-		game.StartCoroutine(game.loginIn());
+		yield return StartCoroutine(loggedIn(new JSONObject(www.text)));
 	}
 
-	void saveSession(JSONObject tokens)
+	//after a login or a renewal: the session is kept, the logged-in layout shows, then the
+	//user's profile loads with its own parts
+	IEnumerator loggedIn(JSONObject tokens)
 	{
 		PlayerPrefs.SetString("access_token", tokens.GetField("access_token").str);
 		PlayerPrefs.SetString("refresh_token", tokens.GetField("refresh_token").str);
 		PlayerPrefs.SetString(LAST_TOKEN_TIME, DateTime.UtcNow.ToString("o"));
 		loginSucess = true;
+		game.StartCoroutine(game.loginIn());
+		loadProfile = true;
+		yield return StartCoroutine(getUserProfile());
 	}
 
 	//SEND button of the forgot password page
@@ -293,9 +298,21 @@ public class connectNode : MonoBehaviour
 		answer(www);
 	}
 
+	//the user's profile; with loadProfile, the profile's own parts too: the avatar, and the user's
+	//code with its menu entry
 	public IEnumerator getUserProfile()
 	{
-		yield break;
+		WWW www = send("/api/user/profile");
+		yield return www;
+		JSONObject profile = answer(www);
+		if (profile == null)
+			yield break;
+		infoObj = profile;
+		if (!loadProfile)
+			yield break;
+		game.StartCoroutine(game.loadProfilePic());
+		if (infoObj.GetField("coupon") != null && infoObj.GetField("coupon").str != string.Empty)
+			game.havePromCode(infoObj.GetField("coupon").str);
 	}
 
 	public IEnumerator getOrder()
@@ -352,14 +369,30 @@ public class connectNode : MonoBehaviour
 		yield return www;
 	}
 
-	public IEnumerator getDeliveryDetail(string deliveryMethod)
+	//checkout: the user's delivery details, and the delivery methods under the given caption
+	public IEnumerator getDeliveryDetail(string label)
 	{
-		yield break;
+		WWW www = send("/api/delivery");
+		yield return www;
+		JSONObject detail = answer(www);
+		if (detail == null)
+			yield break;
+		deliveryDetail = detail;
+		List<Dropdown.OptionData> methods = new List<Dropdown.OptionData> { new Dropdown.OptionData(label) };
+		for (int i = 0; i < detail.GetField("methods").Count; i++)
+			methods.Add(new Dropdown.OptionData(detail.GetField("methods")[i].GetField("name").str));
+		deliveryMethod.options = methods;
 	}
 
+	//redeems the code in promotionCode
 	public IEnumerator promoCodeAdd()
 	{
-		yield break;
+		WWWForm form = new WWWForm();
+		form.AddField("code", promotionCode.text);
+		WWW www = send("/api/promo", form);
+		yield return www;
+		if (answer(www) != null)
+			game.popUpHandle("promotionCodeSuccess");
 	}
 
 	public IEnumerator getUrl()
@@ -376,12 +409,58 @@ public class connectNode : MonoBehaviour
 	{
 	}
 
-	public void addToCartF(string qty)
+	//confirm button of a product card, or row 1 to 4 of its body type picker
+	public void addToCartF(string bodyTypeRow)
 	{
+		StartCoroutine(addToCart(bodyTypeRow));
 	}
 
+	public IEnumerator addToCart(string bodyTypeRow)
+	{
+		WWWForm form = new WWWForm();
+		form.AddField("product_id", productDetail.GetField("_id").str);
+		form.AddField("quantity", int.Parse(game.productNum.text));
+		if (bodyTypeRow != string.Empty)
+			form.AddField("body_type_id", productDetail.GetField("body_type_array")[int.Parse(bodyTypeRow) - 1].GetField("_id").str);
+		WWW www = send("/api/cart", form);
+		yield return www;
+		JSONObject newCart = answer(www);
+		if (newCart == null)
+			yield break;
+		cart = newCart;
+		game.popUpHandle("addToCart");
+	}
+
+	//the cart page
 	public void getCartF()
 	{
+		StartCoroutine(getCart());
+	}
+
+	public IEnumerator getCart()
+	{
+		WWW www = send("/api/cart");
+		yield return www;
+		JSONObject newCart = answer(www);
+		if (newCart == null)
+			yield break;
+		cart = newCart;
+		game.myCart();
+		game.showContent(ID_MY_CART);
+	}
+
+	//a cart line's new quantity, 0 to remove it; then the cart shows again
+	public IEnumerator changeCart(string lineId, float quantity)
+	{
+		WWWForm form = new WWWForm();
+		form.AddField("quantity", (int)quantity);
+		WWW www = send("/api/cart/" + lineId, form);
+		yield return www;
+		JSONObject newCart = answer(www);
+		if (newCart == null)
+			yield break;
+		cart = newCart;
+		game.myCart();
 	}
 
 	public void changeVideo(string url)

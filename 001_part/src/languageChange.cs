@@ -452,7 +452,7 @@ public class languageChange : MonoBehaviour
 		forgetSuccess = getLocalizedString("forgetSuccess", languageType) as string;
 		restFirst = getLocalizedString("restFirst", languageType) as string;
 		nextTrain = getLocalizedString("nextTrain", languageType) as string;
-		cartBodyType = getLocalizedString("bodyType", languageType) as string;
+		cartBodyType = getLocalizedString("cartBodyType", languageType) as string;
 		addProductFirst = getLocalizedString("addProductFirstMsg", languageType) as string;
 		deliveryMethod = getLocalizedString("deliveryMethod", languageType) as string;
 		// This writes the quantity label into the shown AccountPhotoPage, so game must be assigned

@@ -74,6 +74,53 @@ public static class ServerApp
             if (!string.IsNullOrEmpty(f["new_password"])) user["password"] = (string)f["new_password"];
             return Answer(r, new JsonObject { ["message"] = "success" });
         }));
+        app.MapGet("/api/user/profile", (HttpRequest r) => WithUser(r, store, user =>
+        {
+            var profile = (JsonObject)user.DeepClone();
+            foreach (var hidden in new[] { "password", "deviceTokens", "redeemed", "workoutAccess", "cart" }) profile.Remove(hidden);
+            return Answer(r, profile);
+        }));
+        app.MapGet("/api/cart", (HttpRequest r) => WithUser(r, store, user => Answer(r, store.Cart(user))));
+        app.MapPost("/api/cart", (HttpRequest r) => WithUser(r, store, user =>
+        {
+            var product = data["products"].AsArray().FirstOrDefault(p => (string)p["_id"] == r.Form["product_id"]);
+            int.TryParse(r.Form["quantity"], out int quantity);
+            if (product == null) return Error("Product not found", 404);
+            if (quantity < 1) return Error("Please choose a quantity", 400);
+            var bodyType = product["body_type_array"].AsArray().FirstOrDefault(b => (string)b["_id"] == r.Form["body_type_id"]);
+            var lines = store.Lines(user);
+            var line = lines.OfType<JsonObject>().FirstOrDefault(l => (string)l["product_id"] == (string)product["_id"] && (string)l["body_type"] == ((string)bodyType?["name"] ?? "-"));
+            if (line != null) line["quantity"] = (int)Store.Num(line["quantity"]) + quantity;
+            else lines.Add(new JsonObject { ["_id"] = Store.NewId(), ["product_id"] = (string)product["_id"], ["name"] = (string)product["name"],
+                ["brand"] = (string)product["brand"], ["price"] = Store.Num(product["price"]), ["quantity"] = quantity,
+                ["body_type"] = (string)bodyType?["name"] ?? "-", ["thumbnail"] = (string)product["thumbnail"] });
+            return Answer(r, store.Cart(user));
+        }));
+        app.MapPost("/api/cart/{lineId}", (HttpRequest r, string lineId) => WithUser(r, store, user =>
+        {
+            var lines = store.Lines(user);
+            var line = lines.OfType<JsonObject>().FirstOrDefault(l => (string)l["_id"] == lineId);
+            if (line == null) return Error("Product not found", 404);
+            int.TryParse(r.Form["quantity"], out int quantity);
+            if (quantity < 1) lines.Remove(line); else line["quantity"] = quantity;
+            return Answer(r, store.Cart(user));
+        }));
+        app.MapGet("/api/delivery", (HttpRequest r) => WithUser(r, store, user => Answer(r, new JsonObject
+        {
+            ["methods"] = data["delivery"].DeepClone(), ["name"] = user["first_name"] + " " + user["last_name"],
+            ["phone"] = (string)user["phone"], ["address"] = (string)user["address"]
+        })));
+        app.MapPost("/api/promo", (HttpRequest r) => WithUser(r, store, user =>
+        {
+            string code = r.Form["code"];
+            var promo = data["promoCodes"].AsArray().FirstOrDefault(p => (string)p["code"] == code);
+            int pounds = promo != null ? (int)promo["pounds"] : store.Users.Any(u => u != user && (string)u["coupon"] == code) ? 500 : 0;
+            var redeemed = (user["redeemed"] ??= new JsonArray()).AsArray();
+            if (pounds == 0 || redeemed.Any(c => (string)c == code)) return Error("promotionCodeFail", 400);
+            redeemed.Add(code);
+            user["pounds_available"] = Store.Num(user["pounds_available"]) + pounds;
+            return Answer(r, new JsonObject { ["message"] = "promotionCodeSuccess", ["pounds_available"] = Store.Num(user["pounds_available"]) });
+        }));
         // The sign-up form that SignupFormSubmitter posts.
         app.MapPost("/", (HttpRequest r) =>
         {
@@ -177,6 +224,16 @@ public class Store
         if (token == null || !m_Refresh.Remove(token, out var user)) return null;
         return user;
     }
+
+    /// <summary>The user's cart lines; the total is price times quantity, summed.</summary>
+    public JsonArray Lines(JsonObject user) => (user["cart"] ??= new JsonArray()).AsArray();
+    public JsonObject Cart(JsonObject user) => new JsonObject
+    {
+        ["cart"] = Lines(user).DeepClone(),
+        ["total_amount"] = Lines(user).Sum(l => Num(l["price"]) * Num(l["quantity"]))
+    };
+
+    public static double Num(JsonNode n) => double.Parse(n.ToJsonString(), System.Globalization.CultureInfo.InvariantCulture);
 
     public JsonObject NewSession(JsonObject user)
     {
