@@ -304,6 +304,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 
 	public virtual void getOrder()
 	{
+		StartCoroutine(node.getOrder());
 	}
 
 	public virtual void addUIMeOrder()

@@ -84,7 +84,7 @@ public class connectNode : MonoBehaviour
 	public JSONObject infoObj;
 	public JSONObject quiz;
 	public JSONObject workouts;
-	public JSONObject workoutHistory = new JSONObject();
+	public JSONObject workoutHistory = new JSONObject("{\"workout\":[]}");
 	public JSONObject treatmentObj;
 	public JSONObject deliveryDetail;
 
@@ -308,6 +308,8 @@ public class connectNode : MonoBehaviour
 		if (profile == null)
 			yield break;
 		infoObj = profile;
+		//the profile page shows the cart next
+		yield return StartCoroutine(getCart(false));
 		if (!loadProfile)
 			yield break;
 		game.StartCoroutine(game.loadProfilePic());
@@ -315,14 +317,21 @@ public class connectNode : MonoBehaviour
 			game.havePromCode(infoObj.GetField("coupon").str);
 	}
 
+	//the user's orders, or null when there are none to show
 	public IEnumerator getOrder()
 	{
-		yield break;
+		WWW www = send("/api/orders");
+		yield return www;
+		orders = answer(www);
 	}
 
+	//one order's items; null when they could not be had
 	public IEnumerator getOrderDetail(string orderId)
 	{
-		yield break;
+		orderDetail = null;
+		WWW www = send("/api/orders/" + orderId);
+		yield return www;
+		orderDetail = answer(www);
 	}
 
 	public IEnumerator getWorkouts()
@@ -330,9 +339,14 @@ public class connectNode : MonoBehaviour
 		yield break;
 	}
 
+	//the check-in photos; the last list stays when the request fails
 	public IEnumerator getWorkoutHistory()
 	{
-		yield break;
+		WWW www = send("/api/workout-history");
+		yield return www;
+		JSONObject history = answer(www);
+		if (history != null)
+			workoutHistory = history;
 	}
 
 	public IEnumerator getQuiz(string workoutId)
@@ -434,10 +448,11 @@ public class connectNode : MonoBehaviour
 	//the cart page
 	public void getCartF()
 	{
-		StartCoroutine(getCart());
+		StartCoroutine(getCart(true));
 	}
 
-	public IEnumerator getCart()
+	//the cart; with show, the cart page is built and opened
+	public IEnumerator getCart(bool show)
 	{
 		WWW www = send("/api/cart");
 		yield return www;
@@ -445,6 +460,8 @@ public class connectNode : MonoBehaviour
 		if (newCart == null)
 			yield break;
 		cart = newCart;
+		if (!show)
+			yield break;
 		game.myCart();
 		game.showContent(ID_MY_CART);
 	}

@@ -77,7 +77,7 @@ public static class ServerApp
         app.MapGet("/api/user/profile", (HttpRequest r) => WithUser(r, store, user =>
         {
             var profile = (JsonObject)user.DeepClone();
-            foreach (var hidden in new[] { "password", "deviceTokens", "redeemed", "workoutAccess", "cart" }) profile.Remove(hidden);
+            foreach (var hidden in new[] { "password", "deviceTokens", "redeemed", "workoutAccess", "cart", "orders", "workoutHistory" }) profile.Remove(hidden);
             return Answer(r, profile);
         }));
         app.MapGet("/api/cart", (HttpRequest r) => WithUser(r, store, user => Answer(r, store.Cart(user))));
@@ -105,6 +105,19 @@ public static class ServerApp
             if (quantity < 1) lines.Remove(line); else line["quantity"] = quantity;
             return Answer(r, store.Cart(user));
         }));
+        app.MapGet("/api/orders", (HttpRequest r) => WithUser(r, store, user =>
+        {
+            var orders = (JsonArray)(user["orders"] ?? new JsonArray()).DeepClone();
+            foreach (var order in orders) order.AsObject().Remove("items");
+            return Answer(r, new JsonObject { ["order"] = orders });
+        }));
+        app.MapGet("/api/orders/{id}", (HttpRequest r, string id) => WithUser(r, store, user =>
+        {
+            var order = (user["orders"] ?? new JsonArray()).AsArray().FirstOrDefault(o => (string)o["_id"] == id);
+            return order == null ? Error("Order not found", 404) : Answer(r, new JsonObject { ["items"] = order["items"].DeepClone() });
+        }));
+        app.MapGet("/api/workout-history", (HttpRequest r) => WithUser(r, store, user =>
+            Answer(r, new JsonObject { ["workout"] = (user["workoutHistory"] ??= new JsonArray()).DeepClone() })));
         app.MapGet("/api/delivery", (HttpRequest r) => WithUser(r, store, user => Answer(r, new JsonObject
         {
             ["methods"] = data["delivery"].DeepClone(), ["name"] = user["first_name"] + " " + user["last_name"],
