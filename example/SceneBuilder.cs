@@ -60,6 +60,19 @@ public static class SceneBuilder
         page.coverWhiteS.productImg1 = page.productImg1;
         page.coverWhiteS.productImg2 = page.productImg2;
 
+        // Prefabs the scripts read by child index: a treatment row (image; info/slide with the
+        // name, then the Book and Schedule buttons at 5 and 6), a calendar day (its label, and
+        // the script that marks it with its highlight, off until chosen) and a chosen day's row
+        // (date and weekday).
+        page.my_treatmentNew.transform.Find("image");
+        foreach (var part in new[] { "title", "treatmentNum", "day", "week", "time", "bookBtn", "scheduleBtn" })
+            page.my_treatmentNew.transform.Find("info/slide/" + part);
+        page.dateBtn.transform.Find("day");
+        page.dateBtn.AddComponent<currentDay>();
+        page.dateBtn.GetComponent<RawImage>().enabled = false;
+        page.dateTimeBtn.transform.Find("day");
+        page.dateTimeBtn.transform.Find("week");
+
         // The cart page's promo code field is the one a scanned code goes into.
         node.promotionCode = page.promotionCode;
 

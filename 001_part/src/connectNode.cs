@@ -359,9 +359,16 @@ public class connectNode : MonoBehaviour
 		yield break;
 	}
 
+	//the user's treatments, then their page is built
 	public IEnumerator treatmentGetServer()
 	{
-		yield break;
+		WWW www = send("/api/treatments");
+		yield return www;
+		JSONObject treatments = answer(www);
+		if (treatments == null)
+			yield break;
+		treatmentObj = treatments;
+		game.StartCoroutine(game.addUITreatment());
 	}
 
 	//the chosen language, for the server's messages to this user

@@ -77,7 +77,7 @@ public static class ServerApp
         app.MapGet("/api/user/profile", (HttpRequest r) => WithUser(r, store, user =>
         {
             var profile = (JsonObject)user.DeepClone();
-            foreach (var hidden in new[] { "password", "deviceTokens", "redeemed", "workoutAccess", "cart", "orders", "workoutHistory" }) profile.Remove(hidden);
+            foreach (var hidden in new[] { "password", "deviceTokens", "redeemed", "workoutAccess", "cart", "orders", "workoutHistory", "treatments" }) profile.Remove(hidden);
             return Answer(r, profile);
         }));
         app.MapGet("/api/cart", (HttpRequest r) => WithUser(r, store, user => Answer(r, store.Cart(user))));
@@ -118,6 +118,8 @@ public static class ServerApp
         }));
         app.MapGet("/api/workout-history", (HttpRequest r) => WithUser(r, store, user =>
             Answer(r, new JsonObject { ["workout"] = (user["workoutHistory"] ??= new JsonArray()).DeepClone() })));
+        app.MapGet("/api/treatments", (HttpRequest r) => WithUser(r, store, user =>
+            Answer(r, new JsonObject { ["treatments"] = (user["treatments"] ?? new JsonArray()).DeepClone() })));
         app.MapGet("/api/delivery", (HttpRequest r) => WithUser(r, store, user => Answer(r, new JsonObject
         {
             ["methods"] = data["delivery"].DeepClone(), ["name"] = user["first_name"] + " " + user["last_name"],
