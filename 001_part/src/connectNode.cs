@@ -213,6 +213,8 @@ public class connectNode : MonoBehaviour
 		game.StartCoroutine(game.loginIn());
 		loadProfile = true;
 		yield return StartCoroutine(getUserProfile());
+		//the workout history, then the quiz that carries the user's coupon
+		game.StartCoroutine(game.checkHistory());
 	}
 
 	//SEND button of the forgot password page
@@ -334,9 +336,14 @@ public class connectNode : MonoBehaviour
 		orderDetail = answer(www);
 	}
 
+	//the programme of workoutType for this user, or null when it could not be had
 	public IEnumerator getWorkouts()
 	{
-		yield break;
+		WWW www = send("/api/workouts?type=" + workoutType);
+		yield return www;
+		workouts = string.IsNullOrEmpty(www.error) ? new JSONObject(www.text) : null;
+		if (workouts != null && workouts.GetField("campaign_id") != null)
+			campaignId = workouts.GetField("campaign_id").str;
 	}
 
 	//the check-in photos; the last list stays when the request fails
@@ -416,9 +423,13 @@ public class connectNode : MonoBehaviour
 			game.popUpHandle("promotionCodeSuccess");
 	}
 
+	//fresh links (pictures and videos) of the programme; kept only when the server answers
 	public IEnumerator getUrl()
 	{
-		yield break;
+		WWW www = send("/api/workouts?type=" + workoutType);
+		yield return www;
+		if (string.IsNullOrEmpty(www.error))
+			workouts = new JSONObject(www.text);
 	}
 
 	public void BranchLogout()

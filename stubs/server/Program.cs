@@ -77,7 +77,7 @@ public static class ServerApp
         app.MapGet("/api/user/profile", (HttpRequest r) => WithUser(r, store, user =>
         {
             var profile = (JsonObject)user.DeepClone();
-            foreach (var hidden in new[] { "password", "deviceTokens", "redeemed", "workoutAccess", "cart", "orders", "workoutHistory", "treatments" }) profile.Remove(hidden);
+            foreach (var hidden in new[] { "password", "deviceTokens", "redeemed", "workoutAccess", "cart", "orders", "workoutHistory", "treatments", "completed" }) profile.Remove(hidden);
             return Answer(r, profile);
         }));
         app.MapGet("/api/cart", (HttpRequest r) => WithUser(r, store, user => Answer(r, store.Cart(user))));
@@ -120,6 +120,16 @@ public static class ServerApp
             Answer(r, new JsonObject { ["workout"] = (user["workoutHistory"] ??= new JsonArray()).DeepClone() })));
         app.MapGet("/api/treatments", (HttpRequest r) => WithUser(r, store, user =>
             Answer(r, new JsonObject { ["treatments"] = (user["treatments"] ?? new JsonArray()).DeepClone() })));
+        app.MapGet("/api/workouts", (HttpRequest r) => WithUser(r, store, user =>
+        {
+            int.TryParse(r.Query["type"], out int type);
+            if (type < 0 || type >= data["workouts"].AsArray().Count) return Error("Unknown workout type", 404);
+            var programme = (JsonObject)data["workouts"][type].DeepClone();
+            programme["enable"] = (bool)user["workoutAccess"];
+            var completed = (user["completed"] ??= new JsonArray()).AsArray();
+            foreach (var w in programme["workout"].AsArray()) w["completed"] = completed.Any(c => (string)c == (string)w["_id"]);
+            return Answer(r, programme);
+        }));
         app.MapGet("/api/delivery", (HttpRequest r) => WithUser(r, store, user => Answer(r, new JsonObject
         {
             ["methods"] = data["delivery"].DeepClone(), ["name"] = user["first_name"] + " " + user["last_name"],
