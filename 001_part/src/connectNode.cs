@@ -356,14 +356,30 @@ public class connectNode : MonoBehaviour
 			workoutHistory = history;
 	}
 
+	//a workout's score question and answers, and the user's coupon
 	public IEnumerator getQuiz(string workoutId)
 	{
-		yield break;
+		WWW www = send("/api/quiz/" + workoutId);
+		yield return www;
+		JSONObject answers = answer(www);
+		if (answers != null)
+			quiz = answers;
 	}
 
+	//a check-in: the score with the photo, or the waist and weight
 	public IEnumerator submitAnswer(string score, string workoutId, byte[] image, string waist, string weight)
 	{
-		yield break;
+		WWWForm form = new WWWForm();
+		form.AddField("workout_id", workoutId);
+		if (score != null)
+			form.AddField("score", score);
+		if (image != null)
+			form.AddBinaryData("image", image, "workout.jpg", "image/jpeg");
+		form.AddField("waist", waist ?? string.Empty);
+		form.AddField("weight", weight ?? string.Empty);
+		WWW www = send("/api/answers", form);
+		yield return www;
+		answer(www);
 	}
 
 	//the user's treatments, then their page is built

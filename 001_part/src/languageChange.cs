@@ -359,7 +359,7 @@ public class languageChange : MonoBehaviour
 		localizedString.Add("waist", new string[] { "Waist", "腰圍", "腰围" });
 		localizedString.Add("weight", new string[] { "Weight", "體重", "体重" });
 		localizedString.Add("waistError", new string[] { "Waist", "請先輸入腰圍", "请先输入腰围" });
-		localizedString.Add("weightError", new string[] { "Waist", "請先輸入體重", "请先输入体重" });
+		localizedString.Add("weightError", new string[] { "Weight", "請先輸入體重", "请先输入体重" });
 		localizedString.Add("downloadBtn", new string[] { "DOWNLOAD POUNDS APP", "下載 POUNDS APP", "下载 POUNDS APP" });
 		localizedString.Add("uploadWeight", new string[] { "RECORD\nWAIST & WEIGHT", " 記 錄\n 腰圍及重量", " 记 录\n 腰围及重量" });
 		localizedString.Add("qrCodeNotFind", new string[] { "QR Code not find", "尋找不到QR Code", "寻找不到QR码" });

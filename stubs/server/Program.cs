@@ -25,7 +25,8 @@ public static class ServerApp
         app.MapGet("/api/home", (HttpRequest r) => Answer(r, data["home"]));
         app.MapGet("/api/news", (HttpRequest r) => Answer(r, data["news"]));
         app.MapGet("/api/products", (HttpRequest r) => Answer(r, data["products"]));
-        app.MapGet("/uploads/{**path}", () => Results.Bytes(BlankPng, "image/png"));
+        app.MapGet("/uploads/{**path}", (string path) =>
+            store.Files.TryGetValue("/uploads/" + path, out var photo) ? Results.Bytes(photo, "image/jpeg") : Results.Bytes(BlankPng, "image/png"));
 
         app.MapPost("/api/login", (HttpRequest r) =>
         {
@@ -77,7 +78,7 @@ public static class ServerApp
         app.MapGet("/api/user/profile", (HttpRequest r) => WithUser(r, store, user =>
         {
             var profile = (JsonObject)user.DeepClone();
-            foreach (var hidden in new[] { "password", "deviceTokens", "redeemed", "workoutAccess", "cart", "orders", "workoutHistory", "treatments", "completed" }) profile.Remove(hidden);
+            foreach (var hidden in new[] { "password", "deviceTokens", "redeemed", "workoutAccess", "cart", "orders", "workoutHistory", "treatments", "completed", "answers" }) profile.Remove(hidden);
             return Answer(r, profile);
         }));
         app.MapGet("/api/cart", (HttpRequest r) => WithUser(r, store, user => Answer(r, store.Cart(user))));
@@ -129,6 +130,33 @@ public static class ServerApp
             var completed = (user["completed"] ??= new JsonArray()).AsArray();
             foreach (var w in programme["workout"].AsArray()) w["completed"] = completed.Any(c => (string)c == (string)w["_id"]);
             return Answer(r, programme);
+        }));
+        app.MapGet("/api/quiz/{workoutId}", (HttpRequest r, string workoutId) => WithUser(r, store, user =>
+            store.Workout(workoutId) == null ? Error("Workout not found", 404)
+                : Answer(r, new JsonObject { ["quiz"] = data["quiz"].DeepClone(), ["coupon"] = (string)user["coupon"] })));
+        app.MapPost("/api/answers", (HttpRequest r) => WithUser(r, store, user =>
+        {
+            var f = r.Form;
+            string workoutId = f["workout_id"];
+            if (store.Workout(workoutId) == null) return Error("Workout not found", 404);
+            var answer = new JsonObject { ["workout_id"] = workoutId, ["score"] = (string)f["score"], ["waist"] = (string)f["waist"], ["weight"] = (string)f["weight"] };
+            var photo = f.Files["image"];
+            if (photo != null)
+            {
+                var path = "/uploads/checkins/" + Store.NewId() + ".jpg";
+                using var bytes = new MemoryStream();
+                photo.CopyTo(bytes);
+                store.Files[path] = bytes.ToArray();
+                answer["image"] = path;
+                (user["workoutHistory"] ??= new JsonArray()).AsArray().Add(new JsonObject { ["image"] = path });
+            }
+            if (!string.IsNullOrEmpty(f["score"]) || photo != null)
+            {
+                var completed = (user["completed"] ??= new JsonArray()).AsArray();
+                if (!completed.Any(c => (string)c == workoutId)) completed.Add(workoutId);
+            }
+            (user["answers"] ??= new JsonArray()).AsArray().Add(answer);
+            return Answer(r, new JsonObject { ["message"] = "success" });
         }));
         app.MapGet("/api/delivery", (HttpRequest r) => WithUser(r, store, user => Answer(r, new JsonObject
         {
@@ -232,6 +260,8 @@ public class Store
     readonly Dictionary<string, JsonObject> m_Access = new(), m_Refresh = new();
 
     public readonly List<JsonObject> Signups = new();
+    /// <summary>Uploaded check-in photos by their /uploads/ path.</summary>
+    public readonly Dictionary<string, byte[]> Files = new();
     public static readonly string[] ProfileFields = { "email", "first_name", "last_name", "birthday", "area_code", "phone", "area", "address" };
 
     public Store(JsonNode data) { Data = data; }
@@ -249,6 +279,9 @@ public class Store
         if (token == null || !m_Refresh.Remove(token, out var user)) return null;
         return user;
     }
+
+    public JsonNode Workout(string id) =>
+        Data["workouts"].AsArray().SelectMany(p => p["workout"].AsArray()).FirstOrDefault(w => (string)w["_id"] == id);
 
     /// <summary>The user's cart lines; the total is price times quantity, summed.</summary>
     public JsonArray Lines(JsonObject user) => (user["cart"] ??= new JsonArray()).AsArray();

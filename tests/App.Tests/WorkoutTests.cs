@@ -5,8 +5,8 @@ using Xunit;
 
 namespace App.Tests
 {
-    /// <summary>The workouts page: the current day, swipes, the lock and trailer, the two types.</summary>
-    public class WorkoutTests : AppTest
+    /// <summary>The workouts page, opened as its menu button does.</summary>
+    public abstract class WorkoutTest : AppTest
     {
         protected void OpenWorkouts(string email, string password)
         {
@@ -29,7 +29,11 @@ namespace App.Tests
 
         protected string DayText(string part) => page.workoutsDay.transform.Find("workoutsGroup/" + part).GetComponent<Text>().text;
         protected string ConfirmText => page.workout_confirmBtn.transform.Find("Text").GetComponent<Text>().text;
+    }
 
+    /// <summary>The workouts page: the current day, swipes, the lock and trailer, the two types.</summary>
+    public class WorkoutTests : WorkoutTest
+    {
         [Fact]
         public void WorkoutsPageShowsTheCurrentDay()
         {
