@@ -21,13 +21,17 @@ public static class SceneBuilder
         var node = camera.AddComponent<connectNode>();
         camera.AddComponent<HtmlParse>();
         if (ServerUrl != null) node._Url = ServerUrl;
+        // The QR scanner sits on the scan page's camera image and writes into the text the page reads.
+        page.qrWebCamG = Host.Placeholder("qrWebCamG").AddComponent<RawImage>();
+        page.ZXingScanner = page.qrWebCamG.gameObject.AddComponent<ZXingScanner>();
+        page.resultT = page.ZXingScanner.resultT = Host.Placeholder("resultT").AddComponent<Text>();
         Host.FillPlaceholders();
 
         // Overlays and logged-in entries that the scene keeps hidden until the app shows them.
         foreach (var hidden in new[] { page.blockClickIn, page.popUp, page.popUpPWMsg, page.popUpConfirm, page.popUpPhoto,
                      page.popSelectMsg, page.bubblePounds, page.cardShow, page.cardShowMenu, page.videoManager, page.playVideo,
                      page.lockedBuy, page.dateBg, page.loadBack, page.loadQR, page.workoutPhotoR, page.menuNBtnOut,
-                     page.menuBtnN[6], page.menuBtnN[7], page.weightSubmitOut, page.uploadWeight, node.poundsBtn })
+                     page.menuBtnN[6], page.menuBtnN[7], page.weightSubmitOut, page.uploadWeight, node.poundsBtn, page.ZXingScanner.popUpQR })
             hidden.SetActive(false);
 
         // The language dropdown and the birthday pickers (day, month, year) have their options in the scene.

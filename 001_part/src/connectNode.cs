@@ -453,8 +453,39 @@ public class connectNode : MonoBehaviour
 		Branch.logout();
 	}
 
+	//the pages a link can open, by name
+	static readonly Dictionary<string, int> pageNames = new Dictionary<string, int> {
+		{ "news", ID_NEWS }, { "product", ID_PRODUCT }, { "portal", ID_PORTAL }, { "scan", ID_MINUS_PAY },
+		{ "me", ID_ME }, { "setting", ID_SETTING }, { "login", ID_LOGIN }, { "my_pounds", ID_MY_POUNDS },
+		{ "edit_profile", ID_EDIT_PROFILE }, { "terms", ID_TERMS }, { "privacy", ID_PRIVACY },
+		{ "schedule", ID_SCHEDULE }, { "forget_password", ID_FORGET_PASSWORD }, { "new_account", ID_NEW_AC },
+		{ "workout", ID_WORKOUT }, { "cart", ID_MY_CART }, { "body_type", ID_BODY_TYPE }, { "ts_pounds", ID_TS_POUNDS }
+	};
+
+	//opens the page a link names, as its menu button does; a product link's content is the
+	//product's _id
 	public void navigateToPage(string page, string content)
 	{
+		if (!pageNames.ContainsKey(page)) {
+			Debug.Log("No page " + page);
+			return;
+		}
+		int id = pageNames[page];
+		if (id == ID_PRODUCT && content != null && products != null)
+			for (int i = 0; i < products.Count; i++)
+				if (products[i].GetField("_id").str == content)
+					productCurrentNumber = i;
+		if (id == ID_MY_CART) {
+			getCartF();
+			return;
+		}
+		game.showContent(id);
+		if (id == ID_ME)
+			game.profileShowF();
+		if (id == ID_WORKOUT)
+			game.workoutShowF();
+		if (id == ID_BODY_TYPE)
+			game.bodyTypeF();
 	}
 
 	//confirm button of a product card, or row 1 to 4 of its body type picker
