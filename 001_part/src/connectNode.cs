@@ -545,19 +545,34 @@ public class connectNode : MonoBehaviour
 		game.myCart();
 	}
 
+	//the video player plays the url
 	public void changeVideo(string url)
 	{
+		game.ts20MediaPlayer.scrMedia.Load(url);
+		game.ts20MediaPlayer.scrMedia.Play();
 	}
 
 	public void closeVideo()
 	{
+		game.ts20MediaPlayer.videoUnLoad();
 	}
 
+	//a link that opens the app with the user's code
+	static string couponLink(string coupon, string appUrl, string promoText)
+	{
+		return Branch.link(appUrl, promoText, new Dictionary<string, string> { { "promoCode", coupon } });
+	}
+
+	//the share sheet gets the user's code between the two texts, then the link
 	public void shareLink(string coupon, string nickname, string descript1, string descript2, string appUrl, string promoText)
 	{
+		new NativeShare().SetSubject(promoText).SetText(nickname + descript1 + coupon + descript2 + couponLink(coupon, appUrl, promoText)).Share();
 	}
 
+	//the link goes to the clipboard
 	public void getLink(string coupon, string appUrl, string promoText)
 	{
+		UniClipboard.SetText(couponLink(coupon, appUrl, promoText));
+		game.popUpHandle("copySuccess");
 	}
 }

@@ -96,5 +96,26 @@ namespace App.Tests
             Assert.Equal(new Color(0.95f, 0.95f, 0.95f, 1), page.ts20introContent.transform.Find("Ts20Btn").GetComponent<RawImage>().color);
             Assert.Equal(Color.white, page.ts20introContent.transform.Find("Ts20xBtn").GetComponent<RawImage>().color);
         }
+    
+        [Fact]
+        public void PlayingTheDaysVideoUntilClosed()
+        {
+            OpenWorkouts("amy@example.com", "amy12345");
+            var player = page.ts20MediaPlayer;
+            page.playVideoF();
+            player.videoCountF("");
+            Assert.True(page.videoManager.activeSelf);
+            Assert.Equal("https://media.example/ts20/day5.mp4", player.scrMedia.m_strFileName);
+            Assert.Contains(Host.Log, l => l == "Analytics: start workout, campaign ts20-spring");
+            Host.Wait(1.5f);
+            Assert.Equal("0:01 / 1:00", player.videoTime.text);
+            player.videoCountF("right");
+            Host.Frame();
+            page.videoClose();
+            Assert.False(page.videoManager.activeSelf);
+            Assert.Equal(MediaPlayerCtrl.MEDIAPLAYER_STATE.NOT_READY, player.scrMedia.GetCurrentState());
+            Assert.Equal(new Vector2(1080, 1920), page.allCanvas.referenceResolution);
+            Assert.Equal(new Vector2(1082, 595), player.video1.GetComponent<RectTransform>().sizeDelta);
+        }
     }
 }
