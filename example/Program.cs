@@ -12,7 +12,8 @@ using UnityEngine.UI;
 ///   call Component.method [args]   call a script's method as a scene button or animation event would
 ///   tap path                       tap an object (select it and run its Button listeners)
 ///   type path text                 type into an InputField
-///   drag x1 y1 x2 y2               press, move over 10 frames and release
+///   drag x1 y1 x2 y2 [Component.method]  press, move over 10 frames and release; the method is
+///                                  the drag trigger the dragged object carries, if any
 ///   camera file                    the picture the device camera shows
 ///   wait seconds                   let time pass
 ///   print path | Component.field   an object's active state and text, or a script's field
@@ -48,9 +49,12 @@ public static class Program
                         Host.TypeText(Object(split[0]).GetComponent<InputField>(), split.Length > 1 ? split[1] : "");
                         break;
                     case "drag":
-                        var p = rest.Split(' ').Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray();
+                        var d = rest.Split(' ');
+                        var p = d.Take(4).Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray();
                         Host.Press(p[0], p[1]);
                         for (int i = 1; i <= 10; i++) { Host.MoveTo(p[0] + (p[2] - p[0]) * i / 10, p[1] + (p[3] - p[1]) * i / 10); Host.Frame(); }
+                        if (d.Length > 4)
+                            Host.Call((MonoBehaviour)Script(d[4].Substring(0, d[4].LastIndexOf('.'))), d[4].Substring(d[4].LastIndexOf('.') + 1));
                         Host.Release();
                         break;
                     case "camera": Host.CameraPicture = rest; break;

@@ -29,6 +29,8 @@ namespace App.Tests
             Assert.Equal(2, pages.childCount);
             Assert.Equal(new[] { 540f, 1620f }, new[] { pages.GetChild(0), pages.GetChild(1) }.Select(p => p.localPosition.x));
             Assert.Equal(2160, page.homeContent.GetComponent<RectTransform>().sizeDelta.x);
+            var cached = (url + "/uploads/promotions/p1.png").Replace(".", "_").Replace("/", "-");
+            Assert.True(System.IO.File.Exists(page.loadTextureTemp.imgTempPath() + "/" + cached));
             Assert.Empty(Host.Exceptions);
         }
 
