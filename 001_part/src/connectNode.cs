@@ -86,7 +86,6 @@ public class connectNode : MonoBehaviour
 	public JSONObject workouts;
 	public JSONObject workoutHistory = new JSONObject("{\"workout\":[]}");
 	public JSONObject treatmentObj;
-	public JSONObject deliveryDetail;
 
 	//state
 	public int currentPage;
@@ -413,7 +412,7 @@ public class connectNode : MonoBehaviour
 		yield return www;
 	}
 
-	//checkout: the user's delivery details, and the delivery methods under the given caption
+	//checkout: the delivery methods, under the given caption
 	public IEnumerator getDeliveryDetail(string label)
 	{
 		WWW www = send("/api/delivery");
@@ -421,7 +420,6 @@ public class connectNode : MonoBehaviour
 		JSONObject detail = answer(www);
 		if (detail == null)
 			yield break;
-		deliveryDetail = detail;
 		List<Dropdown.OptionData> methods = new List<Dropdown.OptionData> { new Dropdown.OptionData(label) };
 		for (int i = 0; i < detail.GetField("methods").Count; i++)
 			methods.Add(new Dropdown.OptionData(detail.GetField("methods")[i].GetField("name").str));

@@ -26,7 +26,6 @@ namespace UnityEngine.UI
         public Color color = Color.white;
         [NonSerialized] readonly List<UnityAction> m_DirtyVertsCallbacks = new List<UnityAction>();
         public void RegisterDirtyVerticesCallback(UnityAction action) => m_DirtyVertsCallbacks.Add(action);
-        public void UnregisterDirtyVerticesCallback(UnityAction action) => m_DirtyVertsCallbacks.Remove(action);
         public virtual void SetVerticesDirty() { foreach (var c in m_DirtyVertsCallbacks.ToArray()) c(); }
     }
 
@@ -109,7 +108,6 @@ namespace UnityEngine.UI
                 onValueChanged.Invoke(m_Value);
             }
         }
-        public void AddOptions(List<string> texts) { foreach (var t in texts) m_Options.Add(new OptionData(t)); }
     }
 
     public class CanvasScaler : UIBehaviour { public Vector2 referenceResolution = new Vector2(800, 600); }

@@ -46,7 +46,6 @@ namespace UnityEngine
         public override string ToString() => name + " (" + GetType().FullName + ")";
 
         public static void Destroy(Object obj) { if (!ReferenceEquals(obj, null)) Host.QueueDestroy(obj); }
-        public static void Destroy(Object obj, float t) => Destroy(obj);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
             T copy = Host.Clone(original);
@@ -54,7 +53,6 @@ namespace UnityEngine
             else if (copy is Component c) c.transform.localPosition = position;
             return copy;
         }
-        public static T Instantiate<T>(T original) where T : Object => Host.Clone(original);
     }
 
     public class Component : Object
@@ -173,7 +171,6 @@ namespace UnityEngine
         public Vector3 localEulerAngles;
 
         public Vector3 eulerAngles { get => localEulerAngles; set => localEulerAngles = value; }
-        public Vector3 position { get => localPosition; set => localPosition = value; }
         public Transform parent { get => m_Parent; set => SetParent(value); }
         public void SetParent(Transform p) => SetParent(p, true);
         public void SetParent(Transform p, bool worldPositionStays)
@@ -190,7 +187,6 @@ namespace UnityEngine
             if (index < 0 || index >= m_Children.Count) throw new UnityException("Transform child out of bounds");
             return m_Children[index];
         }
-        public int GetSiblingIndex() => m_Parent == null ? 0 : m_Parent.m_Children.IndexOf(this);
         public void SetSiblingIndex(int index)
         {
             if (m_Parent == null) return;
@@ -238,7 +234,6 @@ namespace UnityEngine
         public float x, y;
         public Vector2(float x, float y) { this.x = x; this.y = y; }
         public static Vector2 zero => new Vector2(0, 0);
-        public static Vector2 one => new Vector2(1, 1);
         public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
         public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
         public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
@@ -285,7 +280,6 @@ namespace UnityEngine
         public Color(float r, float g, float b) : this(r, g, b, 1) { }
         public static Color black => new Color(0, 0, 0, 1);
         public static Color white => new Color(1, 1, 1, 1);
-        public static Color clear => new Color(0, 0, 0, 0);
         public static bool operator ==(Color x, Color y) => x.r == y.r && x.g == y.g && x.b == y.b && x.a == y.a;
         public static bool operator !=(Color x, Color y) => !(x == y);
         public override bool Equals(object o) => o is Color c && c == this;
@@ -321,8 +315,6 @@ namespace UnityEngine
         public static int Clamp(int v, int min, int max) => v < min ? min : v > max ? max : v;
         public static float Clamp01(float v) => Clamp(v, 0, 1);
         public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
-        public static float Abs(float f) => Math.Abs(f);
-        public static float Max(float a, float b) => Math.Max(a, b);
         public static float SmoothDamp(float current, float target, ref float currentVelocity, float smoothTime)
         {
             float deltaTime = Time.deltaTime;
@@ -369,9 +361,7 @@ namespace UnityEngine
         internal static double s_Time, s_Realtime;
         public static float time => (float)s_Time;
         public static float realtimeSinceStartup => (float)s_Realtime;
-        public static float unscaledTime => (float)s_Realtime;
         public static float deltaTime => timeScale / 60f;
-        public static float unscaledDeltaTime => 1 / 60f;
         public static float timeScale = 1;
         public static int frameCount { get; internal set; }
     }
@@ -434,9 +424,8 @@ namespace UnityEngine
 
     public sealed class QualitySettings
     {
-        public static int level { get; private set; } = 2;
-        public static void SetQualityLevel(int index) => level = index;
-        public static void SetQualityLevel(int index, bool applyExpensiveChanges) => level = index;
+        public static void SetQualityLevel(int index) { }
+        public static void SetQualityLevel(int index, bool applyExpensiveChanges) { }
     }
 
     public class AsyncOperation : YieldInstruction { public bool isDone => true; }
@@ -635,7 +624,6 @@ namespace UnityEngine
             return result;
         }
         public Color32[] GetPixels32() => (Color32[])m_Pixels.Clone();
-        public Color GetPixel(int x, int y) => m_Pixels[y * m_Width + x];
         public void SetPixel(int x, int y, Color color)
         {
             if (x >= 0 && y >= 0 && x < m_Width && y < m_Height) m_Pixels[y * m_Width + x] = color;
@@ -645,7 +633,6 @@ namespace UnityEngine
             if (colors.Length != m_Pixels.Length) throw new ArgumentException("Array size must be at least width*height");
             for (int i = 0; i < colors.Length; i++) m_Pixels[i] = colors[i];
         }
-        public void SetPixels32(Color32[] colors) => Array.Copy(colors, m_Pixels, m_Pixels.Length);
         public void Apply() { }
 
         byte[] TopDownRgba()
@@ -858,9 +845,7 @@ namespace UnityEngine.Events
     {
         readonly List<UnityAction> m_Calls = new List<UnityAction>();
         public void AddListener(UnityAction call) => m_Calls.Add(call);
-        public void RemoveListener(UnityAction call) => m_Calls.Remove(call);
         public void RemoveAllListeners() => m_Calls.Clear();
-        public int listenerCount => m_Calls.Count;
         public void Invoke() { foreach (var c in m_Calls.ToList()) c(); }
     }
 
