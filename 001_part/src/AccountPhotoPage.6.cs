@@ -90,11 +90,27 @@ public partial class AccountPhotoPage : MonoBehaviour {
         // below belong to the new product.
         node.productDetail = node.products[node.productCurrentNumber];
 
+        productConfirm(addObj);
+
+            // productMove is cleared at the top and set again only here, so an early return on
+            // missing products leaves it false.
+            StartCoroutine("productShow","nextProduct");
+
+            productMove = true;
+
+        
+
+    }
+
+    // CONFIRM on a card adds node.productDetail: through the body type picker when it has body
+    // types, at once when it has none. The card the products page opens with gets it too.
+    public virtual void productConfirm(GameObject card) {
+        card.transform.Find("productGroup/confirmBtn").GetComponent<Button>().onClick.RemoveAllListeners();
         if (node.productDetail.GetField("body_type_array") != null)
         {
             if (node.productDetail.GetField("body_type_array").Count > 0)
             {
-                addObj.transform.Find("productGroup/confirmBtn").gameObject.transform.GetComponent<Button>().onClick.AddListener(() => popSelectShow());
+                card.transform.Find("productGroup/confirmBtn").gameObject.transform.GetComponent<Button>().onClick.AddListener(() => popSelectShow());
 
                 // Each body type fills the dropdown row of the same index, so there must be at
                 // least as many template rows as body types.
@@ -109,8 +125,9 @@ public partial class AccountPhotoPage : MonoBehaviour {
                 }
 
                 // Rows 0 to 3 always get a listener, each passing its 1-based position to the
-                // cart, whatever the number of body types. Listeners are added, never removed, so
-                // they stack on these shared rows with every swipe.
+                // cart, whatever the number of body types. The shared rows' listeners are replaced
+                // on every card.
+                for (int row = 0; row < 4; row++) popSelectMsg.transform.Find("Template/Viewport/Content/" + row).GetComponent<Button>().onClick.RemoveAllListeners();
                 popSelectMsg.transform.Find("Template/Viewport/Content/" + 0 + "").gameObject.transform.GetComponent<Button>().onClick.AddListener(() => node.addToCartF("1"));
                 popSelectMsg.transform.Find("Template/Viewport/Content/" + 1 + "").gameObject.transform.GetComponent<Button>().onClick.AddListener(() => node.addToCartF("2"));
                 popSelectMsg.transform.Find("Template/Viewport/Content/" + 2 + "").gameObject.transform.GetComponent<Button>().onClick.AddListener(() => node.addToCartF("3"));
@@ -122,7 +139,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
                 try
                 {             
 
-                    addObj.transform.Find("productGroup/confirmBtn").gameObject.transform.GetComponent<Button>().onClick.AddListener(() => node.addToCartF(""));
+                    card.transform.Find("productGroup/confirmBtn").gameObject.transform.GetComponent<Button>().onClick.AddListener(() => node.addToCartF(""));
 
                 }
                 catch (System.Exception)
@@ -131,15 +148,6 @@ public partial class AccountPhotoPage : MonoBehaviour {
                 }
             }
         }
-
-            // productMove is cleared at the top and set again only here, so an early return on
-            // missing products leaves it false.
-            StartCoroutine("productShow","nextProduct");
-
-            productMove = true;
-
-        
-
     }
 
     public virtual IEnumerator productPhotoNext(string action) {

@@ -238,7 +238,7 @@ public class connectNode : MonoBehaviour
 		game.popUpHandle("forgetSuccess");
 	}
 
-	//the products; with show, the products page then shows the current one
+	//the products; with show, the products page then shows the current one on the card it opens with
 	public IEnumerator getProductList(bool show)
 	{
 		productDetailLoading = true;
@@ -252,8 +252,11 @@ public class connectNode : MonoBehaviour
 		if (productCurrentNumber >= products.Count)
 			productCurrentNumber = 0;
 		productDetail = products[productCurrentNumber];
-		if (show)
-			game.StartCoroutine("productShow", "start");
+		if (!show)
+			yield break;
+		game.productNextInfo();
+		game.productConfirm(game.product3D);
+		game.StartCoroutine("productShow", "start");
 	}
 
 	public void getProductF()

@@ -17,15 +17,32 @@ namespace App.Tests
             Host.Wait(4);
         }
 
-        /// <summary>A swipe to the next (dx below 0) or previous product, then its confirm button.</summary>
-        void SwipeAndConfirm(float dx)
+        /// <summary>A swipe to the next (dx below 0) or previous product.</summary>
+        void Swipe(float dx)
         {
             Host.Press(540, 300);
             for (int i = 1; i <= 10; i++) { Host.MoveTo(540 + dx * i / 10, 300); Host.Frame(); }
             page.productSlide();
             Host.Release();
             Host.Frame();
+        }
+
+        /// <summary>The confirm button of the card on screen.</summary>
+        void Confirm()
+        {
             Host.Tap(Host.Find("product3D_Add/product3D/productGroup/confirmBtn"));
+            Host.Frame();
+        }
+
+        void SwipeAndConfirm(float dx)
+        {
+            Swipe(dx);
+            Confirm();
+        }
+
+        void PickRow(int row)
+        {
+            Host.Tap(page.popSelectMsg.transform.Find("Template/Viewport/Content/" + row).gameObject);
             Host.Frame();
         }
 
@@ -49,8 +66,7 @@ namespace App.Tests
             page.popUp.SetActive(false);
             SwipeAndConfirm(300);
             Assert.True(page.popSelectMsg.activeSelf);
-            Host.Tap(page.popSelectMsg.transform.Find("Template/Viewport/Content/0").gameObject);
-            Host.Frame();
+            PickRow(0);
             Assert.True(page.popUp.activeSelf);
             Assert.False(page.popSelectMsg.activeSelf);
 
@@ -60,6 +76,26 @@ namespace App.Tests
             Assert.Equal(new[] { "TS20X", "TS20X Programme", "$200.00", "1" }, new[] { "brand", "title", "price", "cartProductNum" }.Select(c => Text(Row(0), c)));
             Assert.Equal(new[] { "TS20 Programme", "$129.50", "Body Type: T1" }, new[] { "title", "price", "bodyType" }.Select(c => Text(Row(1), c)));
             Assert.Equal("$329.50", page.cartPrice.text);
+        }
+
+        [Fact]
+        public void ConfirmOnTheCardThePageOpensWithAddsItsProductOnce()
+        {
+            StartApp();
+            LogIn("amy@example.com", "amy12345");
+            OpenProducts();
+            Confirm();
+            Assert.True(page.popSelectMsg.activeSelf);
+            PickRow(0);
+            Assert.Equal("ADD TO CART", page.popUpMsg.text);
+            foreach (var dx in new[] { -300f, 300f, -300f, 300f }) Swipe(dx);
+            Confirm();
+            PickRow(0);
+            page.showProductInfo(1);
+            Host.Wait(4);
+            Confirm();
+            var lines = Store.Lines(Store.UserByEmail("amy@example.com"));
+            Assert.Equal(new[] { "TS20 Programme T1 2", "TS20X Programme - 1" }, lines.Select(l => l["name"] + " " + l["body_type"] + " " + l["quantity"]));
         }
 
         [Fact]

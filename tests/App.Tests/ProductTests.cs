@@ -119,8 +119,11 @@ namespace App.Tests
         public void StruckOriginalPriceOnlyWhenItDiffers()
         {
             OpenProducts();
-            Swipe(-300, 300);
             var original = Host.Find("product3D_Add/product3D/productGroup/priceAll/original_price");
+            Assert.Equal("$159.00", original.GetComponent<Text>().text);
+            Assert.Equal(1, original.GetComponent<Text>().color.a);
+            Swipe(-300, 300);
+            original = Host.Find("product3D_Add/product3D/productGroup/priceAll/original_price");
             Assert.Equal(0, original.GetComponent<Text>().color.a);
             Assert.False(original.activeSelf);
             Swipe(300, 300);
@@ -128,6 +131,9 @@ namespace App.Tests
             Assert.Equal("$159.00", original.GetComponent<Text>().text);
             Assert.Equal(1, original.GetComponent<Text>().color.a);
             Assert.Equal(108, original.transform.Find("originalBlock").GetComponent<RectTransform>().sizeDelta.x);
+            page.showProductInfo(2);
+            Host.Wait(4);
+            Assert.False(original.activeSelf);
         }
     }
 }
