@@ -290,7 +290,9 @@ public class connectNode : MonoBehaviour
 			createResult = string.IsNullOrEmpty(www.error) ? "success" : message(www);
 	}
 
-	//saves the edited profile, checked against the old password from the popup
+	//saves the edited profile, checked against the old password from the popup. A refused edit
+	//stays on the edit page with the server's message: the loading screen ends, and the switch to
+	//the success page that waits on this goes no further
 	public IEnumerator editAccToServer()
 	{
 		WWWForm form = new WWWForm();
@@ -299,7 +301,11 @@ public class connectNode : MonoBehaviour
 		form.AddField("old_password", oldPasswordType.text);
 		WWW www = send("/api/user/profile", form);
 		yield return www;
-		answer(www);
+		if (answer(www) != null)
+			yield break;
+		game.StartCoroutine(game.firstLoad());
+		while (true)
+			yield return null;
 	}
 
 	//the user's profile; with loadProfile, the profile's own parts too: the avatar, and the user's

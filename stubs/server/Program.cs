@@ -71,7 +71,7 @@ public static class ServerApp
         {
             var f = r.Form;
             if ((string)user["password"] != f["old_password"]) return Error("incorrect username or password", 401);
-            foreach (var key in Store.ProfileFields.Where(k => k != "email")) user[key] = (string)f[key];
+            foreach (var key in Store.ProfileFields.Where(k => k != "email" && !string.IsNullOrEmpty(f[k]))) user[key] = (string)f[key];
             if (!string.IsNullOrEmpty(f["new_password"])) user["password"] = (string)f["new_password"];
             return Answer(r, new JsonObject { ["message"] = "success" });
         }));

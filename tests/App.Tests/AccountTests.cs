@@ -82,6 +82,7 @@ namespace App.Tests
             Host.TypeText(page.newEditAccType[1], password);
             Host.TypeText(page.newEditAccType[2], confirm);
             Host.TypeText(page.newEditAccType[3], "Amelia");
+            Host.TypeText(page.newEditAccType[6], "98765432");
             page.popUp.SetActive(false);
             page.checkEditAcc();
             if (!page.popUpPWMsg.activeSelf) return;
@@ -106,11 +107,23 @@ namespace App.Tests
 
             Edit("", "", "wrong-password");
             Assert.Equal("Incorrect password", page.popUpMsg.text);
+            Assert.Equal(connectNode.ID_EDIT_PROFILE, page.pageState);
+            Assert.False(page.menuC[connectNode.ID_EDIT_SUCCESS].activeSelf);
+            Assert.False(page.menuC[connectNode.ID_LOADING].activeSelf);
             Assert.Equal("Amy", (string)Store.UserByEmail("amy@example.com")["first_name"]);
 
-            Edit("", "", "amy12345");
+            Edit("amelia123", "amelia123", "amy12345");
             Assert.Equal(connectNode.ID_EDIT_SUCCESS, page.pageState);
-            Assert.Equal("Amelia", (string)Store.UserByEmail("amy@example.com")["first_name"]);
+            var amy = Store.UserByEmail("amy@example.com");
+            Assert.Equal(new[] { "Amelia", "98765432", "Chan", "1 Harbour Road", "1990-3-15" },
+                new[] { "first_name", "phone", "last_name", "address", "birthday" }.Select(k => (string)amy[k]));
+            page.loginOut();
+            Host.Wait(10);
+            Refresh();
+            LogIn("amy@example.com", "amy12345");
+            Assert.False(node.loginState);
+            LogIn("amy@example.com", "amelia123");
+            Assert.True(node.loginState);
         }
 
         [Fact]
