@@ -144,6 +144,7 @@ public partial class AccountPhotoPage : MonoBehaviour
                 {
                     showContent(connectNode.ID_ERROR_PAGE);
                     errorT.text = "Error to get news from server";
+                    yield break;
                 }
             }
             if (menuBtn == connectNode.ID_EDIT_SUCCESS)

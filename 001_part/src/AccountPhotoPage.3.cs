@@ -602,7 +602,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 	}
 	/// <summary>
 	/// Scales album images so that the longer side is at most 800 before QR decoding. For example,
-	/// 1600x1200 becomes 800x600. Smaller images skip the resize and leave resizedTexQR null.
+	/// 1600x1200 becomes 800x600. Smaller images skip the resize and are decoded as they are.
 	/// </summary>
 	public virtual  void qrFormAlbum(Texture2D img)
 	{
@@ -622,7 +622,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 			if (img.height > 800)
 				VacuumShaders.TextureExtensions.TextureResizePro.ResizePro(img,(int)Mathf.Ceil((800f * img.width) / img.height),800,out this.resizedTexQR,false);
 		}
-		this.ZXingScanner.qrScanTexture = this.resizedTexQR;
+		this.ZXingScanner.qrScanTexture = this.resizedTexQR != null ? this.resizedTexQR : img;
 		this.ZXingScanner.qrScran = true;
 		StartCoroutine(qrLoadCount());
 	}

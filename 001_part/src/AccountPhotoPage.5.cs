@@ -50,7 +50,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 					tempNew.transform.Find("title").GetComponent<Text>().text = node.newsObj[i].GetField("titleZh").ToString().Replace("\"",string.Empty);
 					print(node.newsObj[i].GetField("titleZn").ToString().Replace("\"",string.Empty));
 				}else if(lang == "cn"){
-					tempNew.transform.Find("title").GetComponent<Text>().text = node.newsObj[i].GetField("titleZh").ToString().Replace("\"",string.Empty);
+					tempNew.transform.Find("title").GetComponent<Text>().text = node.newsObj[i].GetField("titleCn").ToString().Replace("\"",string.Empty);
 					print(node.newsObj[i].GetField("titleZn").ToString().Replace("\"",string.Empty));
 				}
 			}catch(Exception e){

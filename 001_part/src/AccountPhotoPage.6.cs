@@ -519,9 +519,8 @@ public partial class AccountPhotoPage : MonoBehaviour {
         }
         else
         {
-            // Stepping down stops at index 1 rather than 0, so from 1 or below this wraps to the
-            // last answer; index 0 is never reached on this path.
-            if (workoutScoreValue > 1)
+            // Stepping down wraps from 0 back to the last answer.
+            if (workoutScoreValue > 0)
             {
                 workoutScoreValue--;
                 workoutScore.text = Regex.Unescape(node.quiz.GetField("quiz").GetField("answer")[workoutScoreValue].str);

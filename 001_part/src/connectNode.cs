@@ -77,7 +77,7 @@ public class connectNode : MonoBehaviour
 	public JSONObject newsObj = new JSONObject();
 	public JSONObject products;
 	public JSONObject productDetail;
-	public JSONObject cart = new JSONObject();
+	public JSONObject cart = new JSONObject("{\"cart\":[]}");
 	public JSONObject orders;
 	public JSONObject orderDetail;
 	public JSONObject orderObj;
@@ -435,15 +435,22 @@ public class connectNode : MonoBehaviour
 		deliveryMethod.options = methods;
 	}
 
-	//redeems the code in promotionCode
+	//redeems the code in promotionCode; the balance that checkout reads takes the new pounds
 	public IEnumerator promoCodeAdd()
 	{
 		WWWForm form = new WWWForm();
 		form.AddField("code", promotionCode.text);
 		WWW www = send("/api/promo", form);
 		yield return www;
-		if (answer(www) != null)
-			game.popUpHandle("promotionCodeSuccess");
+		if (!reached(www))
+			yield break;
+		//a refused code has its own popup; a refused session keeps the server's message
+		if (!string.IsNullOrEmpty(www.error)) {
+			game.popUpHandle(www.error.StartsWith("401") ? message(www) : "promotionCodeFail");
+			yield break;
+		}
+		infoObj.GetField("pounds_available").n = new JSONObject(www.text).GetField("pounds_available").n;
+		game.popUpHandle("promotionCodeSuccess");
 	}
 
 	//fresh links (pictures and videos) of the programme; kept only when the server answers

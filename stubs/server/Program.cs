@@ -1,7 +1,8 @@
 // Stand-in for the app's backend server, which can't be had: a small working replacement on
 // ASP.NET Core's minimal API. Content (home, news, products, workouts, treatments, quiz) comes from
-// data.json; users, sessions, carts, orders, bookings and answers live in memory. Links it hands
-// out are absolute URLs to itself, and any GET under /uploads/ answers a blank PNG.
+// data.json; users, sessions, carts, orders and answers live in memory. Links it hands out are
+// absolute URLs to itself; a GET under /uploads/ answers an uploaded check-in photo, or else a
+// blank PNG.
 using System.IO.Compression;
 using System.Text.Encodings.Web;
 using System.Text.Json;
@@ -158,18 +159,14 @@ public static class ServerApp
             (user["answers"] ??= new JsonArray()).AsArray().Add(answer);
             return Answer(r, new JsonObject { ["message"] = "success" });
         }));
-        app.MapGet("/api/delivery", (HttpRequest r) => WithUser(r, store, user => Answer(r, new JsonObject
-        {
-            ["methods"] = data["delivery"].DeepClone(), ["name"] = user["first_name"] + " " + user["last_name"],
-            ["phone"] = (string)user["phone"], ["address"] = (string)user["address"]
-        })));
+        app.MapGet("/api/delivery", (HttpRequest r) => WithUser(r, store, user => Answer(r, new JsonObject { ["methods"] = data["delivery"].DeepClone() })));
         app.MapPost("/api/promo", (HttpRequest r) => WithUser(r, store, user =>
         {
             string code = r.Form["code"];
             var promo = data["promoCodes"].AsArray().FirstOrDefault(p => (string)p["code"] == code);
             int pounds = promo != null ? (int)promo["pounds"] : store.Users.Any(u => u != user && (string)u["coupon"] == code) ? 500 : 0;
             var redeemed = (user["redeemed"] ??= new JsonArray()).AsArray();
-            if (pounds == 0 || redeemed.Any(c => (string)c == code)) return Error("promotionCodeFail", 400);
+            if (pounds == 0 || redeemed.Any(c => (string)c == code)) return Error("Promotion code invalid", 400);
             redeemed.Add(code);
             user["pounds_available"] = Store.Num(user["pounds_available"]) + pounds;
             return Answer(r, new JsonObject { ["message"] = "promotionCodeSuccess", ["pounds_available"] = Store.Num(user["pounds_available"]) });

@@ -179,6 +179,23 @@ namespace App.Tests
                 Assert.Equal(message, page.popUpMsg.text);
             }
             Assert.Equal(600, global::Store.Num(Store.UserByEmail("amy@example.com")["pounds_available"]));
+
+            // A $600 cart against the new balance of 600 pounds, without a restart.
+            OpenProducts();
+            Swipe(-300);
+            Swipe(-300);
+            page.increaseProduct("+");
+            Confirm();
+            OpenCart();
+            page.checkout();
+            Assert.Equal("600", node.poundsPay.transform.Find("checkOutTotal/payPoundsNum").GetComponent<Text>().text);
+            Assert.Equal(Teal, node.poundsPay.transform.Find("checkOutTotal/payPoundsNum").GetComponent<Text>().color);
+
+            page.lang.value = 1;
+            page.setLanguage();
+            Host.Call(node, "promoCodeAdd");
+            Host.Frame();
+            Assert.Equal("優惠卷失效", page.popUpMsg.text);
         }
     }
 }

@@ -49,6 +49,9 @@ namespace App.Tests
 
             page.increaseScore("+");
             Assert.Equal("Easy", page.workoutScore.text);
+            page.increaseScore("+");
+            page.increaseScore("-");
+            Assert.Equal("Easy", page.workoutScore.text);
             page.increaseScore("-");
             page.increaseScore("-");
             Assert.Equal("Hard", page.workoutScore.text);

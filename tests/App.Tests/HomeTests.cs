@@ -52,6 +52,8 @@ namespace App.Tests
             Host.Wait(3);
             Assert.Equal(connectNode.ID_ERROR_PAGE, page.pageState);
             Assert.Equal("Error to get news from server", page.errorT.text);
+            Assert.True(page.menuC[connectNode.ID_ERROR_PAGE].activeSelf);
+            Assert.False(page.menuC[connectNode.ID_NEW_POST].activeSelf);
         }
 
         [Fact]

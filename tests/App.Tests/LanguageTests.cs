@@ -58,6 +58,9 @@ namespace App.Tests
             for (int i = 0; i < 3; i++)
             {
                 Choose(i);
+                page.showContent(connectNode.ID_NEWS);
+                Host.Wait(4);
+                Assert.Equal(titles[i], TextOf("newsAdd/new1/title"));
                 Host.Tap(Host.Find("newsAdd/new1"));
                 Host.Wait(3);
                 Assert.Equal(titles[i], page.tempChangeNews.title.text);

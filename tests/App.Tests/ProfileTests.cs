@@ -38,6 +38,17 @@ namespace App.Tests
         }
 
         [Fact]
+        public void AProfileLinkWhileLoggedOutLeavesNoOverlay()
+        {
+            StartApp();
+            page.goToQR("https://coupon-link.example/app?page=me");
+            Host.Wait(4);
+            Assert.Empty(Host.Exceptions);
+            Assert.Equal(connectNode.ID_ME, page.pageState);
+            Assert.False(page.menuC[connectNode.ID_LOADING].activeSelf);
+        }
+
+        [Fact]
         public void TappingAnOrderShowsTheOrderDetail()
         {
             OpenProfile();

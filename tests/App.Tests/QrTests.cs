@@ -61,11 +61,17 @@ namespace App.Tests
         {
             ShowCamera(null);
             OpenScanPage();
-            page.qrFormAlbum(QrPicture("https://coupon-link.example/app?page=product&content=5a0c1f2e3d4b5c6a7e8f9002", 1000));
-            Host.Wait(6);
-            Assert.Equal(connectNode.ID_PRODUCT, page.pageState);
-            Assert.Equal("TS20X Programme", TextOf("product3D/productGroup/title"));
-            Assert.False(page.popUp.activeSelf);
+            // A large picture is scaled down before decoding, a small one is decoded as it is.
+            foreach (var (size, id, title) in new[] { (1000, "9002", "TS20X Programme"), (600, "9003", "Body Type Test") })
+            {
+                page.showContent(connectNode.ID_MINUS_PAY);
+                Host.Wait(3);
+                page.qrFormAlbum(QrPicture("https://coupon-link.example/app?page=product&content=5a0c1f2e3d4b5c6a7e8f" + id, size));
+                Host.Wait(6);
+                Assert.Equal(connectNode.ID_PRODUCT, page.pageState);
+                Assert.Equal(title, TextOf("product3D/productGroup/title"));
+                Assert.False(page.popUp.activeSelf);
+            }
         }
 
         [Fact]
