@@ -10,15 +10,18 @@ using UnityEngine.UI;
 /// Runs the app: loads the scene, lets 10 seconds of frames pass (start and the News page), then
 /// reads commands, one a line:
 ///   call Component.method [args]   call a script's method as a scene button or animation event would
-///   tap path                       tap an object (select it and run its Button listeners)
-///   type path text                 type into an InputField
+///   call Component.method file.png a picture file, where the method takes a Texture2D (the album)
+///   tap path                       tap an object (press, select it, release and run its Button listeners)
+///   type path text                 tap an InputField and type into it
+///   choose path N                  choose option N of the Dropdown at path
+///   animate path state             put the Animator at path into a state, as its clip would
 ///   drag x1 y1 x2 y2 [Component.method]  press, move over 10 frames and release; the method is
 ///                                  the drag trigger the dragged object carries, if any
 ///   camera file                    the picture the device camera shows
 ///   wait seconds                   let time pass
 ///   print path | Component.field   an object's active state and text, or a script's field
 ///   quit
-/// A path names an object from the root, e.g. "menuC[1]" or "Main Camera".
+/// A path names an object from the root, e.g. "menuC[1]" or "Main Camera"; "#i" is the child at index i.
 /// </summary>
 public static class Program
 {
@@ -47,6 +50,14 @@ public static class Program
                     case "type":
                         var split = rest.Split(' ', 2);
                         Host.TypeText(Object(split[0]).GetComponent<InputField>(), split.Length > 1 ? split[1] : "");
+                        break;
+                    case "choose":
+                        var choice = rest.Split(' ');
+                        Object(choice[0]).GetComponent<Dropdown>().value = int.Parse(choice[1]);
+                        break;
+                    case "animate":
+                        var state = rest.Split(' ');
+                        Object(state[0]).GetComponent<Animator>().Play(state[1]);
                         break;
                     case "drag":
                         var d = rest.Split(' ');

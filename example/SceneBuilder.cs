@@ -34,7 +34,8 @@ public static class SceneBuilder
                      page.menuBtnN[6], page.menuBtnN[7], page.weightSubmitOut, page.uploadWeight, node.poundsBtn, page.ZXingScanner.popUpQR })
             hidden.SetActive(false);
 
-        // The language dropdown and the birthday pickers (day, month, year) have their options in the scene.
+        // The language dropdown and the birthday pickers (day, month, year) have their options in
+        // the scene; choosing a language calls setLanguage.
         page.lang.options = Options("English", "繁體中文", "简体中文");
         var days = new List<string>();
         for (int d = 1; d <= 31; d++) days.Add(d.ToString());
@@ -43,6 +44,7 @@ public static class SceneBuilder
         var years = new List<string>();
         for (int y = 1950; y <= 2020; y++) years.Add(y.ToString());
         page.dateValue[2].options = Options(years.ToArray());
+        page.lang.onValueChanged.AddPersistentCall(page, "setLanguage");
 
         // Every field sits in a form panel, which lifts while the field is typed in.
         foreach (var field in Host.AllComponents())
@@ -66,13 +68,13 @@ public static class SceneBuilder
 
         // Prefabs the scripts read by child index: a treatment row (image; info/slide with the
         // name, then the Book and Schedule buttons at 5 and 6), a calendar day (its label, and
-        // the script that marks it with its highlight, off until chosen) and a chosen day's row
-        // (date and weekday).
+        // the script that marks it with its highlight, off until chosen, which its button calls)
+        // and a chosen day's row (date and weekday).
         page.my_treatmentNew.transform.Find("image");
         foreach (var part in new[] { "title", "treatmentNum", "day", "week", "time", "bookBtn", "scheduleBtn" })
             page.my_treatmentNew.transform.Find("info/slide/" + part);
         page.dateBtn.transform.Find("day");
-        page.dateBtn.AddComponent<currentDay>();
+        page.dateBtn.GetComponent<Button>().onClick.AddPersistentCall(page.dateBtn.AddComponent<currentDay>(), "click");
         page.dateBtn.GetComponent<RawImage>().enabled = false;
         page.dateTimeBtn.transform.Find("day");
         page.dateTimeBtn.transform.Find("week");

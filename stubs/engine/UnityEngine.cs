@@ -838,15 +838,23 @@ namespace UnityEngine.Events
     public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
 
-    public abstract class UnityEventBase { }
+    /// <summary>The scene's persistent calls, as the Inspector wires them: a script's method by
+    /// name with fixed arguments. They run before the runtime listeners; Instantiate copies them
+    /// and points them at the copy. RemoveAllListeners leaves them, as in Unity.</summary>
+    public abstract class UnityEventBase
+    {
+        internal readonly List<(MonoBehaviour target, string method, object[] args)> m_Persistent = new List<(MonoBehaviour, string, object[])>();
+        public void AddPersistentCall(MonoBehaviour target, string method, params object[] args) => m_Persistent.Add((target, method, args));
+        protected void InvokePersistent() { foreach (var (target, method, args) in m_Persistent.ToList()) StandIn.Host.Call(target, method, args); }
+    }
 
-    /// <summary>Runtime listeners only; they are not copied by Instantiate, as in Unity.</summary>
+    /// <summary>Runtime listeners are not copied by Instantiate, as in Unity.</summary>
     public class UnityEvent : UnityEventBase
     {
         readonly List<UnityAction> m_Calls = new List<UnityAction>();
         public void AddListener(UnityAction call) => m_Calls.Add(call);
         public void RemoveAllListeners() => m_Calls.Clear();
-        public void Invoke() { foreach (var c in m_Calls.ToList()) c(); }
+        public void Invoke() { InvokePersistent(); foreach (var c in m_Calls.ToList()) c(); }
     }
 
     public class UnityEvent<T0> : UnityEventBase
@@ -854,7 +862,7 @@ namespace UnityEngine.Events
         readonly List<UnityAction<T0>> m_Calls = new List<UnityAction<T0>>();
         public void AddListener(UnityAction<T0> call) => m_Calls.Add(call);
         public void RemoveAllListeners() => m_Calls.Clear();
-        public void Invoke(T0 arg0) { foreach (var c in m_Calls.ToList()) c(arg0); }
+        public void Invoke(T0 arg0) { InvokePersistent(); foreach (var c in m_Calls.ToList()) c(arg0); }
     }
 }
 
