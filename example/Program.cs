@@ -19,7 +19,7 @@ using UnityEngine.UI;
 ///                                  the drag trigger the dragged object carries, if any
 ///   camera file                    the picture the device camera shows
 ///   wait seconds                   let time pass
-///   print path | Component.field   an object's active state and text, or a script's field
+///   print path | Component.field   an object's active state, Animator and text, or a script's field
 ///   quit
 /// A path names an object from the root, e.g. "menuC[1]" or "Main Camera"; "#i" is the child at index i.
 /// </summary>
@@ -105,6 +105,9 @@ public static class Program
     static string Describe(GameObject go)
     {
         var text = go.TryGetComponent(out Text t) ? t.text : go.TryGetComponent(out InputField f) ? f.text : null;
-        return go.name + (go.activeInHierarchy ? " (active)" : " (inactive)") + (text != null ? ": " + text : "");
+        var parameters = go.TryGetComponent(out Animator a) ? (System.Collections.Generic.Dictionary<string, object>)typeof(Animator)
+            .GetField("m_Parameters", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(a) : null;
+        var animator = a != null ? " [" + a.currentState + string.Concat(parameters.Select(p => " " + p.Key + "=" + p.Value)) + "]" : "";
+        return go.name + (go.activeInHierarchy ? " (active)" : " (inactive)") + animator + (text != null ? ": " + text : "");
     }
 }

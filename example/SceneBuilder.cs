@@ -25,6 +25,20 @@ public static class SceneBuilder
         page.qrWebCamG = Host.Placeholder("qrWebCamG").AddComponent<RawImage>();
         page.ZXingScanner = page.qrWebCamG.gameObject.AddComponent<ZXingScanner>();
         page.resultT = page.ZXingScanner.resultT = Host.Placeholder("resultT").AddComponent<Text>();
+        // The video player sits on the video manager, so closing the video stops it, and it lays
+        // out the page's own canvas, side blocks and video.
+        page.videoManager = Host.Placeholder("videoManager");
+        var player = page.ts20MediaPlayer = page.videoManager.AddComponent<ts20MediaPlayer>();
+        player.allCanvas = page.allCanvas = Host.Placeholder("allCanvas").AddComponent<CanvasScaler>();
+        player.rightBlock = page.rightBlock = Host.Placeholder("rightBlock");
+        player.leftBlock = page.leftBlock = Host.Placeholder("leftBlock");
+        player.video1 = (page.video1 = Host.Placeholder("video1").AddComponent<RawImage>()).gameObject;
+        // The pounds bubble that languageChange labels, and the overlay the order detail shows
+        // while its rows load, are the page's own.
+        page.languageChange = Host.Placeholder("languageChange").AddComponent<languageChange>();
+        page.languageChange.bubblePounds = page.bubblePounds = Host.Placeholder("bubblePounds");
+        page.orderDetailScript = Host.Placeholder("orderDetailScript").AddComponent<orderDetail>();
+        page.orderDetailScript.loadBack = page.loadBack = Host.Placeholder("loadBack");
         Host.FillPlaceholders();
 
         // Overlays and logged-in entries that the scene keeps hidden until the app shows them.
@@ -46,10 +60,44 @@ public static class SceneBuilder
         page.dateValue[2].options = Options(years.ToArray());
         page.lang.onValueChanged.AddPersistentCall(page, "setLanguage");
 
-        // Every field sits in a form panel, which lifts while the field is typed in.
+        // The sign-up form posts from an object of its own.
+        var signup = new GameObject("signupForm").AddComponent<SignupFormSubmitter>();
+        if (ServerUrl != null) signup.linkUrl = ServerUrl;
+
+        // Each popup's close button sits inside it.
+        page.popUp.transform.Find("close").GetComponent<Button>().onClick.AddPersistentCall(page, "popUpClose");
+        page.popUpPWMsg.transform.Find("close").GetComponent<Button>().onClick.AddPersistentCall(page, "popUpPWMsgClose");
+
+        // The checkout page's billing switch, labelled off/on: a Chinese text whose spaces must not
+        // break the line. The spinner turns on the loading page. The filter button.
+        var billing = page.languageChange.onoff.AddComponent<onOff>();
+        page.languageChange.onoff.GetComponent<Button>().onClick.AddPersistentCall(billing, "switchT");
+        page.languageChange.onoff.AddComponent<chineseText>();
+        page.loadingIcon.transform.parent = page.menuC[connectNode.ID_LOADING].transform;
+        page.loadingIcon.AddComponent<rotateAuto>().rotateZ = -6;
+        var filter = Host.Placeholder("contentBtn");
+        filter.GetComponent<Button>().onClick.AddPersistentCall(filter.AddComponent<contentBtnF>(), "changeState");
+
+        // The 360-degree video: a mirrored sphere in the video manager that plays the player's
+        // video when shown and takes its texture.
+        var sphere = new GameObject("sphere", typeof(MeshRenderer), typeof(MeshFilter));
+        sphere.transform.parent = page.videoManager.transform;
+        sphere.AddComponent<SphereMirror>();
+        sphere.AddComponent<VideoCopyTexture>().m_srcVideo = sphere.AddComponent<mediaStart>().scrMedia = player.scrMedia;
+
+        Host.FillPlaceholders();
+
+        // Every field sits in a form panel, which lifts while the field is typed in; a tap on the
+        // panel selects its field.
         foreach (var field in Host.AllComponents())
             if (field is InputField && field.transform.parent == null)
-                field.transform.parent = Host.Placeholder(field.name + "Panel").transform;
+            {
+                var panel = Host.Placeholder(field.name + "Panel");
+                field.transform.parent = panel.transform;
+                var sensitive = panel.AddComponent<InputFieldSensitive>();
+                sensitive.inputField = (InputField)field;
+                panel.GetComponent<Button>().onClick.AddPersistentCall(sensitive, "clickOn");
+            }
 
         // Lists whose holder the scripts size or animate: in the scene they sit inside one.
         foreach (var list in new[] { page.newsAdd, page.treatmentAdd, page.myScheduleAdd, page.cartAdd, page.orderAdd, page.orderInAdd, page.workouts3D_Add })
@@ -62,7 +110,10 @@ public static class SceneBuilder
         page.productNum.text = "01";
         page.product3DNew.transform.Find("productGroup/productNum").GetComponent<Text>().text = "01";
         foreach (var card in new[] { page.product3D, page.product3DNew })
-            card.transform.Find("productGroup/click").gameObject.AddComponent<ProductPanel>();
+        {
+            var click = card.transform.Find("productGroup/click").gameObject;
+            click.GetComponent<Button>().onClick.AddPersistentCall(click.AddComponent<ProductPanel>(), "clickProduct");
+        }
         page.coverWhiteS.productImg1 = page.productImg1;
         page.coverWhiteS.productImg2 = page.productImg2;
 
@@ -84,6 +135,12 @@ public static class SceneBuilder
 
         // The promotions carousel pages through the children of homeContent.
         page.homeContent.AddComponent<newSlide>().game = page;
+
+        // Prefabs are not in the scene: only their copies are.
+        foreach (var prefab in new[] { page.my_treatmentNew, page.mySchedule, page.openschedule, page.dateTimeHist, page.dateBtn, page.dateTimeBtn,
+                     page.myOrderNew, page.orderDetail, page.orderItem, page.newP, page.product3DNew, page.banner, page.cartProduct, page.orderProfile,
+                     page.smallCart, page.orderDetailScript.orderD, page.orderDetailScript.orderProduct })
+            Host.Prefab(prefab);
     }
 
     static List<Dropdown.OptionData> Options(params string[] texts) =>

@@ -101,7 +101,8 @@ namespace UnityEngine
         [NonSerialized] internal readonly List<Component> m_Components = new List<Component>();
         [NonSerialized] internal bool m_Active = true;
         /// <summary>Stands for an object of the missing scene: Transform.Find makes a missing child
-        /// and GetComponent adds a missing component.</summary>
+        /// and GetComponent adds a missing component, but no second UI control: a button is no
+        /// input field.</summary>
         [NonSerialized] internal bool m_Placeholder;
         [NonSerialized] readonly Transform m_Transform;
 
@@ -138,6 +139,7 @@ namespace UnityEngine
         public Component GetComponent(Type type)
         {
             foreach (var c in m_Components) if (type.IsInstanceOfType(c) && !c.m_Destroyed) return c;
+            if (typeof(UI.Selectable).IsAssignableFrom(type) && m_Components.Any(c => c is UI.Selectable)) return null;
             return m_Placeholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract ? AddComponent(type) : null;
         }
         public bool TryGetComponent<T>(out T component)
@@ -203,7 +205,7 @@ namespace UnityEngine
                 var next = t.m_Children.FirstOrDefault(c => c.name == part);
                 if (next == null && t.gameObject.m_Placeholder)
                 {
-                    var go = new GameObject(part) { m_Placeholder = true };
+                    var go = new GameObject(part, Host.InScene(t.gameObject)) { m_Placeholder = true };
                     go.transform.SetParent(t);
                     next = go.transform;
                 }

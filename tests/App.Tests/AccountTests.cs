@@ -127,6 +127,14 @@ namespace App.Tests
         }
 
         [Fact]
+        public void TheScenesSignUpFormPostsAtStart()
+        {
+            StartApp(1);
+            Assert.Equal("test156@example.com", (string)Store.Signups.Single()["email"]);
+            Assert.Contains(Host.Log, l => l.Contains("Thank you for signing up"));
+        }
+
+        [Fact]
         public void SignUpFormPostsAtStartAndLogsTheAnswer()
         {
             var form = Load<SignupFormSubmitter>();
