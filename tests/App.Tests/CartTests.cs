@@ -188,8 +188,9 @@ namespace App.Tests
             Confirm();
             OpenCart();
             page.checkout();
-            Assert.Equal("600", node.poundsPay.transform.Find("checkOutTotal/payPoundsNum").GetComponent<Text>().text);
-            Assert.Equal(Teal, node.poundsPay.transform.Find("checkOutTotal/payPoundsNum").GetComponent<Text>().color);
+            var pounds = node.poundsPay.transform.Find("checkOutTotal/payPoundsNum").GetComponent<Text>();
+            Assert.Equal("600", pounds.text);
+            Assert.Equal(Teal, pounds.color);
 
             page.lang.value = 1;
             page.setLanguage();
