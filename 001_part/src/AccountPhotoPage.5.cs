@@ -262,6 +262,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 			Color originalColor = product3D.transform.Find("productGroup/priceAll/original_price").GetComponent<Text>().color;
 			originalColor.a = 1;
 			product3D.transform.Find("productGroup/priceAll/original_price").GetComponent<Text>().color = originalColor;
+			product3D.transform.Find("productGroup/priceAll/original_price").gameObject.SetActive(true);
 			Color blockColor = product3D.transform.Find("productGroup/priceAll/original_price/originalBlock").GetComponent<RawImage>().color;
 			blockColor.a = 1;
 			product3D.transform.Find("productGroup/priceAll/original_price/originalBlock").GetComponent<RawImage>().color = blockColor;
@@ -278,8 +279,8 @@ public partial class AccountPhotoPage : MonoBehaviour
 			Color originalColor = product3D.transform.Find("productGroup/priceAll/original_price").GetComponent<Text>().color;
 			originalColor.a = 0;
 			product3D.transform.Find("productGroup/priceAll/original_price").GetComponent<Text>().color = originalColor;
-			// In the non-sale case the original price is both made transparent and deactivated.
-			// The sale branch only restores the alpha.
+			// In the non-sale case the original price is both made transparent and deactivated;
+			// the sale branch restores both.
 			product3D.transform.Find("productGroup/priceAll/original_price").gameObject.SetActive(false);
 			Color blockColor = product3D.transform.Find("productGroup/priceAll/original_price/originalBlock").GetComponent<RawImage>().color;
 			blockColor.a = 0;

@@ -134,6 +134,10 @@ namespace App.Tests
             page.showProductInfo(2);
             Host.Wait(4);
             Assert.False(original.activeSelf);
+            page.showProductInfo(0);
+            Host.Wait(4);
+            Assert.True(original.activeSelf);
+            Assert.Equal("$159.00", original.GetComponent<Text>().text);
         }
     }
 }
