@@ -8,8 +8,8 @@ public partial class AccountPhotoPage : MonoBehaviour {
 
 	/// <summary>
 	/// Runs the screen switch for menuBtn, which indexes menuC and menuLogo, so it must be below
-	/// both lengths. Only the loadingEnd branch and the error exits end the coroutine; otherwise
-	/// the loop repeats the whole switch after one frame.
+	/// both lengths. Without loadingEnd, the switch ends one frame after it is applied and the
+	/// loading screen stays.
 	/// </summary>
 	public IEnumerator changeShowMenu(int menuBtn){
 		while(true){
@@ -240,6 +240,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
 				pageState = menuBtn;
 				node.getAppLink = false;
 				yield return null;
+				yield break;
 			}
 		}
 	}
@@ -291,10 +292,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
 
 	public IEnumerator editProgress(){
 		newEditPass=true;
-		// Edit checks use indexes 3 to 9, so the first three sign-up checks are not repeated.
-		for(int i=3;i<10;i++){
-			yield return StartCoroutine("checkEditAcc",i);
-		}
+		yield return StartCoroutine("checkEditAcc");
 		if(newEditPass==true)showContent(connectNode.ID_EDIT_SUCCESS); 
 	}
 

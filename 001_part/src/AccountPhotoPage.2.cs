@@ -11,8 +11,8 @@ public partial class AccountPhotoPage : MonoBehaviour
     }
 
     /// <summary>
-    /// Each pass applies one page switch behind the loading screen. The field resets at the top
-    /// clear any input-field lift left over from the previous page.
+    /// Applies one page switch behind the loading screen. The field resets at the top clear any
+    /// input-field lift left over from the previous page.
     /// </summary>
     public virtual System.Collections.IEnumerator waitLoading(int menuBtn)
     {
@@ -262,6 +262,7 @@ public partial class AccountPhotoPage : MonoBehaviour
             pageState = menuBtn;
             node.getAppLink = false;
             yield return null;
+            yield break;
         }
     }
 

@@ -428,12 +428,13 @@ public partial class AccountPhotoPage : MonoBehaviour
 	public virtual  void checkEditAcc()
 	{
 		// An empty new password is allowed, which leaves the password unchanged. The checks run in
-		// order, and only the first failure is shown.
+		// order, only the first failure is shown, and a failure clears newEditPass.
 		if (this.newEditAccType[1].text != String.Empty && this.newEditAccType[1].text.Length < 8)
 		{
 			((newEditAccType[1]).gameObject.transform.Find("Text")).GetComponent<Text>().color = new Color(1f,0.1f,0.1f,1f);
 			((newEditAccType[1]).gameObject.transform.Find("Placeholder")).GetComponent<Text>().color = new Color(1f,0.1f,0.1f,0.27f);
 			this.popUpHandle(this.languageChange.pwIncorrectFormat);
+			this.newEditPass = false;
 		}
 		else
 		{
@@ -444,6 +445,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 				((newEditAccType[2]).gameObject.transform.Find("Text")).GetComponent<Text>().color = new Color(1f,0.1f,0.1f,1f);
 				((newEditAccType[2]).gameObject.transform.Find("Placeholder")).GetComponent<Text>().color = new Color(1f,0.1f,0.1f,0.27f);
 				this.popUpHandle(this.languageChange.confirmIncorrect);
+				this.newEditPass = false;
 			}
 			else
 			{
@@ -454,6 +456,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 					((newEditAccType[3]).gameObject.transform.Find("Text")).GetComponent<Text>().color = new Color(1f,0.1f,0.1f,1f);
 					((newEditAccType[3]).gameObject.transform.Find("Placeholder")).GetComponent<Text>().color = new Color(1f,0.1f,0.1f,0.27f);
 					this.popUpHandle(this.languageChange.fillUserName);
+					this.newEditPass = false;
 				}
 				else
 				{
@@ -498,10 +501,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 	{
 		bool passC = true;
 		this.newEditPass = true;
-		for (int i = 3; i < 10; i++)
-		{
-			yield return StartCoroutine("checkEditAcc",i);
-		}
+		yield return StartCoroutine("checkEditAcc");
 		if (newEditPass == passC)
 		{
 			this.showContent(connectNode.ID_EDIT_SUCCESS);

@@ -101,6 +101,12 @@ namespace App.Tests
 
             Edit("short", "short", "amy12345");
             Assert.Equal("Incorrect password format\n(min 8 characters)", page.popUpMsg.text);
+            // The old password popup's confirm checks the form again.
+            Host.TypeText(node.oldPasswordType, "amy12345");
+            page.checkEditAccAllF();
+            Host.Wait(5);
+            Assert.Equal(connectNode.ID_EDIT_PROFILE, page.pageState);
+            Assert.Equal("Incorrect password format\n(min 8 characters)", page.popUpMsg.text);
             Edit("longer123", "longer124", "amy12345");
             Assert.Equal("Incorrect confirm password", page.popUpMsg.text);
             Assert.False(page.popUpPWMsg.activeSelf);

@@ -73,6 +73,19 @@ namespace App.Tests
         }
 
         [Fact]
+        public void WithoutLoadingEndThePageSwitchRunsOnce()
+        {
+            StartApp();
+            PlayerPrefs.SetString("user", "amy@example.com");
+            page.loadingEnd = false;
+            page.showContent(connectNode.ID_LOGIN);
+            Host.Wait(2);
+            Host.TypeText(page.loginUser, "bob@example.com");
+            Host.Wait(1);
+            Assert.Equal("bob@example.com", page.loginUser.text);
+        }
+
+        [Fact]
         public void ForgotPasswordSendsOrShowsTheServersMessage()
         {
             StartApp();
