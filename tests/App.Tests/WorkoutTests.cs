@@ -113,6 +113,7 @@ namespace App.Tests
             Host.Frame();
             page.videoClose();
             Assert.False(page.videoManager.activeSelf);
+            Assert.Equal(1f, Time.timeScale);
             Assert.Equal(MediaPlayerCtrl.MEDIAPLAYER_STATE.NOT_READY, player.scrMedia.GetCurrentState());
             Assert.Equal(new Vector2(1080, 1920), page.allCanvas.referenceResolution);
             Assert.Equal(new Vector2(1082, 595), player.video1.GetComponent<RectTransform>().sizeDelta);
