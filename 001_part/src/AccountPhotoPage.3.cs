@@ -549,9 +549,9 @@ public partial class AccountPhotoPage : MonoBehaviour
 			this.node.promotionCode.text = this.findOutText(url,"promoCode");
 			StartCoroutine(this.node.promoCodeAdd());
 		}
-		if (url.Contains("page"))
+		if (url.Contains("page="))
 		{
-			if (url.Contains("content"))
+			if (url.Contains("content="))
 			{
 				this.node.navigateToPage(findOutText(url,"page"),findOutText(url,"content"));
 			}

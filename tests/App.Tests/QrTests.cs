@@ -77,11 +77,11 @@ namespace App.Tests
         [Fact]
         public void AWebLinkOpensTheCartAndTheBrowser()
         {
-            ShowCamera("https://shop.example/offer");
+            ShowCamera("https://shop.example/pages/offer");
             OpenScanPage();
             Host.Wait(3);
             Assert.Equal(connectNode.ID_MY_CART, page.pageState);
-            Assert.Equal(new[] { "https://shop.example/offer" }, Host.OpenedUrls);
+            Assert.Equal(new[] { "https://shop.example/pages/offer" }, Host.OpenedUrls);
         }
 
         [Fact]
