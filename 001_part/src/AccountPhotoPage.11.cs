@@ -132,22 +132,19 @@ public partial class AccountPhotoPage : MonoBehaviour {
 						this.Owner.errorHandle("Fail to get treatment!");
 						return false;
 					}
-					// When the array is empty, the old rows are not cleared. The scroll height
-					// then comes out as 600 + (0 - 1) * 500 = 100.
-					if (this.Owner.node.treatmentObj.GetField("treatments").Count > 0)
+					// Old rows are cleared on every load. When the array is empty, the scroll
+					// height comes out as 600 + (0 - 1) * 500 = 100.
+					this.ChildEnumerator = UnityRuntimeServices.GetEnumerator(this.Owner.treatmentAdd.transform);
+					while (this.ChildEnumerator.MoveNext())
 					{
-						this.ChildEnumerator = UnityRuntimeServices.GetEnumerator(this.Owner.treatmentAdd.transform);
-						while (this.ChildEnumerator.MoveNext())
-						{
-							ChildTransform = (Transform)this.ChildEnumerator.Current;
-							// Destroy is deferred until the end of the frame, so old rows still
-							// exist while new ones are added. State 2 looks rows up with
-							// GetChild(index), so it relies on the old rows being gone by then.
-							// That holds because the first image download yields at least one
-							// frame.
-							UnityEngine.Object.Destroy(ChildTransform.gameObject);
-							UnityRuntimeServices.Update(this.ChildEnumerator, ChildTransform);
-						}
+						ChildTransform = (Transform)this.ChildEnumerator.Current;
+						// Destroy is deferred until the end of the frame, so old rows still
+						// exist while new ones are added. State 2 looks rows up with
+						// GetChild(index), so it relies on the old rows being gone by then.
+						// That holds because the first image download yields at least one
+						// frame.
+						UnityEngine.Object.Destroy(ChildTransform.gameObject);
+						UnityRuntimeServices.Update(this.ChildEnumerator, ChildTransform);
 					}
 					for (treatmentIndex = 0; treatmentIndex < this.Owner.node.treatmentObj.GetField("treatments").Count; treatmentIndex++)
 					{

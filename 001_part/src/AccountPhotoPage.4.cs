@@ -14,14 +14,10 @@ public partial class AccountPhotoPage : MonoBehaviour
 			errorHandle("Fail to get treatment!");
 			yield break;
 		}
-		if (node.treatmentObj.GetField("treatments").Count > 0)
+		// Old rows are cleared on every load, also when the new list is empty.
+		foreach (Transform child in treatmentAdd.transform)
 		{
-			// Old rows are cleared only when the new list has entries. An empty list leaves the
-			// previous rows in place.
-			foreach (Transform child in treatmentAdd.transform)
-			{
-				UnityEngine.Object.Destroy(child.gameObject);
-			}
+			UnityEngine.Object.Destroy(child.gameObject);
 		}
 		for (int i = 0; i < node.treatmentObj.GetField("treatments").Count; i++)
 		{

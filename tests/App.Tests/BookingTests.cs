@@ -30,6 +30,11 @@ namespace App.Tests
             Assert.Equal(new[] { "Body type test", "Slimming session" }, rows.Cast<Transform>().Select(r => Text(r, "info/slide/title")));
             Assert.Equal(64, rows.GetChild(1).GetChild(0).GetComponent<RawImage>().texture.width);
             Assert.Equal(1100, page.treatmentAdd.transform.parent.GetComponent<RectTransform>().sizeDelta.y);
+
+            Store.UserByEmail("amy@example.com")["treatments"] = new System.Text.Json.Nodes.JsonArray();
+            page.getTreatment();
+            Host.Wait(1);
+            Assert.Equal(0, rows.childCount);
         }
 
         [Fact]
