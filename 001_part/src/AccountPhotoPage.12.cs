@@ -375,7 +375,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 					return LoadCurrentPhoto();
 				}
 				Debug.Log("load");
-				if (Owner.node.productDetail.GetField("detail").Count > 0)
+				if (Owner.node.productDetail.GetField("detail") != null && Owner.node.productDetail.GetField("detail").Count > 0)
 				{
 					Owner.loadProductTextureA = Owner.StartCoroutine(Owner.loadProductTexture(Owner.node.productDetail.GetField("detail")[Owner.productPhotoNumber].GetField("thumbnail").str, 0, "load"));
 				}

@@ -356,7 +356,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 		Debug.Log("productLoadNextImage");
 		if(start == "start"){
 			Debug.Log("load");
-			if(node.productDetail.GetField("detail").Count > 0){
+			if(node.productDetail.GetField("detail") != null && node.productDetail.GetField("detail").Count > 0){
 				loadProductTextureA = StartCoroutine(loadProductTexture(node.productDetail.GetField("detail")[productPhotoNumber].GetField("thumbnail").str,0,"load"));
 			}else{
 				if(node.productDetail.GetField("thumbnail") != null)

@@ -51,6 +51,15 @@ namespace App.Tests
         }
 
         [Fact]
+        public void AProductWithoutADetailListStillRunsItsImageSequence()
+        {
+            ((System.Text.Json.Nodes.JsonObject)Store.Data["products"][0]).Remove("detail");
+            OpenProducts();
+            Assert.Empty(Host.Exceptions);
+            Assert.Equal("productAnim", page.productPhotoAdd.GetComponent<Animator>().currentState);
+        }
+
+        [Fact]
         public void SwipesMoveBetweenProductsAndWrapAround()
         {
             OpenProducts();
