@@ -58,7 +58,7 @@ public partial class AccountPhotoPage : MonoBehaviour{
 			myOrderP.SetActive(false);
 		}
 
-		smallCartContent.transform.GetComponent<RectTransform>().sizeDelta = new Vector2(372*node.cart.GetField("cart").Count, smallCartContent.transform.GetComponent<RectTransform>().sizeDelta.y);
+		smallCartContent.transform.GetComponent<RectTransform>().sizeDelta = new Vector2(372*(node.cart.GetField("cart")?.Count ?? 0), smallCartContent.transform.GetComponent<RectTransform>().sizeDelta.y);
 		if(node.workoutHistory.GetField("workout") !=null && node.workoutHistory.GetField("workout").Count ==0){
 			smallWorkP.SetActive(false);
 		}else{
@@ -88,7 +88,7 @@ public partial class AccountPhotoPage : MonoBehaviour{
 		foreach(Transform child in  smallCartContent.transform){
 			Destroy(child.gameObject);
 		}
-		smallCartContent.transform.GetComponent<RectTransform>().sizeDelta = new Vector2(372*node.cart.GetField("cart").Count, smallCartContent.transform.GetComponent<RectTransform>().sizeDelta.y);
+		smallCartContent.transform.GetComponent<RectTransform>().sizeDelta = new Vector2(372*(node.cart.GetField("cart")?.Count ?? 0), smallCartContent.transform.GetComponent<RectTransform>().sizeDelta.y);
 		if(node.cart.GetField("cart") != null && node.cart.GetField("cart").Count>0){
 			for(int i = 0 ;i <node.cart.GetField("cart").Count; i++){
 				link = node._Url + node.cart.GetField("cart")[i].GetField("thumbnail").str;
@@ -113,7 +113,7 @@ public partial class AccountPhotoPage : MonoBehaviour{
 		foreach(Transform child in  smallWorkContent.transform){
 			Destroy(child.gameObject);
 		}
-		smallWorkContent.transform.GetComponent<RectTransform>().sizeDelta = new Vector2(372*node.workoutHistory.GetField("workout").Count, smallWorkContent.transform.GetComponent<RectTransform>().sizeDelta.y);
+		smallWorkContent.transform.GetComponent<RectTransform>().sizeDelta = new Vector2(372*(node.workoutHistory.GetField("workout")?.Count ?? 0), smallWorkContent.transform.GetComponent<RectTransform>().sizeDelta.y);
 		if(node.workoutHistory.GetField("workout") != null && node.workoutHistory.GetField("workout").Count>0){
 			for(int i = 0 ;i <node.workoutHistory.GetField("workout").Count; i++){
 				link = node.workoutHistory.GetField("workout")[i].GetField("image").str;
