@@ -495,9 +495,9 @@ public partial class AccountPhotoPage : MonoBehaviour {
 				    owner.popUpHandle(owner.languageChange.noInternet);
 				    return false;
 				}
-				// This check reads entry 0, which matches workoutDay having just been set to 0. An
-				// empty workout list is not guarded here.
-				if (((object)owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("_id"))) == ((object)null)) {
+				// This check reads entry 0, which matches workoutDay having just been set to 0. A
+				// missing workout list shows the same popup; an empty one is not guarded here.
+				if (((object)owner.node.workouts.GetField((string)("workout"))) == ((object)null) || ((object)owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("_id"))) == ((object)null)) {
 				    owner.popUpHandle(owner.languageChange.noInternet);
 				    return false;
 				}
@@ -535,7 +535,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
 				} else {
 				    owner.workout_lockBg.SetActive(false);
 				    owner.workout_confirmBtn.SetActive(true);
-				    UnityEngine.Debug.Log((object)("AAAAAAAAAAAA:"+owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("completed")).b+"workoutDay:   "+owner.workoutDay));
+				    UnityEngine.Debug.Log((object)("AAAAAAAAAAAA:"+owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("completed"))?.b+"workoutDay:   "+owner.workoutDay));
 				    if(!(((object)owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("completed"))) == ((object)null)))if(owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("completed")).b){
 				        owner.workout_confirmBtn.transform.Find((string)("Text")).GetComponent<UnityEngine.UI.Text>().text = owner.languageChange.finishedWorkout;
 				        owner.workout_confirmBtn.transform.Find((string)("Text")).GetComponent<UnityEngine.UI.Text>().color = new Color(0.590000f, 0.590000f, 0.590000f, 1.000000f);
@@ -557,7 +557,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
 				// description is replaced with the next training date.
 				if (!(((object)owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("last"))) == ((object)null))&&owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("last")).b) {
 				    owner.workout_Rest.SetActive((true));
-				    UnityEngine.Debug.Log((object)owner.node.workouts.GetField((string)("workout"))[owner.workoutDay-1].GetField((string)("complete")));
+				    if (owner.workoutDay-1 >= 0) UnityEngine.Debug.Log((object)owner.node.workouts.GetField((string)("workout"))[owner.workoutDay-1].GetField((string)("complete")));
 				    owner.workout_Rest.transform.Find((string)("Text")).GetComponent<UnityEngine.UI.Text>().text = owner.languageChange.restFirst;
 				    if(!(((object)owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("next_date"))) == ((object)null)))	owner.workoutsDay.transform.Find((string)("workoutsGroup/content")).GetComponent<UnityEngine.UI.Text>().text = owner.languageChange.nextTrain+owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("next_date")).str;
 				} else {

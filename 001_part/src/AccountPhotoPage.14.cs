@@ -112,9 +112,9 @@ public partial class AccountPhotoPage : MonoBehaviour
 					{
 						Owner.workout_Rest.transform.Find("Text").GetComponent<Text>().text = Owner.languageChange.finishLastDayFirst;
 					}
-					// This log reads the entry at workoutDay - 1 even when workoutDay is 0, unlike
-					// the guarded check above it.
-					Debug.Log(Owner.node.workouts.GetField("workout")[Owner.workoutDay - 1].GetField("completed").b);
+					// This log reads the entry at workoutDay - 1 only when it exists, like the
+					// check above it.
+					if (Owner.workoutDay - 1 >= 0) Debug.Log(Owner.node.workouts.GetField("workout")[Owner.workoutDay - 1].GetField("completed").b);
 				}
 				else
 				{
@@ -131,7 +131,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 				{
 					Owner.workout_lockBg.SetActive(false);
 					Owner.workout_confirmBtn.SetActive(true);
-					Debug.Log(((("AAAAAAAAAAAA:" + Owner.node.workouts.GetField("workout")[Owner.workoutDay].GetField("completed").b) + "workoutDay:   ") + Owner.workoutDay));
+					Debug.Log(((("AAAAAAAAAAAA:" + Owner.node.workouts.GetField("workout")[Owner.workoutDay].GetField("completed")?.b) + "workoutDay:   ") + Owner.workoutDay));
 					if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Owner.node.workouts.GetField("workout")[Owner.workoutDay].GetField("completed"), null))
 					{
 						if (Owner.node.workouts.GetField("workout")[Owner.workoutDay].GetField("completed").b)
@@ -473,9 +473,8 @@ public partial class AccountPhotoPage : MonoBehaviour
 				{
 					Owner.myOrderP.SetActive(false);
 				}
-				// Cart content width is 372 per item. This reads cart.Count with no null check, so
-				// it assumes the cart field is present.
-				CartContentWidth = 372 * Owner.node.cart.GetField("cart").Count;
+				// Cart content width is 372 per item; a missing cart field counts as no items.
+				CartContentWidth = 372 * (Owner.node.cart.GetField("cart")?.Count ?? 0);
 				CartContentSize = Owner.smallCartContent.transform.GetComponent<RectTransform>().sizeDelta;
 				CartContentSize.x = CartContentWidth;
 				Owner.smallCartContent.transform.GetComponent<RectTransform>().sizeDelta = CartContentSize;
@@ -529,7 +528,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 					UnityEngine.Object.Destroy(CartChild.gameObject);
 					UnityScript.Lang.UnityRuntimeServices.Update(CartEnumerator, CartChild);
 				}
-				CartContentWidthCopy = 372 * Owner.node.cart.GetField("cart").Count;
+				CartContentWidthCopy = 372 * (Owner.node.cart.GetField("cart")?.Count ?? 0);
 				CartContentSizeCopy = Owner.smallCartContent.transform.GetComponent<RectTransform>().sizeDelta;
 				CartContentSizeCopy.x = CartContentWidthCopy;
 				Owner.smallCartContent.transform.GetComponent<RectTransform>().sizeDelta = CartContentSizeCopy;
@@ -578,9 +577,8 @@ public partial class AccountPhotoPage : MonoBehaviour
 					UnityEngine.Object.Destroy(WorkChild.gameObject);
 					UnityScript.Lang.UnityRuntimeServices.Update(WorkEnumerator, WorkChild);
 				}
-				// The history count is read here before the null check below, so a missing workout
-				// field fails on this line.
-				WorkContentWidth = 372 * Owner.node.workoutHistory.GetField("workout").Count;
+				// A missing workout field counts as no history.
+				WorkContentWidth = 372 * (Owner.node.workoutHistory.GetField("workout")?.Count ?? 0);
 				WorkContentSize = Owner.smallWorkContent.transform.GetComponent<RectTransform>().sizeDelta;
 				WorkContentSize.x = WorkContentWidth;
 				Owner.smallWorkContent.transform.GetComponent<RectTransform>().sizeDelta = WorkContentSize;

@@ -119,7 +119,7 @@ public virtual IEnumerator quizGet(){
 		workoutScore.text = System.Text.RegularExpressions.Regex.Unescape(node.quiz.GetField("quiz").GetField("answer")[node.quiz.GetField("quiz").GetField("answer").Count-1].str);
 		workoutScoreValue = node.quiz.GetField("quiz").GetField("answer").Count-1;
 	}
-	if(node.quiz!=null && node.quiz.GetField("quiz").GetField("question")!=null)workoutsLevel.transform.Find("workoutsLevel/title").GetComponent<Text>().text = System.Text.RegularExpressions.Regex.Unescape(node.quiz.GetField("quiz").GetField("question").str);
+	if(node.quiz!=null && node.quiz.GetField("quiz")!=null && node.quiz.GetField("quiz").GetField("question")!=null)workoutsLevel.transform.Find("workoutsLevel/title").GetComponent<Text>().text = System.Text.RegularExpressions.Regex.Unescape(node.quiz.GetField("quiz").GetField("question").str);
 }
 
 
@@ -199,7 +199,7 @@ public virtual IEnumerator workoutShow(){bool isActive = true;
 	}
 
 	if(node.workouts==null){popUpHandle(languageChange.noInternet);yield break;}
-	if(node.workouts.GetField("workout")[workoutDay].GetField("_id")==null){popUpHandle(languageChange.noInternet);yield break;}
+	if(node.workouts.GetField("workout")==null || node.workouts.GetField("workout")[workoutDay].GetField("_id")==null){popUpHandle(languageChange.noInternet);yield break;}
 	if(node.workouts.GetField("workout")!=null && node.workouts.GetField("enable")!=null && node.workouts.GetField("enable").b == isActive){
 		if(node.workouts.GetField("workout")[node.workouts.GetField("workout").Count-1].GetField("last")!=null && node.workouts.GetField("workout")[node.workouts.GetField("workout").Count-1].GetField("last").b == isActive ){
 			workoutDay = node.workouts.GetField("workout").Count-2;
@@ -224,7 +224,7 @@ public virtual IEnumerator workoutShow(){bool isActive = true;
 		workout_lockBg.SetActive(false);
 		workout_confirmBtn.SetActive(true);	
 
-		Debug.Log("AAAAAAAAAAAA:"+node.workouts.GetField("workout")[workoutDay].GetField("completed").b + "workoutDay:   " + workoutDay);
+		Debug.Log("AAAAAAAAAAAA:"+node.workouts.GetField("workout")[workoutDay].GetField("completed")?.b + "workoutDay:   " + workoutDay);
 		
 
 		if(node.workouts.GetField("workout")[workoutDay].GetField("completed")!=null){
@@ -255,7 +255,7 @@ public virtual IEnumerator workoutShow(){bool isActive = true;
 		// A rest entry replaces the description with the next training date when the entry has
 		// one.
 		workout_Rest.SetActive(true);
-		Debug.Log( node.workouts.GetField("workout")[workoutDay-1].GetField("complete"));
+		if(workoutDay-1>=0)Debug.Log( node.workouts.GetField("workout")[workoutDay-1].GetField("complete"));
 		workout_Rest.transform.Find("Text").GetComponent<Text>().text = languageChange.restFirst;
 		if(node.workouts.GetField("workout")[workoutDay].GetField("next_date")!=null)workoutsDay.transform.Find("workoutsGroup/content").GetComponent<Text>().text = languageChange.nextTrain+node.workouts.GetField("workout")[workoutDay].GetField("next_date").str;		
 	}else workout_Rest.SetActive(false);
@@ -313,7 +313,7 @@ public virtual IEnumerator workoutNext(string next){
 		// On a rest entry, the message changes to "finish the last day first" while the day before
 		// it is not completed. The index check keeps day 0 from reading entry -1.
 		if(workoutDay-1>=0 && !node.workouts.GetField("workout")[workoutDay - 1].GetField("completed").b)workout_Rest.transform.Find("Text").GetComponent<Text>().text = languageChange.finishLastDayFirst;
-		Debug.Log(node.workouts.GetField("workout")[workoutDay - 1].GetField("completed").b);
+		if(workoutDay-1>=0)Debug.Log(node.workouts.GetField("workout")[workoutDay - 1].GetField("completed").b);
 	}else workout_Rest.SetActive(false);
 
 	if(!workoutCanUse){
@@ -323,7 +323,7 @@ public virtual IEnumerator workoutNext(string next){
 		workout_lockBg.SetActive(false);
 		workout_confirmBtn.SetActive(true);
 		
-		Debug.Log("AAAAAAAAAAAA:"+node.workouts.GetField("workout")[workoutDay].GetField("completed").b + "workoutDay:   " + workoutDay);
+		Debug.Log("AAAAAAAAAAAA:"+node.workouts.GetField("workout")[workoutDay].GetField("completed")?.b + "workoutDay:   " + workoutDay);
 		
 		if(node.workouts.GetField("workout")[workoutDay].GetField("completed")!=null){
 			if(node.workouts.GetField("workout")[workoutDay].GetField("completed").b){	
