@@ -71,12 +71,11 @@ public class HtmlParse : MonoBehaviour
                
                  div = Regex.Split(s, "style=\"font-size:"); 
 
-                 div2= Regex.Split(div[1], "px;\">");
+                 div2= Regex.Split(div[1], "px");
 
-                 // The pixel value is offset by 14 before it becomes a rich-text size; for example
-                 // "font-size:4px;" becomes <size=18>. A value that is not an integer makes
-                 // int.Parse throw.
-                 html += "<size=" + (int.Parse(div2[0])+14) +">"; 
+                 // The pixel value, rounded, is offset by 14 before it becomes a rich-text size;
+                 // for example "font-size:4px;" becomes <size=18> and "font-size:12.5px" <size=26>.
+                 html += "<size=" + (Mathf.RoundToInt(float.Parse(div2[0]))+14) +">"; 
                }
                if(s.Contains("color: rgb(")){
             
@@ -124,8 +123,8 @@ public class HtmlParse : MonoBehaviour
            html =  new Regex("</[du][il].*?>").Replace(html, string.Empty);
            
            html = html.Replace("font color", "color");
-            // This replaces "font" anywhere in the text, including inside ordinary words.
-            html = html.Replace("font", "color");
+            // Only font tags become color tags; "font" in the text stays.
+            html = new Regex("(</?)font").Replace(html, "$1color");
             
             return html;
     }

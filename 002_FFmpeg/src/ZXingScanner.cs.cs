@@ -66,6 +66,7 @@ public class ZXingScanner : MonoBehaviour
 		{
 			userQR = node.AppLink + "?promoCode=" + node.quiz.GetField ("coupon").str;
 		}
+		Destroy (idCode);
 		idCode = new Texture2D (512, 512);
 		BitMatrix bitMatrix;
 

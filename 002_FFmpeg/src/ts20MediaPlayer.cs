@@ -206,7 +206,7 @@ public class ts20MediaPlayer : MonoBehaviour {
 					leftBlock.SetActive(false);
 
 					// In landscape, a second display takes the main camera unless the screen is
-					// already at its native width.
+					// already at its native width; only the first block that applies runs.
 					if(Display.displays.Length > 1 && Screen.width != Display.displays[1].systemWidth)
 					{
 						PlayerPrefs.SetInt("UnitySelectMonitor", 1);
@@ -215,7 +215,7 @@ public class ts20MediaPlayer : MonoBehaviour {
 						mainCamera.SetTargetBuffers(Display.displays[1].colorBuffer, Display.displays[1].depthBuffer);
 					}
 
-					if(Display.displays.Length == 1 && Screen.width != Display.displays[0].systemWidth)
+					else if(Display.displays.Length == 1 && Screen.width != Display.displays[0].systemWidth)
 					{
 						PlayerPrefs.SetInt("UnitySelectMonitor", 0);
 						Screen.SetResolution(Display.displays[0].systemWidth, Display.displays[0].systemHeight, true);
@@ -223,7 +223,7 @@ public class ts20MediaPlayer : MonoBehaviour {
 						mainCamera.SetTargetBuffers(Display.displays[0].colorBuffer, Display.displays[0].depthBuffer);
 					}
 
-					if(Display.displays.Length > 1 && Screen.width != Display.displays[0].systemWidth)
+					else if(Display.displays.Length > 1 && Screen.width != Display.displays[0].systemWidth)
 					{
 						PlayerPrefs.SetInt("UnitySelectMonitor", 0);
 						Screen.SetResolution(Display.displays[0].systemWidth, Display.displays[0].systemHeight, true);
@@ -256,7 +256,7 @@ public class ts20MediaPlayer : MonoBehaviour {
 						mainCamera.SetTargetBuffers(Display.displays[1].colorBuffer, Display.displays[1].depthBuffer);
 					}
 					
-					if(Display.displays.Length == 1 && Screen.width != Display.displays[0].systemWidth)
+					else if(Display.displays.Length == 1 && Screen.width != Display.displays[0].systemWidth)
 					{
 						PlayerPrefs.SetInt("UnitySelectMonitor", 0);
 						Screen.SetResolution(Display.displays[0].systemWidth, Display.displays[0].systemHeight, true);
@@ -264,7 +264,7 @@ public class ts20MediaPlayer : MonoBehaviour {
 						mainCamera.SetTargetBuffers(Display.displays[0].colorBuffer, Display.displays[0].depthBuffer);
 					}
 
-					if(Display.displays.Length > 1 && Screen.width != Display.displays[0].systemWidth)
+					else if(Display.displays.Length > 1 && Screen.width != Display.displays[0].systemWidth)
 					{
 						PlayerPrefs.SetInt("UnitySelectMonitor", 0);
 						Screen.SetResolution(Display.displays[0].systemWidth, Display.displays[0].systemHeight, true);
@@ -274,7 +274,7 @@ public class ts20MediaPlayer : MonoBehaviour {
 					}
 
 			}
-			else if(Input.deviceOrientation == DeviceOrientation.Portrait && phoneRotate != 2)
+			else if(Input.deviceOrientation == DeviceOrientation.Portrait && rotate != "left" && rotate != "right" && phoneRotate != 2)
 			{
 				phoneRotate = 2;
 				allCanvas.referenceResolution = new Vector2(1080, 1920);

@@ -5,7 +5,7 @@ public class UniClipboard
 
     static IBoard _board;
     /// <summary>
-    /// Created on first use and always an AndroidBoard, so EditorBoard is never chosen here.
+    /// Created on first use: an AndroidBoard on Android, the EditorBoard anywhere else.
     /// </summary>
     static IBoard board
     {
@@ -13,7 +13,7 @@ public class UniClipboard
         {
             if (_board == null)
             {
-                _board = new AndroidBoard();
+                _board = Application.platform == RuntimePlatform.Android ? (IBoard)new AndroidBoard() : new EditorBoard();
             }
             return _board;
         }

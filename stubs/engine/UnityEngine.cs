@@ -340,6 +340,7 @@ namespace UnityEngine
     public enum KeyCode { None = 0, Return = 13, Escape = 27 }
     public enum DeviceOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, FaceUp, FaceDown }
     public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation }
+    public enum RuntimePlatform { Android = 11 }
     public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
     public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, DXT1 = 10, DXT5 = 12, PVRTC_RGB4 = 32 }
 
@@ -441,6 +442,8 @@ namespace UnityEngine
     {
         public static int targetFrameRate { get; set; } = -1;
         public static int loadedLevel => 0;
+        /// <summary>The device stand-in is an Android phone.</summary>
+        public static RuntimePlatform platform => RuntimePlatform.Android;
         public static string persistentDataPath
         {
             get { Directory.CreateDirectory(Host.DataPath); return Host.DataPath; }

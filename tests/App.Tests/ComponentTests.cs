@@ -16,6 +16,7 @@ namespace App.Tests
             string html = "<span style=\"font-size:4px;\">small</span><span style=\"color: rgb(255,128,0);\">orange</span>"
                 + "<p>Tea &amp; cake&nbsp;<b>now</b><br>next</p><ol><li>one</li><li>two</li></ol>";
             Assert.Equal("<size=18>small</size><color=#FF8000>orange</color>Tea & cake now\nnext\n\n- one\n- two", parse.changeHtml(html));
+            Assert.Equal("<size=30><color=#FF0000>big</color></size>", parse.changeHtml("<span style=\"font-size:16px; color: rgb(255,0,0);\">big</span>"));
         }
 
         [Fact]

@@ -20,6 +20,7 @@ namespace App.Tests
         {
             Host.DataPath = Path.Combine(Path.GetTempPath(), "app-tests", Guid.NewGuid().ToString("N"));
             Host.CameraPicture = null;
+            Host.SetOrientation(DeviceOrientation.Unknown);
             Host.OpenedUrls.Clear();
             Host.Log.Clear();
             Host.Exceptions.Clear();

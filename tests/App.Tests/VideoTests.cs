@@ -56,8 +56,9 @@ namespace App.Tests
         [Fact]
         public void LandscapeLayoutThenPortraitReset()
         {
+            Host.SetOrientation(DeviceOrientation.Portrait);
             player.videoCountF("left");
-            Host.Frame();
+            Host.Frames(3);
             Assert.Equal(new Vector2(1920, 1080), player.allCanvas.referenceResolution);
             Assert.Equal(new Vector2(1920, 1080), player.video1.GetComponent<RectTransform>().sizeDelta);
             Assert.Equal(new Vector3(1.6f, 1.6f, 1.6f), player.blackBar.transform.localScale);
