@@ -613,6 +613,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 				CacheKey = Request.url.Replace(".", "_").Replace("/", "-");
 				if (File.Exists(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Owner.loadTextureTemp.imgTempPath(), "/"), CacheKey)))
 				{
+					Request.Dispose();
 					Request = new WWW(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("file:///", Owner.loadTextureTemp.imgTempPath()), "/"), CacheKey));
 				}
 				return Yield(2, Request);

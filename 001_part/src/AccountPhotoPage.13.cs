@@ -66,6 +66,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
 				// When a cached copy exists, the remote request is replaced by a local file read.
 				// ApplyLoadedTexture then sees a "file:/" URL and does not write the file again.
 				if(File.Exists(Owner.loadTextureTemp.imgTempPath()+"/"+Path)){
+				    Request.Dispose();
 				    Request = new WWW(("file:///"+Owner.loadTextureTemp.imgTempPath()+"/"+Path));
 				}
 				print(Request.url);

@@ -53,6 +53,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 		// photo.
 		StopCoroutine("webCamShootCount");
 		this.webCamControl.SetActive(false);
+		Destroy(this.takePhoto);
 		this.takePhoto = new Texture2D(img.width,img.height,TextureFormat.RGB24,false);
 		this.takePhoto.SetPixels(img.GetPixels());
 		this.takePhoto.Apply();
@@ -298,6 +299,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 		this.webCamControl.SetActive(false);
 		// Takes the current camera frame at its live size; this relies on the camera already
 		// delivering real frames.
+		Destroy(this.takePhoto);
 		this.takePhoto = new Texture2D(this.webcamTexture.width,this.webcamTexture.height,TextureFormat.RGB24,false);
 		this.takePhoto.SetPixels(this.webcamTexture.GetPixels());
 		this.takePhoto.Apply();

@@ -349,8 +349,8 @@ public partial class AccountPhotoPage : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Only the day-of-month field of "updateAt" is compared. Day 05 against day 12 gives -7, and
-	/// the month and year are ignored.
+	/// Compares the dates of "updateAt" as yyyymmdd numbers: 2023-04-05 against 2023-03-12 gives
+	/// 93, so the later date sorts last.
 	/// </summary>
 	public virtual int sortOrder(JSONObject a, JSONObject b)
 	{
@@ -358,8 +358,8 @@ public partial class AccountPhotoPage : MonoBehaviour
 		string[] array2 = b.GetField("updateAt").ToString().Split("T"[0]);
 		string[] array3 = array[0].Split("-"[0]);
 		string[] array4 = array2[0].Split("-"[0]);
-		int num = int.Parse(array3[2]);
-		int num2 = int.Parse(array4[2]);
+		int num = int.Parse(array3[0].Trim('"')) * 10000 + int.Parse(array3[1]) * 100 + int.Parse(array3[2]);
+		int num2 = int.Parse(array4[0].Trim('"')) * 10000 + int.Parse(array4[1]) * 100 + int.Parse(array4[2]);
 		return num - num2;
 	}
 

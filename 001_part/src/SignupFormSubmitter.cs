@@ -41,9 +41,11 @@ public class SignupFormSubmitter : MonoBehaviour
         if (!string.IsNullOrEmpty(download.error))
         {
             print(RuntimeServices.op_Addition("Error downloading: ", download.error));
+            download.Dispose();
             yield break;
         }
         Debug.Log(download.text);
+        download.Dispose();
     }
     public void Main()
     {
