@@ -2,7 +2,8 @@
 // A plain in-memory scene graph with Unity's documented behaviour for the members the app uses:
 // objects and components, messages and coroutines run by StandIn.Host, simulated time, input set
 // by the host, real HTTP for WWW, PNG/JPEG textures, PlayerPrefs kept in a file, and device
-// stand-ins (camera picture, clipboard, screen 1080x1920 with one display). Nothing is rendered.
+// stand-ins of an Android phone (camera picture, clipboard, screen 1080x1920 with one display).
+// Nothing is rendered.
 using System;
 using System.Collections;
 using System.Collections.Generic;
