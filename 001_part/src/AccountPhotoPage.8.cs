@@ -42,7 +42,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
 
         System.GC.Collect();
 
-        // Frame rate and time scale are reset here, time to normal speed, so any other values set
+        // Frame rate and time scale (normal speed) are reset here, so any other values set
         // elsewhere are overwritten whenever a video closes.
         Application.targetFrameRate = 50;
         Time.timeScale = 1;
