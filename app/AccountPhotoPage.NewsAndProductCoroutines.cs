@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityScript.Lang;
-using Boo.Lang.Runtime;
 using Boo.Lang;
 
 public partial class AccountPhotoPage : MonoBehaviour
@@ -33,17 +31,11 @@ public partial class AccountPhotoPage : MonoBehaviour
 				// previous items stay in place.
 				if (Owner.node.newsObj.Count > 0)
 				{
-					ChildEnumerator = UnityRuntimeServices.GetEnumerator(Owner.newsAdd.transform);
+					ChildEnumerator = Owner.newsAdd.transform.GetEnumerator();
 					while (ChildEnumerator.MoveNext())
 					{
-						object current = ChildEnumerator.Current;
-						if (!(current is Transform))
-						{
-							current = RuntimeServices.Coerce(current, typeof(Transform));
-						}
-						ChildTransform = (Transform)current;
+						ChildTransform = (Transform)ChildEnumerator.Current;
 						UnityEngine.Object.Destroy(ChildTransform.gameObject);
-						UnityRuntimeServices.Update(ChildEnumerator, ChildTransform);
 					}
 				}
 				VerticalOffset = 0;
@@ -58,7 +50,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 					NewsItem.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0, 0 + VerticalOffset, 0);
 					// The object name "new" plus index plus one is how ApplyNewsImage later finds
 					// this item's picture, so the two must stay in step.
-					NewsItem.name = RuntimeServices.op_Addition("new", NewsIndex + 1);
+					NewsItem.name = "new" + (NewsIndex + 1);
 					try
 					{
 						NewsItem.transform.Find("createDate").GetComponent<Text>().text = Owner.orderDate(Owner.node.newsObj[NewsIndex].GetField("createdAt").ToString().Replace("\"", string.Empty));
@@ -120,7 +112,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 				print(Owner.node.newsObj.Count);
 				// This check runs after newsObj.Count has already been read, so it only decides
 				// whether image loading starts.
-				if (RuntimeServices.EqualityOperator(Owner.node.newsObj, null))
+				if (Owner.node.newsObj == null)
 				{
 					YieldDefault(1);
 					return false;
@@ -157,10 +149,10 @@ public partial class AccountPhotoPage : MonoBehaviour
 				{
 					try
 					{
-						Owner.newsAdd.transform.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("new", NewsIndex + 1), "/img/newImg")).GetComponent<RawImage>().texture = ImageRequest.texture;
+						Owner.newsAdd.transform.Find("new" + (NewsIndex + 1) + "/img/newImg").GetComponent<RawImage>().texture = ImageRequest.texture;
 						// Keeps a fixed width of 1087 and matches the picture's aspect ratio, so a
 						// 2000x1000 image becomes 1087x543.5.
-						Owner.newsAdd.transform.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("new", NewsIndex + 1), "/img/newImg")).GetComponent<RectTransform>().sizeDelta = new Vector2(1087, ImageRequest.texture.height * 1f / ImageRequest.texture.width * 1f * 1087);
+						Owner.newsAdd.transform.Find("new" + (NewsIndex + 1) + "/img/newImg").GetComponent<RectTransform>().sizeDelta = new Vector2(1087, ImageRequest.texture.height * 1f / ImageRequest.texture.width * 1f * 1087);
 					}
 					catch (Exception)
 					{
@@ -223,14 +215,14 @@ public partial class AccountPhotoPage : MonoBehaviour
 				}
 				// Counts use the "0 0" custom format, so product 3 of 12 shows as "0 3 / 1 2" with
 				// a literal space between the digits.
-				Owner.productNumber.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition((Owner.node.productCurrentNumber + 1).ToString("0 0"), " / "), Owner.node.products.Count.ToString("0 0"));
+				Owner.productNumber.text = (Owner.node.productCurrentNumber + 1).ToString("0 0") + " / " + Owner.node.products.Count.ToString("0 0");
 				Owner.product3D.transform.Find("productGroup/title").GetComponent<Text>().text = Owner.htmlParse.changeHtml(Owner.node.products[Owner.node.productCurrentNumber].GetField("name").str);
 				Owner.product3D.transform.Find("productGroup/brand").GetComponent<Text>().text = Owner.htmlParse.changeHtml(Owner.node.products[Owner.node.productCurrentNumber].GetField("brand").str);
-				Owner.product3D.transform.Find("productGroup/priceAll/price").GetComponent<Text>().text = RuntimeServices.op_Addition("$", Owner.node.products[Owner.node.productCurrentNumber].GetField("price").n.ToString("0.00"));
+				Owner.product3D.transform.Find("productGroup/priceAll/price").GetComponent<Text>().text = "$" + Owner.node.products[Owner.node.productCurrentNumber].GetField("price").n.ToString("0.00");
 				Owner.product3D.transform.Find("productGroup/confirmBtn/addToCartBtnHi").GetComponent<Text>().text = Owner.languageChange.addToCartAddString;
 				Debug.Log(Owner.node.products[Owner.node.productCurrentNumber].GetField("description").str);
 				Owner.product3D.transform.Find("productGroup/Scroll View/Viewport/content/contentText").GetComponent<Text>().text = Owner.htmlParse.changeHtml(Owner.node.products[Owner.node.productCurrentNumber].GetField("short_description").str);
-				Debug.Log(RuntimeServices.op_Addition("hihi:", Owner.node.products[Owner.node.productCurrentNumber].GetField("description").str.Replace("\\r", "\r").Replace("\\n", "\n")));
+				Debug.Log("hihi:" + Owner.node.products[Owner.node.productCurrentNumber].GetField("description").str.Replace("\\r", "\r").Replace("\\n", "\n"));
 				Debug.Log(Owner.node.products.ToString());
 				if (StartMode == "start")
 				{
@@ -271,12 +263,12 @@ public partial class AccountPhotoPage : MonoBehaviour
 						{
 							if (Owner.node.productDetail.GetField("detail").Count > 0)
 							{
-								Owner.productCircleText.text = RuntimeServices.op_Addition(Owner.productCircleText.text, "●");
+								Owner.productCircleText.text = Owner.productCircleText.text + "●";
 							}
 						}
 						else
 						{
-							Owner.productCircleText.text = RuntimeServices.op_Addition(Owner.productCircleText.text, "○");
+							Owner.productCircleText.text = Owner.productCircleText.text + "○";
 						}
 						if (Owner.node.productDetail.GetField("detail")[Owner.productPhotoNumber].GetField("type").str == "video")
 						{
@@ -365,7 +357,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 				}
 				// Only one loadProductTexture coroutine is tracked, so any earlier one is stopped
 				// before this sequence reuses the handle.
-				if (!RuntimeServices.EqualityOperator(Owner.loadProductTextureA, null))
+				if (Owner.loadProductTextureA != null)
 				{
 					Owner.StopCoroutine(Owner.loadProductTextureA);
 				}
@@ -379,9 +371,9 @@ public partial class AccountPhotoPage : MonoBehaviour
 				{
 					Owner.loadProductTextureA = Owner.StartCoroutine(Owner.loadProductTexture(Owner.node.productDetail.GetField("detail")[Owner.productPhotoNumber].GetField("thumbnail").str, 0, "load"));
 				}
-				else if (!RuntimeServices.EqualityOperator(Owner.node.productDetail.GetField("thumbnail"), null))
+				else if (Owner.node.productDetail.GetField("thumbnail") != null)
 				{
-					Owner.loadProductTextureA = Owner.StartCoroutine(Owner.loadProductTexture(RuntimeServices.op_Addition(Owner.node._Url, Owner.node.productDetail.GetField("thumbnail").str), 0, "load"));
+					Owner.loadProductTextureA = Owner.StartCoroutine(Owner.loadProductTexture(Owner.node._Url + Owner.node.productDetail.GetField("thumbnail").str, 0, "load"));
 				}
 				return Yield(2, Owner.loadProductTextureA);
 			}
@@ -396,13 +388,13 @@ public partial class AccountPhotoPage : MonoBehaviour
 					Owner.productTexture[1] = null;
 					Owner.productTexture[2] = null;
 				}
-				if (RuntimeServices.EqualityOperator(Owner.node.productDetail.GetField("detail"), (object)null))
+				if (Owner.node.productDetail.GetField("detail") == null)
 				{
 					return FitProductImages();
 				}
 				if (Owner.node.productDetail.GetField("detail").Count <= 0)
 				{
-					if (RuntimeServices.EqualityOperator(Owner.node.productDetail.GetField("thumbnail"), (object)null))
+					if (Owner.node.productDetail.GetField("thumbnail") == null)
 					{
 						return FitProductImages();
 					}
@@ -606,15 +598,15 @@ public partial class AccountPhotoPage : MonoBehaviour
 				else
 				{
 					// Relative links get cloundinaryCMYK and node._Url put in front of them.
-					Request = new WWW(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Owner.cloundinaryCMYK, Owner.node._Url), LinkUrl.Replace("\\", string.Empty)));
+					Request = new WWW(Owner.cloundinaryCMYK + Owner.node._Url + LinkUrl.Replace("\\", string.Empty));
 				}
 				// The disk cache file name comes from the request URL with dots and slashes
 				// replaced, so the same URL always maps to the same file.
 				CacheKey = Request.url.Replace(".", "_").Replace("/", "-");
-				if (File.Exists(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Owner.loadTextureTemp.imgTempPath(), "/"), CacheKey)))
+				if (File.Exists(Owner.loadTextureTemp.imgTempPath() + "/" + CacheKey))
 				{
 					Request.Dispose();
-					Request = new WWW(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("file:///", Owner.loadTextureTemp.imgTempPath()), "/"), CacheKey));
+					Request = new WWW("file:///" + Owner.loadTextureTemp.imgTempPath() + "/" + CacheKey);
 				}
 				return Yield(2, Request);
 			}

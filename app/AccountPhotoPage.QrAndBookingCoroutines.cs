@@ -3,7 +3,6 @@ using System.Collections;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using UnityScript.Lang;
 
 public partial class AccountPhotoPage : MonoBehaviour {
 
@@ -134,7 +133,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
 					}
 					// Old rows are cleared on every load. When the array is empty, the scroll
 					// height comes out as 600 + (0 - 1) * 500 = 100.
-					this.ChildEnumerator = UnityRuntimeServices.GetEnumerator(this.Owner.treatmentAdd.transform);
+					this.ChildEnumerator = this.Owner.treatmentAdd.transform.GetEnumerator();
 					while (this.ChildEnumerator.MoveNext())
 					{
 						ChildTransform = (Transform)this.ChildEnumerator.Current;
@@ -144,7 +143,6 @@ public partial class AccountPhotoPage : MonoBehaviour {
 						// That holds because the first image download yields at least one
 						// frame.
 						UnityEngine.Object.Destroy(ChildTransform.gameObject);
-						UnityRuntimeServices.Update(this.ChildEnumerator, ChildTransform);
 					}
 					for (treatmentIndex = 0; treatmentIndex < this.Owner.node.treatmentObj.GetField("treatments").Count; treatmentIndex++)
 					{
@@ -283,12 +281,11 @@ public partial class AccountPhotoPage : MonoBehaviour {
 					MonoBehaviour.print("addUISchedule");
 					// Old schedule rows are cleared even when the treatment list is empty. Destroy
 					// is deferred here as well.
-					this.ChildEnumerator = UnityRuntimeServices.GetEnumerator(this.Owner.myScheduleAdd.transform);
+					this.ChildEnumerator = this.Owner.myScheduleAdd.transform.GetEnumerator();
 					while (this.ChildEnumerator.MoveNext())
 					{
 						ChildTransform = (Transform)this.ChildEnumerator.Current;
 						UnityEngine.Object.Destroy(ChildTransform.gameObject);
-						UnityRuntimeServices.Update(this.ChildEnumerator, ChildTransform);
 					}
 					// The open routine walks "schedule1".."scheduleN" using this count, so it must
 					// match the number of rows built below.

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using System.Text.RegularExpressions;
-using UnityScript.Lang;
 
 public partial class AccountPhotoPage : MonoBehaviour
 {
@@ -35,7 +34,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 				PreviousDay = default(int);
 				// With no workout list there is nothing to show. The generator ends before
 				// touching the buttons or texts, so the page keeps its previous day.
-				if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Owner.node.workouts, null) || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Owner.node.workouts.GetField("workout"), null))
+				if (Owner.node.workouts == null || Owner.node.workouts.GetField("workout") == null)
 				{
 					return false;
 				}
@@ -51,19 +50,19 @@ public partial class AccountPhotoPage : MonoBehaviour
 					if (Owner.workoutDay < 0)
 					{
 						Owner.workoutDay = 0;
-						if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Owner.node.workouts.GetField("workout"), null))
+						if (Owner.node.workouts.GetField("workout") != null)
 						{
 							Owner.workoutDay = Owner.node.workouts.GetField("workout").Count - 1;
 						}
 					}
-					if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Owner.node.workouts.GetField("workout")[Owner.workoutDay].GetField("thumbnail"), null))
+					if (Owner.node.workouts.GetField("workout")[Owner.workoutDay].GetField("thumbnail") != null)
 					{
 						// Going left, the new day loads into workoutImage1 and the day being left
 						// loads into workoutImage2. Going right, the two targets are swapped, so
 						// the two images are fed in opposite roles for each direction.
 						Owner.StartCoroutine(Owner.loadTexture(Owner.cloundinaryCMYK, Owner.node.workouts.GetField("workout")[Owner.workoutDay].GetField("thumbnail").str, "load", Owner.workoutImage1, 880));
 					}
-					if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Owner.node.workouts.GetField("workout")[PreviousDay].GetField("thumbnail"), null))
+					if (Owner.node.workouts.GetField("workout")[PreviousDay].GetField("thumbnail") != null)
 					{
 						Owner.StartCoroutine(Owner.loadTexture(Owner.cloundinaryCMYK, Owner.node.workouts.GetField("workout")[PreviousDay].GetField("thumbnail").str, "load", Owner.workoutImage2, 880));
 					}
@@ -74,7 +73,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 					Owner.workoutDay = Owner.workoutDay + 1;
 					// Going right past the last day wraps to 0. For example, with 7 workouts,
 					// index 7 becomes 0.
-					if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Owner.node.workouts.GetField("workout"), null) && Owner.workoutDay > Owner.node.workouts.GetField("workout").Count - 1)
+					if (Owner.node.workouts.GetField("workout") != null && Owner.workoutDay > Owner.node.workouts.GetField("workout").Count - 1)
 					{
 						Owner.workoutDay = 0;
 					}
@@ -82,11 +81,11 @@ public partial class AccountPhotoPage : MonoBehaviour
 					// Going left keeps the old images until the new textures arrive.
 					Owner.workoutImage1.transform.GetComponent<RawImage>().texture = null;
 					Owner.workoutImage2.transform.GetComponent<RawImage>().texture = null;
-					if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Owner.node.workouts.GetField("workout")[Owner.workoutDay].GetField("thumbnail"), null))
+					if (Owner.node.workouts.GetField("workout")[Owner.workoutDay].GetField("thumbnail") != null)
 					{
 						Owner.StartCoroutine(Owner.loadTexture(Owner.cloundinaryCMYK, Owner.node.workouts.GetField("workout")[Owner.workoutDay].GetField("thumbnail").str, "load", Owner.workoutImage2, 880));
 					}
-					if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Owner.node.workouts.GetField("workout")[PreviousDay].GetField("thumbnail"), null))
+					if (Owner.node.workouts.GetField("workout")[PreviousDay].GetField("thumbnail") != null)
 					{
 						Owner.StartCoroutine(Owner.loadTexture(Owner.cloundinaryCMYK, Owner.node.workouts.GetField("workout")[PreviousDay].GetField("thumbnail").str, "load", Owner.workoutImage1, 880));
 					}
@@ -97,11 +96,11 @@ public partial class AccountPhotoPage : MonoBehaviour
 				Owner.workoutsDay.transform.Find("workoutsGroup/dayNum").GetComponent<Text>().text = Owner.node.workouts.GetField("workout")[Owner.workoutDay].GetField("day").n.ToString("00");
 				// A day flagged "last" shows the rest panel. When the payload carries next_date,
 				// the description text is replaced by the next-training message plus that date.
-				if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Owner.node.workouts.GetField("workout")[Owner.workoutDay].GetField("last"), null) && Owner.node.workouts.GetField("workout")[Owner.workoutDay].GetField("last").b)
+				if (Owner.node.workouts.GetField("workout")[Owner.workoutDay].GetField("last") != null && Owner.node.workouts.GetField("workout")[Owner.workoutDay].GetField("last").b)
 				{
 					Owner.workout_Rest.SetActive(true);
 					Owner.workout_Rest.transform.Find("Text").GetComponent<Text>().text = Owner.languageChange.restFirst;
-					if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Owner.node.workouts.GetField("workout")[Owner.workoutDay].GetField("next_date"), null))
+					if (Owner.node.workouts.GetField("workout")[Owner.workoutDay].GetField("next_date") != null)
 					{
 						Owner.workoutsDay.transform.Find("workoutsGroup/content").GetComponent<Text>().text = (Owner.languageChange.nextTrain + Owner.node.workouts.GetField("workout")[Owner.workoutDay].GetField("next_date").str);
 					}
@@ -132,7 +131,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 					Owner.workout_lockBg.SetActive(false);
 					Owner.workout_confirmBtn.SetActive(true);
 					Debug.Log(((("AAAAAAAAAAAA:" + Owner.node.workouts.GetField("workout")[Owner.workoutDay].GetField("completed")?.b) + "workoutDay:   ") + Owner.workoutDay));
-					if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Owner.node.workouts.GetField("workout")[Owner.workoutDay].GetField("completed"), null))
+					if (Owner.node.workouts.GetField("workout")[Owner.workoutDay].GetField("completed") != null)
 					{
 						if (Owner.node.workouts.GetField("workout")[Owner.workoutDay].GetField("completed").b)
 						{
@@ -238,26 +237,26 @@ public partial class AccountPhotoPage : MonoBehaviour
 				}
 				// A missing workouts payload is treated as a connection failure and reported to
 				// the user. A missing trailer only ends the coroutine silently.
-				if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Owner.node.workouts, null))
+				if (Owner.node.workouts == null)
 				{
 					Owner.popUpHandle(Owner.languageChange.noInternet);
 					return false;
 				}
-				if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Owner.node.workouts.GetField("trailer"), null))
+				if (Owner.node.workouts.GetField("trailer") == null)
 				{
 					return false;
 				}
-				if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Owner.node.workouts.GetField("trailer").GetField("title"), null))
+				if (Owner.node.workouts.GetField("trailer").GetField("title") != null)
 				{
 					Owner.lockedBuy.transform.Find("lockBg/title").GetComponent<Text>().text = System.Text.RegularExpressions.Regex.Unescape(Owner.node.workouts.GetField("trailer").GetField("title").str);
 				}
-				if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Owner.node.workouts.GetField("trailer").GetField("description"), null))
+				if (Owner.node.workouts.GetField("trailer").GetField("description") != null)
 				{
 					Owner.lockedBuy.transform.Find("lockBg/description").GetComponent<Text>().text = System.Text.RegularExpressions.Regex.Unescape(Owner.node.workouts.GetField("trailer").GetField("description").str);
 				}
 				// Without a thumbnail the banner copy in state 2 is skipped, so introBanner keeps
 				// whatever texture and size it already had.
-				if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Owner.node.workouts.GetField("trailer").GetField("thumbnail"), null))
+				if (Owner.node.workouts.GetField("trailer").GetField("thumbnail") == null)
 				{
 					YieldDefault(1);
 					return false;
@@ -410,7 +409,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 			
 			private bool LayoutProfile()
 			{
-				if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Owner.node.cart.GetField("cart"), null) && Owner.node.cart.GetField("cart").Count > 0)
+				if (Owner.node.cart.GetField("cart") != null && Owner.node.cart.GetField("cart").Count > 0)
 				{
 					CartY = CartOffset;
 					CartPosition = Owner.smallCartP.GetComponent<RectTransform>().anchoredPosition;
@@ -421,7 +420,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 					// are then placed at -2188.
 					CartOffset -= 560;
 				}
-				if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Owner.node.workoutHistory.GetField("workout"), null) && Owner.node.workoutHistory.GetField("workout").Count > 0)
+				if (Owner.node.workoutHistory.GetField("workout") != null && Owner.node.workoutHistory.GetField("workout").Count > 0)
 				{
 					WorkY = CartOffset;
 					WorkPosition = Owner.smallWorkP.GetComponent<RectTransform>().anchoredPosition;
@@ -432,14 +431,13 @@ public partial class AccountPhotoPage : MonoBehaviour
 				// Existing order rows are destroyed before rebuilding, so repeated profile loads
 				// do not stack duplicate rows. Destroy is deferred until the end of the frame, so
 				// enumerating while destroying does not skip children.
-				OrderEnumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(Owner.myOrderP.transform.Find("orders").transform);
+				OrderEnumerator = Owner.myOrderP.transform.Find("orders").transform.GetEnumerator();
 				while (OrderEnumerator.MoveNext())
 				{
 					OrderChild = (Transform)OrderEnumerator.Current;
 					UnityEngine.Object.Destroy(OrderChild.gameObject);
-					UnityScript.Lang.UnityRuntimeServices.Update(OrderEnumerator, OrderChild);
 				}
-				if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Owner.node.orders, null) && !Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Owner.node.orders.GetField("order"), null) && Owner.node.orders.GetField("order").Count > 0)
+				if (Owner.node.orders != null && Owner.node.orders.GetField("order") != null && Owner.node.orders.GetField("order").Count > 0)
 				{
 					Owner.myOrderP.SetActive(true);
 					Index = 0;
@@ -478,7 +476,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 				CartContentSize = Owner.smallCartContent.transform.GetComponent<RectTransform>().sizeDelta;
 				CartContentSize.x = CartContentWidth;
 				Owner.smallCartContent.transform.GetComponent<RectTransform>().sizeDelta = CartContentSize;
-				if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Owner.node.workoutHistory.GetField("workout"), null) && Owner.node.workoutHistory.GetField("workout").Count == 0)
+				if (Owner.node.workoutHistory.GetField("workout") != null && Owner.node.workoutHistory.GetField("workout").Count == 0)
 				{
 					Owner.smallWorkP.SetActive(false);
 				}
@@ -486,7 +484,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 				{
 					Owner.smallWorkP.SetActive(true);
 				}
-				if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Owner.node.cart.GetField("cart"), null) && Owner.node.cart.GetField("cart").Count == 0)
+				if (Owner.node.cart.GetField("cart") != null && Owner.node.cart.GetField("cart").Count == 0)
 				{
 					Owner.smallCartP.SetActive(false);
 				}
@@ -501,7 +499,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 				MeContentSize = Owner.meContent.transform.GetComponent<RectTransform>().sizeDelta;
 				MeContentSize.y = MeHeight;
 				Owner.meContent.transform.GetComponent<RectTransform>().sizeDelta = MeContentSize;
-				if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Owner.node.orders, null) && !Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Owner.node.orders.GetField("order"), null))
+				if (Owner.node.orders != null && Owner.node.orders.GetField("order") != null)
 				{
 					MeContentHeight = CartOffset * -1 + 200 + 213 * Owner.node.orders.GetField("order").Count;
 					MeContentSizeCopy = Owner.meContent.transform.GetComponent<RectTransform>().sizeDelta;
@@ -521,12 +519,11 @@ public partial class AccountPhotoPage : MonoBehaviour
 					Owner.orderProfile.SetActive(false);
 				}
 				Owner.profileShowStart = false;
-				CartEnumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(Owner.smallCartContent.transform);
+				CartEnumerator = Owner.smallCartContent.transform.GetEnumerator();
 				while (CartEnumerator.MoveNext())
 				{
 					CartChild = (Transform)CartEnumerator.Current;
 					UnityEngine.Object.Destroy(CartChild.gameObject);
-					UnityScript.Lang.UnityRuntimeServices.Update(CartEnumerator, CartChild);
 				}
 				CartContentWidthCopy = 372 * (Owner.node.cart.GetField("cart")?.Count ?? 0);
 				CartContentSizeCopy = Owner.smallCartContent.transform.GetComponent<RectTransform>().sizeDelta;
@@ -534,7 +531,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 				Owner.smallCartContent.transform.GetComponent<RectTransform>().sizeDelta = CartContentSizeCopy;
 				// An empty or missing cart skips straight to workout history. Otherwise the cart
 				// thumbnails load one per resume before history starts.
-				if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Owner.node.cart.GetField("cart"), null) || Owner.node.cart.GetField("cart").Count <= 0)
+				if (Owner.node.cart.GetField("cart") == null || Owner.node.cart.GetField("cart").Count <= 0)
 				{
 					return ShowWorkoutHistory();
 				}
@@ -570,19 +567,18 @@ public partial class AccountPhotoPage : MonoBehaviour
 			
 			private bool ShowWorkoutHistory()
 			{
-				WorkEnumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(Owner.smallWorkContent.transform);
+				WorkEnumerator = Owner.smallWorkContent.transform.GetEnumerator();
 				while (WorkEnumerator.MoveNext())
 				{
 					WorkChild = (Transform)WorkEnumerator.Current;
 					UnityEngine.Object.Destroy(WorkChild.gameObject);
-					UnityScript.Lang.UnityRuntimeServices.Update(WorkEnumerator, WorkChild);
 				}
 				// A missing workout field counts as no history.
 				WorkContentWidth = 372 * (Owner.node.workoutHistory.GetField("workout")?.Count ?? 0);
 				WorkContentSize = Owner.smallWorkContent.transform.GetComponent<RectTransform>().sizeDelta;
 				WorkContentSize.x = WorkContentWidth;
 				Owner.smallWorkContent.transform.GetComponent<RectTransform>().sizeDelta = WorkContentSize;
-				if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Owner.node.workoutHistory.GetField("workout"), null) || Owner.node.workoutHistory.GetField("workout").Count <= 0)
+				if (Owner.node.workoutHistory.GetField("workout") == null || Owner.node.workoutHistory.GetField("workout").Count <= 0)
 				{
 					YieldDefault(1);
 					return false;

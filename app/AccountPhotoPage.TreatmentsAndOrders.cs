@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -25,7 +24,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 			gameObject.transform.parent = treatmentAdd.transform;
 			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
 			gameObject.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0f, -320 - 500 * i, 0f);
-			gameObject.name = RuntimeServices.op_Addition("treatment", i + 1);
+			gameObject.name = "treatment" + (i + 1);
 			gameObject.transform.GetChild(1).GetChild(0).GetChild(0)
 				.GetComponent<Text>()
 				.text = node.treatmentObj.GetField("treatments")[i].GetField("treatmentName").ToString().Replace("\"", string.Empty);
@@ -93,7 +92,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 			gameObject.transform.parent = myScheduleAdd.transform;
 			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
 			gameObject.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0f, -320 - 500 * i, 0f);
-			gameObject.name = RuntimeServices.op_Addition("schedule", i + 1);
+			gameObject.name = "schedule" + (i + 1);
 			gameObject.transform.Find("Button/slide/title").GetComponent<Text>().text = node.treatmentObj.GetField("treatments")[i].GetField("treatmentName").ToString().Replace("\"", string.Empty);
 			gameObject.transform.Find("Button/slide/treatmentNum/totalNum").GetComponent<Text>().text = node.treatmentObj.GetField("treatments")[i].GetField("treatmentTotal").ToString().Replace("\"", string.Empty);
 			// Remaining sessions are treatmentTotal minus the number of appointments.
@@ -116,7 +115,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 				gameObject.transform.Find("Button/slide/dateTimeBtn/day").GetComponent<Text>().text = thisYear + " / " + thisMonth + " / " + thisDay;
 				// The weekday comes from the parsed date. Its enum name is shortened by
 				// weekStringToShort.
-				gameObject.transform.Find("Button/slide/dateTimeBtn/week").GetComponent<Text>().text = weekStringToShort(RuntimeServices.op_Addition(dateTime.DayOfWeek, string.Empty));
+				gameObject.transform.Find("Button/slide/dateTimeBtn/week").GetComponent<Text>().text = weekStringToShort(dateTime.DayOfWeek + string.Empty);
 				if (tempTreatment.GetField("appointmentNotes").Count > 0)
 				{
 					gameObject.transform.Find("Button/slide/dateTimeBtn/time").GetComponent<Text>().text = tempTreatment.GetField("appointmentNotes")[tempTreatment.GetField("appointments").Count - 1].ToString().Replace("\"", string.Empty);
@@ -181,14 +180,14 @@ public partial class AccountPhotoPage : MonoBehaviour
 		if (selectScheduleNum != 0)
 		{
 			scheduleNum = selectScheduleNum;
-			gameObject = myScheduleAdd.transform.Find(RuntimeServices.op_Addition("schedule", scheduleNum)).gameObject;
+			gameObject = myScheduleAdd.transform.Find("schedule" + scheduleNum).gameObject;
 			RectTransform component = myScheduleAdd.transform.parent.GetComponent<RectTransform>();
 			Vector3 scrollPosition = component.anchoredPosition3D;
 			// Rows sit at -320 - 500*(n-1), so this scrolls by 500*(n-1). For example, row 3 at
 			// -1320 gives a scroll of 1000.
 			scrollPosition.y = gameObject.GetComponent<RectTransform>().anchoredPosition3D.y * -1f - 320f;
 			component.anchoredPosition3D = scrollPosition;
-			print(RuntimeServices.op_Addition(scheduleNum, "Hey!!!"));
+			print(scheduleNum + "Hey!!!");
 		}
 		else
 		{
@@ -206,7 +205,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 		// do not add up.
 		for (int i = 1; i < ScheduleNumTotal + 1; i++)
 		{
-			RectTransform scheduleRect = myScheduleAdd.transform.Find(RuntimeServices.op_Addition("schedule", i)).GetComponent<RectTransform>();
+			RectTransform scheduleRect = myScheduleAdd.transform.Find("schedule" + i).GetComponent<RectTransform>();
 			Vector3 resetPosition = scheduleRect.anchoredPosition3D;
 			resetPosition.y = -320 - 500 * (i - 1);
 			scheduleRect.anchoredPosition3D = resetPosition;
@@ -254,7 +253,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 			// overlap them.
 			for (int i = scheduleNum + 1; i < ScheduleNumTotal + 1; i++)
 			{
-				RectTransform scheduleRect = myScheduleAdd.transform.Find(RuntimeServices.op_Addition("schedule", i)).GetComponent<RectTransform>();
+				RectTransform scheduleRect = myScheduleAdd.transform.Find("schedule" + i).GetComponent<RectTransform>();
 				Vector3 shiftedPosition = scheduleRect.anchoredPosition3D;
 				shiftedPosition.y = scheduleRect.anchoredPosition3D.y - (float)(10 + hisNum * 70);
 				scheduleRect.anchoredPosition3D = shiftedPosition;
@@ -274,7 +273,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 			// Newest first. When i = 1 the last appointment is shown, and it is numbered with the
 			// full count.
 			gameObject4.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0f, -70 - (i - 1) * 70, 0f);
-			gameObject4.transform.Find("number").GetComponent<Text>().text = RuntimeServices.op_Addition(tempTreatment.GetField("appointments").Count + 1 - i, string.Empty);
+			gameObject4.transform.Find("number").GetComponent<Text>().text = (tempTreatment.GetField("appointments").Count + 1 - i) + string.Empty;
 			string[] array = tempTreatment.GetField("appointments")[tempTreatment.GetField("appointments").Count - i].ToString().Replace("\"", string.Empty)
 				.Split("T"[0]);
 			string[] array2 = array[0].Split("-"[0]);
@@ -294,7 +293,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 				gameObject4.transform.Find("time").GetComponent<Text>().text = string.Empty;
 			}
 			gameObject4.transform.Find("day").GetComponent<Text>().text = thisYear + " / " + thisMonth + " / " + thisDay;
-			gameObject4.transform.Find("week").GetComponent<Text>().text = weekStringToShort(RuntimeServices.op_Addition(dateTime.DayOfWeek, string.Empty));
+			gameObject4.transform.Find("week").GetComponent<Text>().text = weekStringToShort(dateTime.DayOfWeek + string.Empty);
 		}
 	}
 
@@ -319,16 +318,16 @@ public partial class AccountPhotoPage : MonoBehaviour
 			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
 			gameObject.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0f, 0 - 500 * num, 0f);
 			// The row name and title use the loop position, but the data is read from index num.
-			gameObject.name = RuntimeServices.op_Addition("order", i + 1);
+			gameObject.name = "order" + (i + 1);
 			gameObject.transform.Find("Button").Find("slide").Find("title")
 				.GetComponent<Text>()
-				.text = RuntimeServices.op_Addition(languageChange.orderString, (i + 1).ToString("00000"));
+				.text = languageChange.orderString + (i + 1).ToString("00000");
 			gameObject.transform.Find("Button").Find("slide").Find("createDate")
 				.GetComponent<Text>()
-				.text = RuntimeServices.op_Addition("Create Date: ", orderDate(node.orderObj[num].GetField("createdAt").ToString().Replace("\"", string.Empty)));
+				.text = "Create Date: " + orderDate(node.orderObj[num].GetField("createdAt").ToString().Replace("\"", string.Empty));
 			gameObject.transform.Find("Button").Find("slide").Find("totalPrice")
 				.GetComponent<Text>()
-				.text = RuntimeServices.op_Addition(languageChange.orderPrice, node.orderObj[num].GetField("totalPrice").ToString().Replace("\"", string.Empty));
+				.text = languageChange.orderPrice + node.orderObj[num].GetField("totalPrice").ToString().Replace("\"", string.Empty);
 			gameObject.transform.Find("Button").Find("slide").Find("scheduleBtn/Text")
 				.GetComponent<Text>()
 				.text = languageChange.orderDetail;
@@ -381,7 +380,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 			// num is the running height, so each order card starts below all items and cards
 			// before it.
 			gameObject.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0f, 0 - num, 0f);
-			gameObject.name = RuntimeServices.op_Addition("orderDetail", i + 1);
+			gameObject.name = "orderDetail" + (i + 1);
 			int j = 0;
 			try
 			{
@@ -394,16 +393,16 @@ public partial class AccountPhotoPage : MonoBehaviour
 					gameObject2.transform.parent = gameObject.transform;
 					gameObject2.transform.localScale = new Vector3(1f, 1f, 1f);
 					gameObject2.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0f, 0 - 200 * (j + 1), 0f);
-					gameObject2.name = RuntimeServices.op_Addition("item", j + 1);
+					gameObject2.name = "item" + (j + 1);
 					gameObject2.transform.Find("name").GetComponent<Text>().text = node.orderObj[num2].GetField("purchaseItemsDetail")[j].GetField("name")
 						.ToString()
 						.Replace("\"", string.Empty);
-					gameObject2.transform.Find("price").GetComponent<Text>().text = RuntimeServices.op_Addition("$", node.orderObj[num2].GetField("purchaseItemsDetail")[j].GetField("price").ToString().Replace("\"", string.Empty));
-					gameObject2.transform.Find("num").GetComponent<Text>().text = RuntimeServices.op_Addition(orderItemString, node.orderObj[num2].GetField("purchaseItemsDetail")[j].GetField("quantity").ToString().Replace("\"", string.Empty));
+					gameObject2.transform.Find("price").GetComponent<Text>().text = "$" + node.orderObj[num2].GetField("purchaseItemsDetail")[j].GetField("price").ToString().Replace("\"", string.Empty);
+					gameObject2.transform.Find("num").GetComponent<Text>().text = orderItemString + node.orderObj[num2].GetField("purchaseItemsDetail")[j].GetField("quantity").ToString().Replace("\"", string.Empty);
 				}
-				gameObject.transform.Find("orderCode").GetComponent<Text>().text = RuntimeServices.op_Addition("Order: #", (i + 1).ToString("00000"));
+				gameObject.transform.Find("orderCode").GetComponent<Text>().text = "Order: #" + (i + 1).ToString("00000");
 				gameObject.transform.Find("date").GetComponent<Text>().text = orderInDate(node.orderObj[num2].GetField("createdAt").ToString().Replace("\"", string.Empty));
-				gameObject.transform.Find("price").GetComponent<Text>().text = RuntimeServices.op_Addition("$", node.orderObj[num2].GetField("totalPrice").ToString().Replace("\"", string.Empty));
+				gameObject.transform.Find("price").GetComponent<Text>().text = "$" + node.orderObj[num2].GetField("totalPrice").ToString().Replace("\"", string.Empty);
 			}
 			catch (Exception)
 			{
@@ -431,7 +430,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 	{
 		string[] array = date.Split("T"[0]);
 		string[] array2 = array[1].Split("."[0]);
-		return RuntimeServices.op_Addition(array[0], " ") + array2[0];
+		return array[0] + " " + array2[0];
 	}
 
 	public virtual string orderInDate(string date)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -40,7 +39,7 @@ public class SignupFormSubmitter : MonoBehaviour
         // On error, the response text is never logged.
         if (!string.IsNullOrEmpty(download.error))
         {
-            print(RuntimeServices.op_Addition("Error downloading: ", download.error));
+            print("Error downloading: " + download.error);
             download.Dispose();
             yield break;
         }

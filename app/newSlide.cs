@@ -1,8 +1,6 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
-using Boo.Lang;
 
 [Serializable]
 public partial class newSlide : MonoBehaviour

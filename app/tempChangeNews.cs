@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
-using Boo.Lang;
 
 [Serializable]
 public partial class tempChangeNews : MonoBehaviour

@@ -1,5 +1,5 @@
-// Stand-in for the Boo runtime (Boo.Lang.dll and Boo.Lang.Runtime) that Unity shipped for
-// UnityScript; NuGet does not serve it. Only the shapes the app's generator classes use.
+// Stand-in for the Boo runtime (Boo.Lang.dll) that Unity shipped for UnityScript; NuGet does not
+// serve it. Only the shapes the app's generator classes and languageChange's table use.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -38,25 +38,4 @@ namespace Boo.Lang
     }
 
     public class Hash : Hashtable { }
-}
-
-namespace Boo.Lang.Runtime
-{
-    public class RuntimeServices
-    {
-        /// <summary>Boo's ==: numbers compare by value, anything else through Equals.</summary>
-        public static bool EqualityOperator(object lhs, object rhs)
-        {
-            if (lhs == null) return rhs == null || rhs.Equals(null);
-            if (rhs == null) return lhs.Equals(null);
-            if (lhs is IConvertible && rhs is IConvertible && !(lhs is string) && !(rhs is string))
-                return Convert.ToDouble(lhs) == Convert.ToDouble(rhs);
-            return lhs.Equals(rhs);
-        }
-        public static object Coerce(object value, Type toType) =>
-            value == null || toType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, toType);
-        public static string op_Addition(string lhs, string rhs) => lhs + rhs;
-        public static string op_Addition(string lhs, object rhs) => lhs + rhs;
-        public static string op_Addition(object lhs, string rhs) => lhs + rhs;
-    }
 }
