@@ -15,8 +15,8 @@ public partial class AccountPhotoPage : MonoBehaviour
 	/// </summary>
 	public virtual int sortDay(String a, String b)
 	{
-		String[] aL = a.Split(" "[0]);
-		String[] bL = b.Split(" "[0]);
+		String[] aL = a.Split(' ');
+		String[] bL = b.Split(' ');
 		a = aL[0].Replace("Y:", String.Empty);
 		b = bL[0].Replace("Y:", String.Empty);
 		int aa = Int32.Parse(a);
@@ -255,8 +255,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 	/// </summary>
 	public virtual  void photoChangeUI(int day, string bodyType)
 	{
-		string type = bodyType;
-		if (type == "T1")
+		if (bodyType == "T1")
 		{
 			this.photoTS20G.transform.GetComponent<RawImage>().texture = this.photoQUAVALOR[0];
 			this.photoTypeG.transform.GetComponent<RawImage>().texture = this.photoType[0];
@@ -265,7 +264,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 			this.photoDay.text = day.ToString("00");
 			this.photoDay_2.text = day.ToString("00");
 		}
-		else if (type == "T2")
+		else if (bodyType == "T2")
 		{
 			this.photoTS20G.transform.GetComponent<RawImage>().texture = this.photoQUAVALOR[1];
 			this.photoTypeG.transform.GetComponent<RawImage>().texture = this.photoType[1];
@@ -274,7 +273,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 			this.photoDay.text = day.ToString("00");
 			this.photoDay_2.text = day.ToString("00");
 		}
-		else if (type == "S1")
+		else if (bodyType == "S1")
 		{
 			this.photoTS20G.transform.GetComponent<RawImage>().texture = this.photoQUAVALOR[2];
 			this.photoTypeG.transform.GetComponent<RawImage>().texture = this.photoType[2];
@@ -283,7 +282,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 			this.photoDay.text = day.ToString("00");
 			this.photoDay_2.text = day.ToString("00");
 		}
-		else if (type == "S2")
+		else if (bodyType == "S2")
 		{
 			this.photoTS20G.transform.GetComponent<RawImage>().texture = this.photoQUAVALOR[3];
 			this.photoTypeG.transform.GetComponent<RawImage>().texture = this.photoType[3];
@@ -484,13 +483,12 @@ public partial class AccountPhotoPage : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator checkCreateAccAll()
 	{
-		bool passC = true;
 		this.newAccPass = true;
 		for (int i = 0; i < 6; i++)
 		{
 			yield return StartCoroutine("checkCreateAcc",i);
 		}
-		if (newAccPass == passC)
+		if (newAccPass)
 		{
 			this.showContent(connectNode.ID_REGISTER_SUCCESS);
 		}
@@ -501,10 +499,9 @@ public partial class AccountPhotoPage : MonoBehaviour
 	}
 	public virtual IEnumerator checkEditAccAll()
 	{
-		bool passC = true;
 		this.newEditPass = true;
 		yield return StartCoroutine("checkEditAcc");
-		if (newEditPass == passC)
+		if (newEditPass)
 		{
 			this.showContent(connectNode.ID_EDIT_SUCCESS);
 		}
@@ -523,8 +520,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 			if (this.resultT.text != String.Empty)
 			{
 				this.paymentError.text = string.Empty;
-				String resultS = string.Empty;
-				resultS = this.resultT.text.Replace("\"", string.Empty);
+				String resultS = this.resultT.text.Replace("\"", string.Empty);
 				print(resultS);
 				this.loadQR.SetActive(true);
 				this.loadBack.SetActive(false);
@@ -587,13 +583,11 @@ public partial class AccountPhotoPage : MonoBehaviour
 	/// </summary>
 	public virtual  string findOutText(string text, string target)
 	{
-		string[] tempArray = null;
-		string[] tempArray2 = null;
-		tempArray = text.Split(new string[] { target + "=" }, StringSplitOptions.RemoveEmptyEntries);
+		string[] tempArray = text.Split(new string[] { target + "=" }, StringSplitOptions.RemoveEmptyEntries);
 		string result;
 		if (tempArray[1].Contains("&"))
 		{
-			tempArray2 = tempArray[1].Split("&"[0]);
+			string[] tempArray2 = tempArray[1].Split('&');
 			result = tempArray2[0];
 		}
 		else
@@ -634,9 +628,8 @@ public partial class AccountPhotoPage : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator qrLoadCount()
 	{
-		bool expectedActive = true;
 		yield return new WaitForSeconds(5);
-		if (pageState == connectNode.ID_MINUS_PAY && this.loadBack.active == expectedActive)
+		if (pageState == connectNode.ID_MINUS_PAY && this.loadBack.active)
 		{
 			this.popUpHandle(this.languageChange.qrCodeNotFind);
 			this.loadBack.SetActive(false);

@@ -129,7 +129,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 			{
 				while (NewsIndex < Owner.node.newsObj.Count)
 				{
-					if ((bool)Owner.node.newsObj[NewsIndex].GetField("image"))
+					if (Owner.node.newsObj[NewsIndex].GetField("image"))
 					{
 						ImageUrl = Owner.imageLink(Owner.node.newsObj[NewsIndex].GetField("image").GetField("secure_url").ToString().Replace("\"", string.Empty), "1000");
 						ImageRequest = new WWW(ImageUrl);
@@ -253,7 +253,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 			private bool ShowPhotoDots()
 			{
 				Owner.productCircleText.text = string.Empty;
-				if ((bool)Owner.node.productDetail.GetField("detail"))
+				if (Owner.node.productDetail.GetField("detail"))
 				{
 					Owner.videoBtn.SetActive(false);
 					DetailIndex = 0;
@@ -273,7 +273,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 						if (Owner.node.productDetail.GetField("detail")[Owner.productPhotoNumber].GetField("type").str == "video")
 						{
 							Debug.Log("VideoChangeProduct");
-							if ((bool)Owner.node.productDetail.GetField("detail")[Owner.productPhotoNumber].GetField("video"))
+							if (Owner.node.productDetail.GetField("detail")[Owner.productPhotoNumber].GetField("video"))
 							{
 								Owner.productVideo = Owner.node.productDetail.GetField("detail")[Owner.productPhotoNumber].GetField("video").str;
 							}

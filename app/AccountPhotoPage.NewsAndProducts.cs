@@ -12,7 +12,6 @@ using UnityEngine.Networking;
 public partial class AccountPhotoPage : MonoBehaviour 
 {	
 	public virtual IEnumerator createNewsUI (){
-		bool rm = true ;
 		// Old items are cleared only when there are new ones. An empty list leaves the previous
 		// items on screen.
 		if(node.newsObj.Count > 0){
@@ -64,7 +63,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 		}
 		print(tempHeight);
 
-		if(videoShow == rm){
+		if(videoShow){
 			// The scroll content height is the total stacked height plus 780 when videoShow is
 			// true, or plus 280 otherwise. For tempHeight -2550 that gives 3330 or 2830.
 			var temp = 780 + tempHeight * -1;
@@ -211,7 +210,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 	public virtual string imageLink(string link, string size){
 		// The link must contain at least one '/'. Otherwise the index Length - 2 is -1 and this
 		// throws.
-		string[] tempLinkS = link.Split("/"[0]);
+		string[] tempLinkS = link.Split('/');
 		string tempLink = "";
 
 		//combine the result

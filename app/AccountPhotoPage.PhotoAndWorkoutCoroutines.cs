@@ -34,15 +34,15 @@ public partial class AccountPhotoPage : MonoBehaviour {
 				while (Index < Owner.cartTextureWeb.Count)
 				{
 				    if(LinkUrl == Owner.cartTextureWeb[Index]){
-				        if(LoadMode==("load")){
-				            TargetObject.GetComponent<RawImage>().texture = (UnityEngine.Texture)Owner.cartTexture[Index];
+				        if(LoadMode=="load"){
+				            TargetObject.GetComponent<RawImage>().texture = Owner.cartTexture[Index];
 							if(Owner.cartTexture[Index].width <= Owner.cartTexture[Index].height){
 								// The image is fitted so its longer side equals TargetWidth and
 								// the other side keeps the aspect ratio. For example, 400x800 with
 								// TargetWidth 880 gives 440x880.
-								TargetObject.GetComponent<RectTransform>().sizeDelta = new Vector2(Owner.cartTexture[Index].width*1.0F/Owner.cartTexture[Index].height*1.0F*TargetWidth,TargetWidth);
+								TargetObject.GetComponent<RectTransform>().sizeDelta = new Vector2(Owner.cartTexture[Index].width*1f/Owner.cartTexture[Index].height*1f*TargetWidth,TargetWidth);
 							}else{
-								TargetObject.GetComponent<RectTransform>().sizeDelta = new Vector2(TargetWidth, Owner.cartTexture[Index].height*1.0F/Owner.cartTexture[Index].width*1.0F*TargetWidth);
+								TargetObject.GetComponent<RectTransform>().sizeDelta = new Vector2(TargetWidth, Owner.cartTexture[Index].height*1f/Owner.cartTexture[Index].width*1f*TargetWidth);
 							}
 						}
 				        return false;
@@ -56,18 +56,18 @@ public partial class AccountPhotoPage : MonoBehaviour {
 				// prefixed with CloudSize, minus its "profileWorkout" marker, and then node._Url.
 				// Backslashes are stripped from every form of the link.
 				if (LinkUrl.Contains("filter_")&&LinkUrl.Contains(".jpeg")&&SystemInfo.systemMemorySize>600&&(!LinkUrl.Contains("http"))) {
-				    Request = new WWW((Owner.node._Url+LinkUrl.Replace("\\",string.Empty)));
+				    Request = new WWW(Owner.node._Url+LinkUrl.Replace("\\",string.Empty));
 				} else if (LinkUrl.Contains("http")) {
 				    Request = new WWW(LinkUrl.Replace("\\",string.Empty));
 				} else {
-				    Request = new WWW((((CloudSize.Replace("profileWorkout",string.Empty)+Owner.node._Url)+LinkUrl.Replace("\\",string.Empty))));
+				    Request = new WWW(CloudSize.Replace("profileWorkout",string.Empty)+Owner.node._Url+LinkUrl.Replace("\\",string.Empty));
 				}
 				Path = Request.url.Replace(".","_").Replace("/","-");
 				// When a cached copy exists, the remote request is replaced by a local file read.
 				// ApplyLoadedTexture then sees a "file:/" URL and does not write the file again.
 				if(File.Exists(Owner.loadTextureTemp.imgTempPath()+"/"+Path)){
 				    Request.Dispose();
-				    Request = new WWW(("file:///"+Owner.loadTextureTemp.imgTempPath()+"/"+Path));
+				    Request = new WWW("file:///"+Owner.loadTextureTemp.imgTempPath()+"/"+Path);
 				}
 				print(Request.url);
 				return Yield(2, Request);
@@ -89,8 +89,8 @@ public partial class AccountPhotoPage : MonoBehaviour {
 				        // ratio kept, using integer division. For example, 1024x768 becomes
 				        // 256x192. The source texture is destroyed once the resized copy replaces
 				        // it.
-				        TextureResizePro.ResizePro(Texture, 256, (((256*Texture.height)/Texture.width)), out FallbackTexture, false);
-				        UnityEngine.Object.Destroy((UnityEngine.Object)Texture);
+				        TextureResizePro.ResizePro(Texture, 256, 256*Texture.height/Texture.width, out FallbackTexture, false);
+				        UnityEngine.Object.Destroy(Texture);
 				        Texture = FallbackTexture;
 				    } else {
 				        if(Texture.width>800){
@@ -98,15 +98,15 @@ public partial class AccountPhotoPage : MonoBehaviour {
 					        // Other images are only shrunk when wider than 800. For example,
 					        // 1600x1200 becomes 800x600, and an image 800 wide or less is kept as
 					        // loaded.
-					        TextureResizePro.ResizePro(Texture, 800, (((800*Texture.height)/Texture.width)), out FallbackTexture, false);
-					        UnityEngine.Object.Destroy((UnityEngine.Object)Texture);
+					        TextureResizePro.ResizePro(Texture, 800, 800*Texture.height/Texture.width, out FallbackTexture, false);
+					        UnityEngine.Object.Destroy(Texture);
 					        Texture = FallbackTexture;
 				        }
 				    }
 				    GC.Collect();
 				    // A texture exactly 8 wide is destroyed and never added to the memory cache.
 				    if (Texture.width==8) {
-				        UnityEngine.Object.Destroy((UnityEngine.Object)Texture);
+				        UnityEngine.Object.Destroy(Texture);
 				    } else {
 				        // The memory cache is kept only on devices reporting more than 600 MB.
 				        // cartTexture and cartTextureWeb are parallel lists, so both must always
@@ -114,23 +114,23 @@ public partial class AccountPhotoPage : MonoBehaviour {
 				        // this when it reads cartTexture[Index] for a URL found at
 				        // cartTextureWeb[Index].
 				        if (SystemInfo.systemMemorySize>600) {
-				            Owner.cartTexture.Add((UnityEngine.Texture)Texture);
+				            Owner.cartTexture.Add(Texture);
 				            Owner.cartTextureWeb.Add(LinkUrl);
 				        }
 				    }
-				    if (LoadMode==("load")) {
+				    if (LoadMode=="load") {
 				        try {
-				            TargetObject.GetComponent<RawImage>().texture = (UnityEngine.Texture)Texture;
+				            TargetObject.GetComponent<RawImage>().texture = Texture;
 					        if(Texture.width <= Texture.height){
-					        	TargetObject.GetComponent<RectTransform>().sizeDelta = new Vector2(Texture.width*1.0F/Texture.height*1.0F*TargetWidth,TargetWidth);
+					        	TargetObject.GetComponent<RectTransform>().sizeDelta = new Vector2(Texture.width*1f/Texture.height*1f*TargetWidth,TargetWidth);
 					        }else{
-					        	TargetObject.GetComponent<RectTransform>().sizeDelta = new Vector2(TargetWidth, Texture.height*1.0F/Texture.width*1.0F*TargetWidth);
+					        	TargetObject.GetComponent<RectTransform>().sizeDelta = new Vector2(TargetWidth, Texture.height*1f/Texture.width*1f*TargetWidth);
 					        }
 				        } catch (Exception) {
 				        }
 				    }
 				} else {
-				    UnityEngine.Debug.Log((object)Request.error);
+				    UnityEngine.Debug.Log(Request.error);
 				}
 				// The request is disposed and assets unloaded on both success and error paths,
 				// before the coroutine ends in state 1.
@@ -155,7 +155,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
 		}
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator() {
-			return new AccountPhotoPage.ProductPhotoNavigationGenerator.ProductPhotoNavigationEnumerator(action, owner);
+			return new ProductPhotoNavigationGenerator.ProductPhotoNavigationEnumerator(action, owner);
 		}
 
 		[System.Serializable]
@@ -184,10 +184,10 @@ public partial class AccountPhotoPage : MonoBehaviour {
 			}
 
 			private bool SlidePhoto() {
-				UnityEngine.Debug.Log((object)">>>>>productPhotoNext");
+				UnityEngine.Debug.Log(">>>>>productPhotoNext");
 				// With exactly one product photo there is nothing to slide, so navigation is
 				// handed straight to productNextF.
-				if (!(((object)owner.node.productDetail) == ((object)null))&&!(((object)owner.node.productDetail.GetField((string)("detail"))) == ((object)null))&&owner.node.productDetail.GetField((string)("detail")).Count==1) {
+				if (owner.node.productDetail != null&&owner.node.productDetail.GetField("detail") != null&&owner.node.productDetail.GetField("detail").Count==1) {
 				    owner.productNextF(action);
 				    return false;
 				}
@@ -195,27 +195,27 @@ public partial class AccountPhotoPage : MonoBehaviour {
 				// the animation plays. Any other action uses [2] and [0]. Null textures keep their
 				// previous size.
 				if (action==("left")) {
-				    owner.productPhotoAdd.GetComponent<Animator>().Play((string)"productAnim0", (int)0, (float)0f);
-				    owner.productImg2.texture = (Texture)owner.productTexture[0];
-				    owner.productImg1.texture = (Texture)owner.productTexture[1];
+				    owner.productPhotoAdd.GetComponent<Animator>().Play("productAnim0", 0, 0f);
+				    owner.productImg2.texture = owner.productTexture[0];
+				    owner.productImg1.texture = owner.productTexture[1];
 				    if (owner.productTexture[0]!=null) {
 				        if (owner.productTexture[0].width<=owner.productTexture[0].height) {
-				            ((UnityEngine.Component)owner.productImg2).GetComponent<RectTransform>().sizeDelta = new Vector2(owner.productTexture[0].width*1.0F/owner.productTexture[0].height*1.0F*owner.productWidth, owner.productWidth);
+				            owner.productImg2.GetComponent<RectTransform>().sizeDelta = new Vector2(owner.productTexture[0].width*1f/owner.productTexture[0].height*1f*owner.productWidth, owner.productWidth);
 				        } else {
-				            ((UnityEngine.Component)owner.productImg2).GetComponent<RectTransform>().sizeDelta = new Vector2(owner.productWidth, owner.productTexture[0].height*1.0F/owner.productTexture[0].width*1.0F*owner.productWidth);
+				            owner.productImg2.GetComponent<RectTransform>().sizeDelta = new Vector2(owner.productWidth, owner.productTexture[0].height*1f/owner.productTexture[0].width*1f*owner.productWidth);
 				        }
 				    }
 				    if (owner.productTexture[1]!=null) {
 				        if (owner.productTexture[1].width<=owner.productTexture[1].height) {
-				            ((UnityEngine.Component)owner.productImg1).GetComponent<RectTransform>().sizeDelta = new Vector2(owner.productTexture[1].width*1.0F/owner.productTexture[1].height*1.0F*owner.productWidth, owner.productWidth);
+				            owner.productImg1.GetComponent<RectTransform>().sizeDelta = new Vector2(owner.productTexture[1].width*1f/owner.productTexture[1].height*1f*owner.productWidth, owner.productWidth);
 				        } else {
-				            ((UnityEngine.Component)owner.productImg1).GetComponent<RectTransform>().sizeDelta = new Vector2(owner.productWidth, owner.productTexture[1].height*1.0F/owner.productTexture[1].width*1.0F*owner.productWidth);
+				            owner.productImg1.GetComponent<RectTransform>().sizeDelta = new Vector2(owner.productWidth, owner.productTexture[1].height*1f/owner.productTexture[1].width*1f*owner.productWidth);
 				        }
 				    }
 				    // The photo index stops at Count-1 going left and at 0 going the other way. At
 				    // either end the move is passed to productNextF instead, and no dots are
 				    // redrawn.
-				    if (owner.productPhotoNumber < owner.node.productDetail.GetField((string)("detail")).Count-1) {
+				    if (owner.productPhotoNumber < owner.node.productDetail.GetField("detail").Count-1) {
 				        owner.productPhotoNumber = owner.productPhotoNumber+1;
 				    } else {
 				        owner.productNextF(action);
@@ -223,23 +223,23 @@ public partial class AccountPhotoPage : MonoBehaviour {
 				    }
 				    // After a 50 ms pause, state 2 or 3 redraws the indicator dots for the new
 				    // index.
-				    return Yield(2, new WaitForSeconds(0.050000f));
+				    return Yield(2, new WaitForSeconds(0.05f));
 				} else {
-				    owner.productPhotoAdd.GetComponent<Animator>().Play((string)"productAnim", (int)0, (float)0f);
-				    owner.productImg2.texture = (Texture)owner.productTexture[2];
-				    owner.productImg1.texture = (Texture)owner.productTexture[0];
+				    owner.productPhotoAdd.GetComponent<Animator>().Play("productAnim", 0, 0f);
+				    owner.productImg2.texture = owner.productTexture[2];
+				    owner.productImg1.texture = owner.productTexture[0];
 				    if (owner.productTexture[2]!=null) {
 				        if (owner.productTexture[2].width<=owner.productTexture[2].height) {
-				            ((UnityEngine.Component)owner.productImg2).GetComponent<RectTransform>().sizeDelta = new Vector2(owner.productTexture[2].width*1.0F/owner.productTexture[2].height*1.0F*owner.productWidth, owner.productWidth);
+				            owner.productImg2.GetComponent<RectTransform>().sizeDelta = new Vector2(owner.productTexture[2].width*1f/owner.productTexture[2].height*1f*owner.productWidth, owner.productWidth);
 				        } else {
-				            ((UnityEngine.Component)owner.productImg2).GetComponent<RectTransform>().sizeDelta = new Vector2(owner.productWidth, owner.productTexture[2].height*1.0F/owner.productTexture[2].width*1.0F*owner.productWidth);
+				            owner.productImg2.GetComponent<RectTransform>().sizeDelta = new Vector2(owner.productWidth, owner.productTexture[2].height*1f/owner.productTexture[2].width*1f*owner.productWidth);
 				        }
 				    }
 				    if (owner.productTexture[0]!=null) {
 				        if (owner.productTexture[0].width<=owner.productTexture[0].height) {
-				            ((UnityEngine.Component)owner.productImg1).GetComponent<RectTransform>().sizeDelta = new Vector2(owner.productTexture[0].width*1.0F/owner.productTexture[0].height*1.0F*owner.productWidth, owner.productWidth);
+				            owner.productImg1.GetComponent<RectTransform>().sizeDelta = new Vector2(owner.productTexture[0].width*1f/owner.productTexture[0].height*1f*owner.productWidth, owner.productWidth);
 				        } else {
-				            ((UnityEngine.Component)owner.productImg1).GetComponent<RectTransform>().sizeDelta = new Vector2(owner.productWidth, owner.productTexture[0].height*1.0F/owner.productTexture[0].width*1.0F*owner.productWidth);
+				            owner.productImg1.GetComponent<RectTransform>().sizeDelta = new Vector2(owner.productWidth, owner.productTexture[0].height*1f/owner.productTexture[0].width*1f*owner.productWidth);
 				        }
 				    }
 				    if (owner.productPhotoNumber > 0) {
@@ -248,24 +248,24 @@ public partial class AccountPhotoPage : MonoBehaviour {
 				        owner.productNextF(action);
 				        return false;
 				    }
-				    return Yield(3, new WaitForSeconds(0.050000f));
+				    return Yield(3, new WaitForSeconds(0.05f));
 				}
 			}
 
 			private bool ShowSelectedPhoto() {
-				owner.StartCoroutine((string)("productShow"), (object)("next"));
+				owner.StartCoroutine("productShow", "next");
 				owner.productCircleText.text = string.Empty;
-				if (owner.node.productDetail.GetField((string)("detail"))) {
+				if (owner.node.productDetail.GetField("detail")) {
 				    photoIndex = 0;
 				    // One character per photo is drawn: "●" for the current index and "○" for the
 				    // rest. For example, three photos with index 1 give "○●○".
-				    while (photoIndex<owner.node.productDetail.GetField((string)("detail")).Count) {
+				    while (photoIndex<owner.node.productDetail.GetField("detail").Count) {
 				        if (photoIndex == owner.productPhotoNumber) {
-				            if (owner.node.productDetail.GetField((string)("detail")).Count > 0) {
-				                owner.productCircleText.text = owner.productCircleText.text+"●".ToString();
+				            if (owner.node.productDetail.GetField("detail").Count > 0) {
+				                owner.productCircleText.text = owner.productCircleText.text+"●";
 				            }
 				        } else {
-				            owner.productCircleText.text = owner.productCircleText.text+"○".ToString();
+				            owner.productCircleText.text = owner.productCircleText.text+"○";
 				        }
 				        photoIndex++;
 				    }
@@ -287,7 +287,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
 		}
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.YieldInstruction> GetEnumerator() {
-			return new AccountPhotoPage.PhotoCaptureGenerator.PhotoCaptureEnumerator(owner);
+			return new PhotoCaptureGenerator.PhotoCaptureEnumerator(owner);
 		}
 
 		[System.Serializable]
@@ -306,7 +306,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
 						return Yield(3, owner.StartCoroutine(owner.node.submitAnswer(owner.workoutScoreValue.ToString(), owner.workoutID, owner.workoutImage, string.Empty, string.Empty)));
 					case 3:
 						owner.workoutDownChange(1);
-						owner.StartCoroutine((string)("finishWorkout"));
+						owner.StartCoroutine("finishWorkout");
 						YieldDefault(1);
 						return false;
 					default:
@@ -319,31 +319,31 @@ public partial class AccountPhotoPage : MonoBehaviour {
 			/// workout array.
 			/// </summary>
 			private bool CapturePhoto() {
-				if(!(((object)owner.node.workouts) == ((object)null))&&!(((object)owner.node.workouts.GetField((string)("workout"))) == ((object)null))){
-				    owner.workoutID = owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("_id")).str;
-				    UnityEngine.Debug.Log((object)("workoutID: "+owner.workoutID+"workoutDay:"+owner.workoutDay));
+				if(owner.node.workouts != null&&owner.node.workouts.GetField("workout") != null){
+				    owner.workoutID = owner.node.workouts.GetField("workout")[owner.workoutDay].GetField("_id").str;
+				    UnityEngine.Debug.Log("workoutID: "+owner.workoutID+"workoutDay:"+owner.workoutDay);
 				}
 				owner.photoImg.GetComponent<RawImage>().texture = owner.webCamUI.GetComponent<RawImage>().texture;
 				owner.photoImg.gameObject.transform.localPosition = owner.webCamUI.gameObject.transform.localPosition;
 				owner.photoImg.gameObject.transform.localEulerAngles = owner.webCamUI.gameObject.transform.localEulerAngles;
 				owner.photoImg.gameObject.transform.localScale = owner.webCamUI.gameObject.transform.localScale;
 				owner.photoImg.gameObject.GetComponent<RectTransform>().sizeDelta = owner.webCamUI.gameObject.GetComponent<RectTransform>().sizeDelta;
-				UnityEngine.Debug.Log((object)(((owner.takePhoto).width-(owner.takePhoto).height)/2));
+				UnityEngine.Debug.Log((owner.takePhoto.width-owner.takePhoto.height)/2);
 				// The camera frame is cropped to a centered square on its shorter side.
 				// shootMoveValue shifts the crop along the longer side. It is given relative to
 				// 1080 pixels and scaled to the frame, so at 1920x1080 the crop starts at x = 420
 				// + ceil(shift). The scaled value is written back to shootMoveValue, so each
 				// capture rescales the stored value again.
 				if(owner.takePhoto.width>owner.takePhoto.height){
-				    owner.newPhoto= new Texture2D((owner.takePhoto).height,(owner.takePhoto).height,TextureFormat.RGB24,false);
-				    owner.shootMoveValue= owner.shootMoveValue*(owner.takePhoto).height/1080;
-				    owner.newPhoto.SetPixels(owner.takePhoto.GetPixels((int)((((owner.takePhoto).width-(owner.takePhoto).height)/2)+Mathf.Ceil((float)((owner.shootMoveValue*1)))),0,(owner.takePhoto).height,(owner.takePhoto).height));
-				    UnityEngine.Debug.Log((object)(">>>>>>>>>>>>>>GiveScore"+(((owner.takePhoto).width-(owner.takePhoto).height)/2)));
+				    owner.newPhoto= new Texture2D(owner.takePhoto.height,owner.takePhoto.height,TextureFormat.RGB24,false);
+				    owner.shootMoveValue= owner.shootMoveValue*owner.takePhoto.height/1080;
+				    owner.newPhoto.SetPixels(owner.takePhoto.GetPixels((int)(((owner.takePhoto.width-owner.takePhoto.height)/2)+Mathf.Ceil(owner.shootMoveValue)),0,owner.takePhoto.height,owner.takePhoto.height));
+				    UnityEngine.Debug.Log(">>>>>>>>>>>>>>GiveScore"+((owner.takePhoto.width-owner.takePhoto.height)/2));
 				}else{
-				    owner.newPhoto= new Texture2D((owner.takePhoto).width,(owner.takePhoto).width,TextureFormat.RGB24,false);
-				    owner.shootMoveValue= owner.shootMoveValue*(owner.takePhoto).width/1080;
-				    owner.newPhoto.SetPixels(owner.takePhoto.GetPixels(0,(int)((((owner.takePhoto).height-(owner.takePhoto).width)/2)+Mathf.Ceil((float)((owner.shootMoveValue*1)))),(owner.takePhoto).width,(owner.takePhoto).width));
-				    UnityEngine.Debug.Log((object)(">>>>>>>>>>>>>>GiveScore"+(((owner.takePhoto).width-(owner.takePhoto).height)/2)));
+				    owner.newPhoto= new Texture2D(owner.takePhoto.width,owner.takePhoto.width,TextureFormat.RGB24,false);
+				    owner.shootMoveValue= owner.shootMoveValue*owner.takePhoto.width/1080;
+				    owner.newPhoto.SetPixels(owner.takePhoto.GetPixels(0,(int)(((owner.takePhoto.height-owner.takePhoto.width)/2)+Mathf.Ceil(owner.shootMoveValue)),owner.takePhoto.width,owner.takePhoto.width));
+				    UnityEngine.Debug.Log(">>>>>>>>>>>>>>GiveScore"+((owner.takePhoto.width-owner.takePhoto.height)/2));
 				}
 				// Apply must run before EncodeToJPG so the copied pixels are in the texture that
 				// gets encoded.
@@ -365,7 +365,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
 		}
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() {
-			return new AccountPhotoPage.WeightSubmitGenerator.WeightSubmitEnumerator(owner);
+			return new WeightSubmitGenerator.WeightSubmitEnumerator(owner);
 		}
 
 		[System.Serializable]
@@ -382,13 +382,13 @@ public partial class AccountPhotoPage : MonoBehaviour {
 						return false;
 					case 2:
 						owner.workoutDownChange(1);
-						owner.StartCoroutine((string)("finishWorkout"));
+						owner.StartCoroutine("finishWorkout");
 						YieldDefault(1);
 						return false;
 					default:
-						if(!(((object)owner.node.workouts) == ((object)null))&&!(((object)owner.node.workouts.GetField((string)("workout"))) == ((object)null))){
-						    owner.workoutID = owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("_id")).str;
-						    UnityEngine.Debug.Log((object)("workoutID: "+owner.workoutID+"workoutDay:"+owner.workoutDay));
+						if(owner.node.workouts != null&&owner.node.workouts.GetField("workout") != null){
+						    owner.workoutID = owner.node.workouts.GetField("workout")[owner.workoutDay].GetField("_id").str;
+						    UnityEngine.Debug.Log("workoutID: "+owner.workoutID+"workoutDay:"+owner.workoutDay);
 						}
 						// The check-in sends no score and no image, only the waist and weight text
 						// as typed. The inputs are passed without any validation here.
@@ -407,7 +407,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
 		}
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() {
-			return new AccountPhotoPage.RefreshWorkoutsGenerator.RefreshWorkoutsEnumerator(owner);
+			return new RefreshWorkoutsGenerator.RefreshWorkoutsEnumerator(owner);
 		}
 
 		[System.Serializable]
@@ -425,7 +425,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
 					case 2:
 						return Yield(3, owner.StartCoroutine(owner.node.getUserProfile()));
 					case 3:
-						owner.StartCoroutine(owner.workoutNext((string)("complete")));
+						owner.StartCoroutine(owner.workoutNext("complete"));
 						YieldDefault(1);
 						return false;
 					default:
@@ -448,7 +448,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
 		}
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.YieldInstruction> GetEnumerator() {
-			return new AccountPhotoPage.ShowWorkoutGenerator.ShowWorkoutEnumerator(owner);
+			return new ShowWorkoutGenerator.ShowWorkoutEnumerator(owner);
 		}
 
 		[System.Serializable]
@@ -472,33 +472,32 @@ public partial class AccountPhotoPage : MonoBehaviour {
 					default:
 						// The loading overlay stays up and the weight and level panels stay hidden
 						// until getWorkouts returns.
-						owner.loadBack.SetActive((true));
-						owner.uploadWeight.SetActive((false));
+						owner.loadBack.SetActive(true);
+						owner.uploadWeight.SetActive(false);
 						owner.workoutsLevel.SetActive(false);
 						return Yield(2, owner.StartCoroutine(owner.node.getWorkouts()));
 				}
 			}
 
 			private bool ShowCurrentWorkout() {
-                bool b_trueShadow = true;
-				owner.loadBack.SetActive((false));
+				owner.loadBack.SetActive(false);
 				owner.StartCoroutine(owner.changeTrailerInfo());
 				owner.workoutDay = 0;
 				// The day animations are only reset when the page being shown is the one the user
 				// clicked.
 				if (owner.pageState == owner.currentClickPage) {
 				    owner.workoutDownState = 0;
-				    owner.workouts3D_Add.transform.GetComponent<Animator>().Play((string)"workoutNext0", (int)0, (float)0.780000f);
-				    owner.workouts3D_Add.transform.parent.transform.GetComponent<Animator>().Play((string)"workOutAddout0", (int)0, (float)0f);
+				    owner.workouts3D_Add.transform.GetComponent<Animator>().Play("workoutNext0", 0, 0.78f);
+				    owner.workouts3D_Add.transform.parent.transform.GetComponent<Animator>().Play("workOutAddout0", 0, 0f);
 				    owner.workouts3D_Add.transform.GetComponent<Animator>().enabled = true;
 				}
-				if (((object)owner.node.workouts) == ((object)null)) {
+				if (owner.node.workouts == null) {
 				    owner.popUpHandle(owner.languageChange.noInternet);
 				    return false;
 				}
 				// This check reads entry 0, which matches workoutDay having just been set to 0. A
 				// missing workout list shows the same popup; an empty one is not guarded here.
-				if (((object)owner.node.workouts.GetField((string)("workout"))) == ((object)null) || ((object)owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("_id"))) == ((object)null)) {
+				if (owner.node.workouts.GetField("workout") == null || owner.node.workouts.GetField("workout")[owner.workoutDay].GetField("_id") == null) {
 				    owner.popUpHandle(owner.languageChange.noInternet);
 				    return false;
 				}
@@ -506,11 +505,11 @@ public partial class AccountPhotoPage : MonoBehaviour {
 				// flagged "last", the shown day is the one before it. For example, 6 entries with
 				// the final one flagged "last" give workoutDay 4. When the plan is not enabled,
 				// day 0 is shown.
-				if(!(((object)owner.node.workouts) == ((object)null))&&!(((object)owner.node.workouts.GetField((string)("workout"))) == ((object)null))&&!(((object)owner.node.workouts.GetField((string)("enable"))) == ((object)null))&&owner.node.workouts.GetField((string)("enable")).b == b_trueShadow){
-				    if(!(((object)owner.node.workouts.GetField((string)("workout"))[owner.node.workouts.GetField((string)("workout")).Count-1].GetField((string)("last"))) == ((object)null))&&owner.node.workouts.GetField((string)("workout"))[owner.node.workouts.GetField((string)("workout")).Count-1].GetField((string)("last")).b == b_trueShadow){
-				        owner.workoutDay = owner.node.workouts.GetField((string)("workout")).Count-2;
+				if(owner.node.workouts != null&&owner.node.workouts.GetField("workout") != null&&owner.node.workouts.GetField("enable") != null&&owner.node.workouts.GetField("enable").b){
+				    if(owner.node.workouts.GetField("workout")[owner.node.workouts.GetField("workout").Count-1].GetField("last") != null&&owner.node.workouts.GetField("workout")[owner.node.workouts.GetField("workout").Count-1].GetField("last").b){
+				        owner.workoutDay = owner.node.workouts.GetField("workout").Count-2;
 				    }else{
-				        owner.workoutDay = owner.node.workouts.GetField((string)("workout")).Count-1;
+				        owner.workoutDay = owner.node.workouts.GetField("workout").Count-1;
 				    }
 				}
 				
@@ -518,16 +517,16 @@ public partial class AccountPhotoPage : MonoBehaviour {
 				// shown while the new one arrives.
 				owner.workoutImage1.transform.GetComponent<RawImage>().texture = null;
 				owner.workoutImage2.transform.GetComponent<RawImage>().texture = null;
-				if(!(((object)owner.node.workouts.GetField((string)("enable"))) == ((object)null))) {owner.workoutCanUse = owner.node.workouts.GetField((string)("enable")).b;}
-				if (!(((object)owner.node.workouts.GetField((string)("workout"))) == ((object)null))) {
-				    owner.StartCoroutine(owner.loadTexture(owner.cloundinaryCMYK, owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("thumbnail")).str, (string)("load"), owner.workoutImage1, 880));
-				    owner.StartCoroutine(owner.loadTexture(owner.cloundinaryCMYK, owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("thumbnail")).str, (string)("load"), owner.workoutImage2, 880));
+				if(owner.node.workouts.GetField("enable") != null) {owner.workoutCanUse = owner.node.workouts.GetField("enable").b;}
+				if (owner.node.workouts.GetField("workout") != null) {
+				    owner.StartCoroutine(owner.loadTexture(owner.cloundinaryCMYK, owner.node.workouts.GetField("workout")[owner.workoutDay].GetField("thumbnail").str, "load", owner.workoutImage1, 880));
+				    owner.StartCoroutine(owner.loadTexture(owner.cloundinaryCMYK, owner.node.workouts.GetField("workout")[owner.workoutDay].GetField("thumbnail").str, "load", owner.workoutImage2, 880));
 				}
 
-				owner.workoutsDay.transform.Find((string)("workoutsGroup/title")).GetComponent<Text>().text = Regex.Unescape(owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("title")).str);
-				owner.workoutsDay.transform.Find((string)("workoutsGroup/content")).GetComponent<Text>().text = Regex.Unescape(owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("description")).str);
+				owner.workoutsDay.transform.Find("workoutsGroup/title").GetComponent<Text>().text = Regex.Unescape(owner.node.workouts.GetField("workout")[owner.workoutDay].GetField("title").str);
+				owner.workoutsDay.transform.Find("workoutsGroup/content").GetComponent<Text>().text = Regex.Unescape(owner.node.workouts.GetField("workout")[owner.workoutDay].GetField("description").str);
 				// The day number is shown with two digits, for example 3 becomes "03".
-				owner.workoutsDay.transform.Find((string)("workoutsGroup/dayNum")).GetComponent<Text>().text = owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("day")).n.ToString((string)("00"));
+				owner.workoutsDay.transform.Find("workoutsGroup/dayNum").GetComponent<Text>().text = owner.node.workouts.GetField("workout")[owner.workoutDay].GetField("day").n.ToString("00");
 				// A disabled plan shows the lock and hides the confirm button. The completed or
 				// done styling is only applied when the plan is enabled.
 				if (owner.workoutCanUse == false) {
@@ -536,37 +535,37 @@ public partial class AccountPhotoPage : MonoBehaviour {
 				} else {
 				    owner.workout_lockBg.SetActive(false);
 				    owner.workout_confirmBtn.SetActive(true);
-				    UnityEngine.Debug.Log((object)("AAAAAAAAAAAA:"+owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("completed"))?.b+"workoutDay:   "+owner.workoutDay));
-				    if(!(((object)owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("completed"))) == ((object)null)))if(owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("completed")).b){
-				        owner.workout_confirmBtn.transform.Find((string)("Text")).GetComponent<UnityEngine.UI.Text>().text = owner.languageChange.finishedWorkout;
-				        owner.workout_confirmBtn.transform.Find((string)("Text")).GetComponent<UnityEngine.UI.Text>().color = new Color(0.590000f, 0.590000f, 0.590000f, 1.000000f);
-				        owner.workout_confirmBtn.transform.Find((string)("outline")).GetComponent<RawImage>().color = new Color(0f, 0f, 0f, 0.320000f);
+				    UnityEngine.Debug.Log("AAAAAAAAAAAA:"+owner.node.workouts.GetField("workout")[owner.workoutDay].GetField("completed")?.b+"workoutDay:   "+owner.workoutDay);
+				    if(owner.node.workouts.GetField("workout")[owner.workoutDay].GetField("completed") != null)if(owner.node.workouts.GetField("workout")[owner.workoutDay].GetField("completed").b){
+				        owner.workout_confirmBtn.transform.Find("Text").GetComponent<UnityEngine.UI.Text>().text = owner.languageChange.finishedWorkout;
+				        owner.workout_confirmBtn.transform.Find("Text").GetComponent<UnityEngine.UI.Text>().color = new Color(0.59f, 0.59f, 0.59f, 1f);
+				        owner.workout_confirmBtn.transform.Find("outline").GetComponent<RawImage>().color = new Color(0f, 0f, 0f, 0.32f);
 				        // The weight upload panel is offered only on a completed day at zero-based
 				        // index 4, 9 or 14.
 				        if (owner.workoutDay == 4||owner.workoutDay==9||owner.workoutDay==14) {
-				        	owner.uploadWeight.SetActive((true));
+				        	owner.uploadWeight.SetActive(true);
 				        }
 				    }else{
-				        owner.workout_confirmBtn.transform.Find((string)("Text")).GetComponent<UnityEngine.UI.Text>().text = owner.languageChange.doneWorkout;
-				        owner.workout_confirmBtn.transform.Find((string)("Text")).GetComponent<UnityEngine.UI.Text>().color = new Color(0.309000f, 0.730000f, 0.700000f, 1.000000f);
-				        owner.workout_confirmBtn.transform.Find((string)("outline")).GetComponent<RawImage>().color = new Color(1f, 1f, 1f, 1f);
+				        owner.workout_confirmBtn.transform.Find("Text").GetComponent<UnityEngine.UI.Text>().text = owner.languageChange.doneWorkout;
+				        owner.workout_confirmBtn.transform.Find("Text").GetComponent<UnityEngine.UI.Text>().color = new Color(0.309f, 0.73f, 0.7f, 1f);
+				        owner.workout_confirmBtn.transform.Find("outline").GetComponent<RawImage>().color = new Color(1f, 1f, 1f, 1f);
 				    }
 				}
-				owner.workoutID = owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("_id")).str;
-				UnityEngine.Debug.Log((object)("workoutID: "+owner.workoutID+"workoutDay:"+owner.workoutDay));
+				owner.workoutID = owner.node.workouts.GetField("workout")[owner.workoutDay].GetField("_id").str;
+				UnityEngine.Debug.Log("workoutID: "+owner.workoutID+"workoutDay:"+owner.workoutDay);
 				// A day flagged "last" shows the rest panel. When next_date is present, the
 				// description is replaced with the next training date.
-				if (!(((object)owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("last"))) == ((object)null))&&owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("last")).b) {
-				    owner.workout_Rest.SetActive((true));
-				    if (owner.workoutDay-1 >= 0) UnityEngine.Debug.Log((object)owner.node.workouts.GetField((string)("workout"))[owner.workoutDay-1].GetField((string)("complete")));
-				    owner.workout_Rest.transform.Find((string)("Text")).GetComponent<UnityEngine.UI.Text>().text = owner.languageChange.restFirst;
-				    if(!(((object)owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("next_date"))) == ((object)null)))	owner.workoutsDay.transform.Find((string)("workoutsGroup/content")).GetComponent<UnityEngine.UI.Text>().text = owner.languageChange.nextTrain+owner.node.workouts.GetField((string)("workout"))[owner.workoutDay].GetField((string)("next_date")).str;
+				if (owner.node.workouts.GetField("workout")[owner.workoutDay].GetField("last") != null&&owner.node.workouts.GetField("workout")[owner.workoutDay].GetField("last").b) {
+				    owner.workout_Rest.SetActive(true);
+				    if (owner.workoutDay-1 >= 0) UnityEngine.Debug.Log(owner.node.workouts.GetField("workout")[owner.workoutDay-1].GetField("complete"));
+				    owner.workout_Rest.transform.Find("Text").GetComponent<UnityEngine.UI.Text>().text = owner.languageChange.restFirst;
+				    if(owner.node.workouts.GetField("workout")[owner.workoutDay].GetField("next_date") != null)	owner.workoutsDay.transform.Find("workoutsGroup/content").GetComponent<UnityEngine.UI.Text>().text = owner.languageChange.nextTrain+owner.node.workouts.GetField("workout")[owner.workoutDay].GetField("next_date").str;
 				} else {
 				    owner.workout_Rest.SetActive(false);
 				}
-				UnityEngine.Debug.Log((object)("workoutDayworkoutDayworkoutDay:  "+owner.workoutDay));
+				UnityEngine.Debug.Log("workoutDayworkoutDayworkoutDay:  "+owner.workoutDay);
 				// loadOther runs half a second after the day is shown.
-				return Yield(3, new WaitForSeconds(0.500000f));
+				return Yield(3, new WaitForSeconds(0.5f));
 			}
 		}
 	}
@@ -583,7 +582,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
 		}
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator() {
-			return new AccountPhotoPage.WorkoutDaySwitcher.WorkoutDaySwitchEnumerator(action, owner);
+			return new WorkoutDaySwitcher.WorkoutDaySwitchEnumerator(action, owner);
 		}
 
 		[System.Serializable]

@@ -240,7 +240,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
 
                 for (int a = 0; a < node.home.GetField("promotion").Count; a++)
                 {
-                    var oe = Instantiate(banner, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+                    var oe = Instantiate(banner, new Vector3(0, 0, 0), Quaternion.identity);
                     oe.transform.parent = homeContent.transform;
                     oe.transform.localScale = new Vector3(1, 1, 1);
                     // Each banner is one 1080-wide page, centred at 540 + 1080*a. For example, the
@@ -311,7 +311,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
         {
             for (int r = 0; r < node.cart.GetField("cart").Count; r++)
             {
-                var oe = Instantiate(cartProduct, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+                var oe = Instantiate(cartProduct, new Vector3(0, 0, 0), Quaternion.identity);
                 oe.transform.parent = cartAdd.transform;
                 oe.transform.localScale = new Vector3(1, 1, 1);
                 // Cart rows are stacked 520 units apart downwards, and the container height below

@@ -312,8 +312,8 @@ public partial class AccountPhotoPage : MonoBehaviour {
 							// The row summary uses the last appointment. The string is split at
 							// 'T' and the date part at '-', so it must start with year-month-day.
 							// This gives "Y / M / D".
-							timeParts = treatment.GetField("appointments")[treatment.GetField("appointments").Count-1].ToString().Replace("\"", string.Empty).Split( "T"[0]);
-							dateParts = timeParts[0].Split( "-"[0]);
+							timeParts = treatment.GetField("appointments")[treatment.GetField("appointments").Count-1].ToString().Replace("\"", string.Empty).Split('T');
+							dateParts = timeParts[0].Split('-');
 							yearText = dateParts[0];
 							monthText = dateParts[1];
 							dayText = dateParts[2];
@@ -586,8 +586,8 @@ public partial class AccountPhotoPage : MonoBehaviour {
 					// first.
 					dateTimeItem.GetComponent<RectTransform> ().anchoredPosition3D = new Vector3 (0, -70 - ((loopIndex-1)*70), 0);
 					dateTimeItem.transform.Find("number").GetComponent<Text>().text = (treatment.GetField("appointments").Count+1-loopIndex)+string.Empty;
-					timeParts = treatment.GetField("appointments")[treatment.GetField("appointments").Count-loopIndex].ToString().Replace("\"", string.Empty).Split( "T"[0]);
-					dateParts = timeParts[0].Split( "-"[0]);
+					timeParts = treatment.GetField("appointments")[treatment.GetField("appointments").Count-loopIndex].ToString().Replace("\"", string.Empty).Split('T');
+					dateParts = timeParts[0].Split('-');
 					yearText = dateParts[0];
 					monthText = dateParts[1];
 					dayText = dateParts[2];

@@ -64,7 +64,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
         product3D.name = "product3D_old";
         product3D.transform.GetComponent<Animator>().enabled = true;
 
-        GameObject addObj = Instantiate(product3DNew, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+        GameObject addObj = Instantiate(product3DNew, new Vector3(0, 0, 0), Quaternion.identity);
         addObj.transform.parent = product3D_Add.transform;
         addObj.transform.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
         addObj.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0, 0, 453);
@@ -294,8 +294,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
     public virtual void productSlide() {
 
 
-        bool enab = true;
-        if (menuC[connectNode.ID_PRODUCT].active == enab)
+        if (menuC[connectNode.ID_PRODUCT].active)
         {
 
 
@@ -418,7 +417,6 @@ public partial class AccountPhotoPage : MonoBehaviour {
 
     public virtual void videoSlide() {        
 
-        bool enab = true;
 
         StartCoroutine(node.getUrl());
 
@@ -445,7 +443,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
                 }
 
 
-                if (workoutScore.gameObject.active == enab)
+                if (workoutScore.gameObject.active)
                     increaseScore("+");
                 
             }
@@ -471,7 +469,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
                     playVideoF();
                 }
             
-                if (workoutScore.gameObject.active == enab)
+                if (workoutScore.gameObject.active)
                     increaseScore("-");
             
             }

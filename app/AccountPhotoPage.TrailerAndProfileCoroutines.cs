@@ -31,7 +31,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 				// The upload prompt is hidden on every switch and only turned back on further down
 				// for a completed day at index 4, 9 or 14.
 				Owner.uploadWeight.SetActive(false);
-				PreviousDay = default(int);
+				PreviousDay = 0;
 				// With no workout list there is nothing to show. The generator ends before
 				// touching the buttons or texts, so the page keeps its previous day.
 				if (Owner.node.workouts == null || Owner.node.workouts.GetField("workout") == null)

@@ -8,7 +8,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 {
 	public virtual IEnumerator addUITreatment()
 	{
-		if (!(bool)node.treatmentObj.GetField("treatments"))
+		if (!node.treatmentObj.GetField("treatments"))
 		{
 			errorHandle("Fail to get treatment!");
 			yield break;
@@ -20,7 +20,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 		}
 		for (int i = 0; i < node.treatmentObj.GetField("treatments").Count; i++)
 		{
-			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(my_treatmentNew, new Vector3(0f, 0f, 0f), Quaternion.identity);
+			GameObject gameObject = Instantiate(my_treatmentNew, new Vector3(0f, 0f, 0f), Quaternion.identity);
 			gameObject.transform.parent = treatmentAdd.transform;
 			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
 			gameObject.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0f, -320 - 500 * i, 0f);
@@ -49,7 +49,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 		for (int i = 0; i < node.treatmentObj.GetField("treatments").Count; i++)
 		{
 			// Treatments without an image keep the prefab's image.
-			if (!(bool)node.treatmentObj.GetField("treatments")[i].GetField("treatmentImage"))
+			if (!node.treatmentObj.GetField("treatments")[i].GetField("treatmentImage"))
 			{
 				continue;
 			}
@@ -64,7 +64,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 				// treatments.
 				treatmentAdd.transform.GetChild(i).GetChild(0).GetComponent<RawImage>().texture = www.texture;
 				treatmentAdd.transform.GetChild(i).GetChild(0).GetComponent<RectTransform>()
-					.sizeDelta = new Vector2(1087f, (float)www.texture.height * 1f / (float)www.texture.width * 1f * 1087f);
+					.sizeDelta = new Vector2(1087f, www.texture.height * 1f / www.texture.width * 1f * 1087f);
 			}
 			www.Dispose();
 			// The download and unused assets are freed after each image, not after the loop ends.
@@ -88,7 +88,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 		ScheduleNumTotal = node.treatmentObj.GetField("treatments").Count;
 		for (int i = 0; i < node.treatmentObj.GetField("treatments").Count; i++)
 		{
-			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(mySchedule, new Vector3(0f, 0f, 0f), Quaternion.identity);
+			GameObject gameObject = Instantiate(mySchedule, new Vector3(0f, 0f, 0f), Quaternion.identity);
 			gameObject.transform.parent = myScheduleAdd.transform;
 			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
 			gameObject.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0f, -320 - 500 * i, 0f);
@@ -105,8 +105,8 @@ public partial class AccountPhotoPage : MonoBehaviour
 				// Only the date part before "T" of the last appointment is shown. It is read as
 				// year-month-day.
 				string[] array = tempTreatment.GetField("appointments")[tempTreatment.GetField("appointments").Count - 1].ToString().Replace("\"", string.Empty)
-					.Split("T"[0]);
-				string[] array2 = array[0].Split("-"[0]);
+					.Split('T');
+				string[] array2 = array[0].Split('-');
 				string thisYear = array2[0];
 				string thisMonth = array2[1];
 				string thisDay = array2[2];
@@ -139,11 +139,11 @@ public partial class AccountPhotoPage : MonoBehaviour
 		Vector2 listSize = listRect.sizeDelta;
 		listSize.y = 600 + (node.treatmentObj.GetField("treatments").Count - 1) * 500;
 		listRect.sizeDelta = listSize;
-		if ((bool)node.treatmentObj.GetField("treatments"))
+		if (node.treatmentObj.GetField("treatments"))
 		{
 			for (int i = 0; i < node.treatmentObj.GetField("treatments").Count; i++)
 			{
-				if (!(bool)node.treatmentObj.GetField("treatments")[i].GetField("treatmentImage"))
+				if (!node.treatmentObj.GetField("treatments")[i].GetField("treatmentImage"))
 				{
 					continue;
 				}
@@ -154,7 +154,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 				{
 					myScheduleAdd.transform.GetChild(i).GetChild(0).GetComponent<RawImage>().texture = www.texture;
 					myScheduleAdd.transform.GetChild(i).GetChild(0).GetComponent<RectTransform>()
-						.sizeDelta = new Vector2(1087f, (float)www.texture.height * 1f / (float)www.texture.width * 1f * 1087f);
+						.sizeDelta = new Vector2(1087f, www.texture.height * 1f / www.texture.width * 1f * 1087f);
 				}
 				www.Dispose();
 				Resources.UnloadUnusedAssets();
@@ -173,7 +173,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 	{
 		print("Click");
 		GameObject gameObject = null;
-		int scheduleNum = default(int);
+		int scheduleNum = 0;
 		print(scheduleNum);
 		// Nonzero means the call came from the treatment list. The target row is scrolled to the
 		// top and the value is cleared further down.
@@ -197,7 +197,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 			scheduleNum = int.Parse(gameObject.name.ToString().Replace("schedule", string.Empty));
 		}
 		// Only one history panel exists at a time. It is removed before any rows move.
-		if ((bool)myScheduleAdd.transform.Find("openSchedule"))
+		if (myScheduleAdd.transform.Find("openSchedule"))
 		{
 			UnityEngine.Object.Destroy(myScheduleAdd.transform.Find("openSchedule").gameObject);
 		}
@@ -237,7 +237,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 			selectScheduleNum = 0;
 			yield return new WaitForSeconds(1f);
 		}
-		GameObject tempOpenSchedule = (GameObject)UnityEngine.Object.Instantiate(openschedule, new Vector3(0f, 0f, 0f), Quaternion.identity);
+		GameObject tempOpenSchedule = Instantiate(openschedule, new Vector3(0f, 0f, 0f), Quaternion.identity);
 		tempOpenSchedule.transform.parent = myScheduleAdd.transform;
 		tempOpenSchedule.transform.localScale = new Vector3(1f, 1f, 1f);
 		tempOpenSchedule.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0f, gameObject.GetComponent<RectTransform>().anchoredPosition3D.y - 90f, 0f);
@@ -255,7 +255,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 			{
 				RectTransform scheduleRect = myScheduleAdd.transform.Find("schedule" + i).GetComponent<RectTransform>();
 				Vector3 shiftedPosition = scheduleRect.anchoredPosition3D;
-				shiftedPosition.y = scheduleRect.anchoredPosition3D.y - (float)(10 + hisNum * 70);
+				shiftedPosition.y = scheduleRect.anchoredPosition3D.y - (10 + hisNum * 70);
 				scheduleRect.anchoredPosition3D = shiftedPosition;
 			}
 		}
@@ -267,7 +267,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 		listRect.sizeDelta = listSize;
 		for (int i = 1; i < tempTreatment.GetField("appointments").Count + 1; i++)
 		{
-			GameObject gameObject4 = (GameObject)UnityEngine.Object.Instantiate(dateTimeHist, new Vector3(0f, 0f, 0f), Quaternion.identity);
+			GameObject gameObject4 = Instantiate(dateTimeHist, new Vector3(0f, 0f, 0f), Quaternion.identity);
 			gameObject4.transform.parent = tempOpenSchedule.transform;
 			gameObject4.transform.localScale = new Vector3(1f, 1f, 1f);
 			// Newest first. When i = 1 the last appointment is shown, and it is numbered with the
@@ -275,8 +275,8 @@ public partial class AccountPhotoPage : MonoBehaviour
 			gameObject4.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0f, -70 - (i - 1) * 70, 0f);
 			gameObject4.transform.Find("number").GetComponent<Text>().text = (tempTreatment.GetField("appointments").Count + 1 - i) + string.Empty;
 			string[] array = tempTreatment.GetField("appointments")[tempTreatment.GetField("appointments").Count - i].ToString().Replace("\"", string.Empty)
-				.Split("T"[0]);
-			string[] array2 = array[0].Split("-"[0]);
+				.Split('T');
+			string[] array2 = array[0].Split('-');
 			string thisYear = array2[0];
 			string thisMonth = array2[1];
 			string thisDay = array2[2];
@@ -310,7 +310,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 		}
 		for (int i = 0; i < node.orderObj.Count; i++)
 		{
-			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(myOrderNew, new Vector3(0f, 0f, 0f), Quaternion.identity);
+			GameObject gameObject = Instantiate(myOrderNew, new Vector3(0f, 0f, 0f), Quaternion.identity);
 			// Rows are placed in reverse. The last order sits at y = 0, and each earlier one is
 			// 500 lower.
 			int num = node.orderObj.Count - 1 - i;
@@ -353,10 +353,10 @@ public partial class AccountPhotoPage : MonoBehaviour
 	/// </summary>
 	public virtual int sortOrder(JSONObject a, JSONObject b)
 	{
-		string[] array = a.GetField("updateAt").ToString().Split("T"[0]);
-		string[] array2 = b.GetField("updateAt").ToString().Split("T"[0]);
-		string[] array3 = array[0].Split("-"[0]);
-		string[] array4 = array2[0].Split("-"[0]);
+		string[] array = a.GetField("updateAt").ToString().Split('T');
+		string[] array2 = b.GetField("updateAt").ToString().Split('T');
+		string[] array3 = array[0].Split('-');
+		string[] array4 = array2[0].Split('-');
 		int num = int.Parse(array3[0].Trim('"')) * 10000 + int.Parse(array3[1]) * 100 + int.Parse(array3[2]);
 		int num2 = int.Parse(array4[0].Trim('"')) * 10000 + int.Parse(array4[1]) * 100 + int.Parse(array4[2]);
 		return num - num2;
@@ -373,7 +373,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 		// the opposite direction to the data index.
 		for (int i = node.orderObj.Count - 1; i >= 0; i--)
 		{
-			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(orderDetail, new Vector3(0f, 0f, 0f), Quaternion.identity);
+			GameObject gameObject = Instantiate(orderDetail, new Vector3(0f, 0f, 0f), Quaternion.identity);
 			int num2 = node.orderObj.Count - 1 - i;
 			gameObject.transform.parent = orderInAdd.transform;
 			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -386,7 +386,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 			{
 				for (; j < node.orderObj[num2].GetField("purchaseItemsDetail").Count; j++)
 				{
-					GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(orderItem, new Vector3(0f, 0f, 0f), Quaternion.identity);
+					GameObject gameObject2 = Instantiate(orderItem, new Vector3(0f, 0f, 0f), Quaternion.identity);
 					// Each item adds 200 to the running height. The card adds another 220 after
 					// its items.
 					num += 200;
@@ -428,8 +428,8 @@ public partial class AccountPhotoPage : MonoBehaviour
 	/// </summary>
 	public virtual string orderDate(string date)
 	{
-		string[] array = date.Split("T"[0]);
-		string[] array2 = array[1].Split("."[0]);
+		string[] array = date.Split('T');
+		string[] array2 = array[1].Split('.');
 		return array[0] + " " + array2[0];
 	}
 
@@ -437,8 +437,8 @@ public partial class AccountPhotoPage : MonoBehaviour
 	{
 		// Only the date part before "T" is returned. The split on "." keeps the same requirement
 		// of a time part.
-		string[] array = date.Split("T"[0]);
-		string[] array2 = array[1].Split("."[0]);
+		string[] array = date.Split('T');
+		string[] array2 = array[1].Split('.');
 		return array[0];
 	}
 }

@@ -25,9 +25,8 @@ public virtual void workoutDownChange(int next){
 		StartCoroutine("quizGet");
 	
 		// Puts the webcam view back at vertical position 0 before a new photo session.
-		int	moveYPosition=0;
-		Vector3 moveY = webCamUI.transform.localPosition;
-		moveY.y = moveYPosition ;
+			Vector3 moveY = webCamUI.transform.localPosition;
+		moveY.y = 0;
 		webCamUI.transform.localPosition = moveY;
 
 		// photoChangeUI takes a one-based day, hence workoutDay+1.
@@ -178,7 +177,7 @@ public virtual void workoutShowF(){
 /// rest entry), it lands one before it. For example, 15 entries with the final one flagged gives
 /// workoutDay 13; without the flag it gives 14.
 /// </summary>
-public virtual IEnumerator workoutShow(){bool isActive = true;
+public virtual IEnumerator workoutShow(){
 	loadBack.SetActive(true);
 	uploadWeight.SetActive(false);
 	workoutsLevel.SetActive(false);
@@ -200,8 +199,8 @@ public virtual IEnumerator workoutShow(){bool isActive = true;
 
 	if(node.workouts==null){popUpHandle(languageChange.noInternet);yield break;}
 	if(node.workouts.GetField("workout")==null || node.workouts.GetField("workout")[workoutDay].GetField("_id")==null){popUpHandle(languageChange.noInternet);yield break;}
-	if(node.workouts.GetField("workout")!=null && node.workouts.GetField("enable")!=null && node.workouts.GetField("enable").b == isActive){
-		if(node.workouts.GetField("workout")[node.workouts.GetField("workout").Count-1].GetField("last")!=null && node.workouts.GetField("workout")[node.workouts.GetField("workout").Count-1].GetField("last").b == isActive ){
+	if(node.workouts.GetField("workout")!=null && node.workouts.GetField("enable")!=null && node.workouts.GetField("enable").b){
+		if(node.workouts.GetField("workout")[node.workouts.GetField("workout").Count-1].GetField("last")!=null && node.workouts.GetField("workout")[node.workouts.GetField("workout").Count-1].GetField("last").b){
 			workoutDay = node.workouts.GetField("workout").Count-2;
 		}else	workoutDay = node.workouts.GetField("workout").Count-1;
 		
@@ -350,9 +349,8 @@ public virtual IEnumerator workoutNext(string next){
 /// rightDay is 1; with workoutDay 14, rightDay is 0.
 /// </summary>
 public virtual void loadOther(){
-	int leftDay = 0;
-	int rightDay = 0;
-	leftDay = workoutDay-1; rightDay = workoutDay+1;
+	int leftDay = workoutDay-1;
+	int rightDay = workoutDay+1;
 	if(rightDay>node.workouts.GetField("workout").Count-1)rightDay = 0;
 	if(leftDay<0){
 		leftDay = 0;
@@ -369,9 +367,8 @@ public virtual void loadOther(){
 /// </summary>
 public virtual void playVideoF(){
 
-	bool isActive = true;
 
-	if(workout.activeSelf == isActive && workoutCanUse){
+	if(workout.activeSelf && workoutCanUse){
 		workoutBefore = true;
 		workout.SetActive(false);
 	}

@@ -18,8 +18,7 @@ public partial class menuAnimate : MonoBehaviour
     /// </summary>
     public virtual void menuAnimation ()
     {
-        var t = true;
-        if (runCloseT == t)
+        if (runCloseT)
         {
             runCloseT = false;
             transform.GetComponent<Animator>().Play("menuUp", 0, 0f);

@@ -36,8 +36,8 @@ public partial class newSlide : MonoBehaviour
         // frame.
         if (transform.localPosition.x != targetPos && !Input.GetMouseButton(0))
         {
-            currentPosition = ((int)(transform.localPosition.x));
-            var x = Mathf.Lerp(transform.localPosition.x, ((float)targetPos), speed);
+            currentPosition = (int)transform.localPosition.x;
+            var x = Mathf.Lerp(transform.localPosition.x, targetPos, speed);
             var position = transform.localPosition;
             position.x = x;
             transform.localPosition = position;
@@ -62,14 +62,14 @@ public partial class newSlide : MonoBehaviour
         // 400.
         if (transform.localPosition.z != 0 && !Input.GetMouseButton(0))
         {
-            var z = Mathf.Lerp(transform.localPosition.z, ((float)0), speed);
+            var z = Mathf.Lerp(transform.localPosition.z, 0f, speed);
             var position = transform.localPosition;
             position.z = z;
             transform.localPosition = position;
         }
         else if (this.game.deltaPositon.x != 0)
         {
-            var w = Mathf.Lerp(transform.localPosition.z, ((float)400), speed);
+            var w = Mathf.Lerp(transform.localPosition.z, 400f, speed);
             var position = transform.localPosition;
             position.z = w;
             transform.localPosition = position;

@@ -33,7 +33,6 @@ public partial class tempChangeNews : MonoBehaviour
     /// </summary>
     public virtual IEnumerator clickButton(int newNum)
     {
-        var t = true;
         actionMeta = string.Empty;
         title.text = string.Empty;
         contentIn.text = string.Empty;
@@ -84,14 +83,14 @@ public partial class tempChangeNews : MonoBehaviour
         yield return www;
         // The image is applied only when the download has no error and its width is not 8.
         // Otherwise newImg keeps its previous texture and size.
-        if (string.IsNullOrEmpty(www.error) && ((int)(www.texture.width)) != 8)
+        if (string.IsNullOrEmpty(www.error) && www.texture.width != 8)
         {
             try
             {
                 newImg.GetComponent<RawImage>().texture = www.texture;
                 // The width is fixed at 1087 and the height keeps the aspect ratio: a 2000x1000
                 // image becomes 1087 x 543.5.
-                newImg.GetComponent<RectTransform>().sizeDelta = (new Vector2((float)1087, ((int)(www.texture.height)) * 1f / ((int)(www.texture.width)) * 1f * 1087));
+                newImg.GetComponent<RectTransform>().sizeDelta = new Vector2(1087, www.texture.height * 1f / www.texture.width * 1f * 1087);
             }
             catch (Exception)
             {
@@ -123,7 +122,7 @@ public partial class tempChangeNews : MonoBehaviour
             // Strips quotes, spaces and the id:, q:, p: and c: labels, and turns commas into
             // colons. An empty result keeps the buy button hidden.
             actionMeta = this.connectNode.newsObj[newNum].GetField("actionMeta").ToString().Replace("\\\"", string.Empty).Replace("\"", string.Empty).Replace(" ", string.Empty).Replace("id:", string.Empty).Replace("q:", string.Empty).Replace("p:", string.Empty).Replace("c:", string.Empty).Replace(",", ":");
-            if (this.game.loginState == t && actionMeta != string.Empty)
+            if (this.game.loginState && actionMeta != string.Empty)
                 buyBtn.SetActive(true);
             else
                 buyBtn.SetActive(false);
