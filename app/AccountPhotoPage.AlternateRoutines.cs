@@ -22,16 +22,16 @@ public partial class AccountPhotoPage : MonoBehaviour {
 			newPosition=0;
 			clickContent=null;
 
-			// Leaving page 21 drops every order row and resets the total, so the next visit starts
-			// empty.
-			if(pageState==21){
+			// Leaving the payment detail page drops every order row and resets the total, so the
+			// next visit starts empty.
+			if(pageState==connectNode.ID_PAYMENT_DETAIL){
 				foreach(Transform o in order.transform){
 					Destroy(o.gameObject);
 				}
 				totalNum.text="$"+"0";
 			}
 
-			if(pageState==17 && menuBtn==connectNode.ID_PAYMENT_DETAIL){
+			if(pageState==connectNode.ID_NEW_POST && menuBtn==connectNode.ID_PAYMENT_DETAIL){
 				payDetailpreBtn.SetActive(false);
 				payDetailpreBtnNew.SetActive(true);
 			}
@@ -100,10 +100,10 @@ public partial class AccountPhotoPage : MonoBehaviour {
 				// the error text.
 				if(connectNode.createResult!="success"){
 					menuC[connectNode.ID_NEW_AC].SetActive(false);
-					menuLogo[15].SetActive(false);
-					pageState=20;
+					menuLogo[connectNode.ID_NEW_AC].SetActive(false);
+					pageState=connectNode.ID_ERROR_PAGE;
 					menuC[connectNode.ID_ERROR_PAGE].SetActive(true);
-					menuLogo[20].SetActive(true);
+					menuLogo[connectNode.ID_ERROR_PAGE].SetActive(true);
 					errorT.text=connectNode.createResult;
 					if(loadingEnd==true && menuBtn!=connectNode.ID_MY_CART && menuBtn!=connectNode.ID_TS_POUNDS && menuBtn!=connectNode.ID_SETTING && menuBtn!=connectNode.ID_CHECKOUT){
 						menuC[connectNode.ID_LOADING].GetComponent<Animator> ().Play ("loadEnd",0,0);
@@ -187,11 +187,11 @@ public partial class AccountPhotoPage : MonoBehaviour {
 				}
 			}
 
-			if(menuBtn==6){
+			if(menuBtn==connectNode.ID_SETTING){
 				notiBtn.transform.GetComponent<Animator>().SetBool("notiState",notiState);
 			}
 
-			if(menuBtn==12){
+			if(menuBtn==connectNode.ID_BOOKING){
 				try{
 					selectTreatmentNum=EventSystem.current.currentSelectedGameObject.transform.parent.Find("treatmentNum").GetComponent<Text>().text;
 				}catch(Exception){
@@ -207,12 +207,12 @@ public partial class AccountPhotoPage : MonoBehaviour {
 			}
 
 
-			if(menuBtn==18) dayTimeAdd();
+			if(menuBtn==connectNode.ID_BOOKING_P2) dayTimeAdd();
 
 			if(menuBtn==connectNode.ID_WORKOUT && workoutDownState!=0) workoutDownChange(10);
 
-			// Scrolls the page back to the top on entry; page 22 keeps its scroll position.
-			if(menuC[menuBtn].transform.Find("Scroll View") && menuBtn!=22){
+			// Scrolls the page back to the top on entry; the schedule list keeps its scroll position.
+			if(menuC[menuBtn].transform.Find("Scroll View") && menuBtn!=connectNode.ID_MY_SEHCDULE){
 				menuC[menuBtn].transform.Find("Scroll View").Find("Viewport").Find("Content").transform.localPosition=new Vector3(menuC[menuBtn].transform.Find("Scroll View").Find("Viewport").Find("Content").transform.localPosition.x,0,menuC[menuBtn].transform.Find("Scroll View").Find("Viewport").Find("Content").transform.localPosition.z);
 			}
 
@@ -270,7 +270,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
 		// page stays.
 		if(!node.getAppLink){
 			yield return new WaitForEndOfFrame();
-			showContent(1);
+			showContent(connectNode.ID_NEWS);
 		}
 
 		// Saved so the login screen can prefill the user name next time.

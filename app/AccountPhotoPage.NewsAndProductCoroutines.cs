@@ -173,10 +173,10 @@ public partial class AccountPhotoPage : MonoBehaviour
 
 		internal AccountPhotoPage Owner;
 
-		public ProductDisplayGenerator(string start, AccountPhotoPage self_)
+		public ProductDisplayGenerator(string start, AccountPhotoPage owner)
 		{
 			StartMode = start;
-			Owner = self_;
+			Owner = owner;
 		}
 
 		public override IEnumerator<Coroutine> GetEnumerator()
@@ -193,10 +193,10 @@ public partial class AccountPhotoPage : MonoBehaviour
 
 			internal AccountPhotoPage Owner;
 
-			public ProductDisplayEnumerator(string start, AccountPhotoPage self_)
+			public ProductDisplayEnumerator(string start, AccountPhotoPage owner)
 			{
 				StartMode = start;
-				Owner = self_;
+				Owner = owner;
 			}
 
 			/// <summary>
@@ -299,10 +299,10 @@ public partial class AccountPhotoPage : MonoBehaviour
 
 		internal AccountPhotoPage Owner;
 
-		public ProductImageSequenceGenerator(string start, AccountPhotoPage self_)
+		public ProductImageSequenceGenerator(string start, AccountPhotoPage owner)
 		{
 			StartMode = start;
-			Owner = self_;
+			Owner = owner;
 		}
 
 		public override IEnumerator<YieldInstruction> GetEnumerator()
@@ -317,10 +317,10 @@ public partial class AccountPhotoPage : MonoBehaviour
 
 			internal AccountPhotoPage Owner;
 
-			public ProductImageSequenceEnumerator(string start, AccountPhotoPage self_)
+			public ProductImageSequenceEnumerator(string start, AccountPhotoPage owner)
 			{
 				StartMode = start;
-				Owner = self_;
+				Owner = owner;
 			}
 
 			/// <summary>
@@ -509,12 +509,12 @@ public partial class AccountPhotoPage : MonoBehaviour
 
 		internal AccountPhotoPage Owner;
 
-		public ProductTextureLoader(string link, int loadTo, string load, AccountPhotoPage self_)
+		public ProductTextureLoader(string link, int loadTo, string load, AccountPhotoPage owner)
 		{
 			LinkUrl = link;
 			TextureSlot = loadTo;
 			LoadMode = load;
-			Owner = self_;
+			Owner = owner;
 		}
 
 		public override IEnumerator<WWW> GetEnumerator()
@@ -543,12 +543,12 @@ public partial class AccountPhotoPage : MonoBehaviour
 
 			internal AccountPhotoPage Owner;
 
-			public TextureLoadEnumerator(string link, int loadTo, string load, AccountPhotoPage self_)
+			public TextureLoadEnumerator(string link, int loadTo, string load, AccountPhotoPage owner)
 			{
 				LinkUrl = link;
 				TextureSlot = loadTo;
 				LoadMode = load;
-				Owner = self_;
+				Owner = owner;
 			}
 
 			/// <summary>
@@ -597,8 +597,8 @@ public partial class AccountPhotoPage : MonoBehaviour
 				}
 				else
 				{
-					// Relative links get cloundinaryCMYK and node._Url put in front of them.
-					Request = new WWW(Owner.cloundinaryCMYK + Owner.node._Url + LinkUrl.Replace("\\", string.Empty));
+					// Relative links get cloudinaryCMYK and node._Url put in front of them.
+					Request = new WWW(Owner.cloudinaryCMYK + Owner.node._Url + LinkUrl.Replace("\\", string.Empty));
 				}
 				// The disk cache file name comes from the request URL with dots and slashes
 				// replaced, so the same URL always maps to the same file.
@@ -692,14 +692,14 @@ public partial class AccountPhotoPage : MonoBehaviour
 
 		internal AccountPhotoPage Owner;
 
-		public ImageLoadGenerator(string cloundSize, string link, string load, GameObject target, int width, AccountPhotoPage self_)
+		public ImageLoadGenerator(string cloudSize, string link, string load, GameObject target, int width, AccountPhotoPage owner)
 		{
-			CloudSize = cloundSize;
+			CloudSize = cloudSize;
 			LinkUrl = link;
 			LoadMode = load;
 			TargetObject = target;
 			TargetWidth = width;
-			Owner = self_;
+			Owner = owner;
 		}
 
 		public override IEnumerator<WWW> GetEnumerator()
@@ -732,14 +732,14 @@ public partial class AccountPhotoPage : MonoBehaviour
 
 			internal AccountPhotoPage Owner;
 
-			public ImageLoadEnumerator(string cloundSize, string link, string load, GameObject target, int width, AccountPhotoPage self_)
+			public ImageLoadEnumerator(string cloudSize, string link, string load, GameObject target, int width, AccountPhotoPage owner)
 			{
-				CloudSize = cloundSize;
+				CloudSize = cloudSize;
 				LinkUrl = link;
 				LoadMode = load;
 				TargetObject = target;
 				TargetWidth = width;
-				Owner = self_;
+				Owner = owner;
 			}
 		}
 	}

@@ -449,8 +449,8 @@ public partial class AccountPhotoPage : MonoBehaviour
 		return new ProductTextureLoader(link, loadTo, load, this).GetEnumerator();
 	}
 
-	public virtual IEnumerator loadTexture(string cloundSize ,string link,string load,GameObject target , int width){
-		return new ImageLoadGenerator(cloundSize, link, load, target, width, this).GetEnumerator();
+	public virtual IEnumerator loadTexture(string cloudSize ,string link,string load,GameObject target , int width){
+		return new ImageLoadGenerator(cloudSize, link, load, target, width, this).GetEnumerator();
 	}
 
 

@@ -25,9 +25,9 @@ public partial class AccountPhotoPage : MonoBehaviour
             DefaultclickSizeY = -2;
             newPosition = 0;
             clickContent = null;
-            // Leaving page 21 empties the order list and resets the total, so a later visit starts
-            // from an empty order.
-            if (pageState == 21)
+            // Leaving the payment detail page empties the order list and resets the total, so a
+            // later visit starts from an empty order.
+            if (pageState == connectNode.ID_PAYMENT_DETAIL)
             {
                 foreach (Transform child in order.transform)
                     Object.Destroy(child.gameObject);
@@ -35,8 +35,8 @@ public partial class AccountPhotoPage : MonoBehaviour
             }
 
             // The alternate back button shows only when the payment detail page is opened from
-            // page 17. Every other route gets the standard one.
-            if (pageState == 17 && menuBtn == connectNode.ID_PAYMENT_DETAIL)
+            // the news post page. Every other route gets the standard one.
+            if (pageState == connectNode.ID_NEW_POST && menuBtn == connectNode.ID_PAYMENT_DETAIL)
             {
                 payDetailpreBtn.SetActive(false);
                 payDetailpreBtnNew.SetActive(true);
@@ -111,10 +111,10 @@ public partial class AccountPhotoPage : MonoBehaviour
                 if (connectNode.createResult != "success")
                 {
                     menuC[connectNode.ID_NEW_AC].SetActive(false);
-                    menuLogo[15].SetActive(false);
-                    pageState = 20;
+                    menuLogo[connectNode.ID_NEW_AC].SetActive(false);
+                    pageState = connectNode.ID_ERROR_PAGE;
                     menuC[connectNode.ID_ERROR_PAGE].SetActive(true);
-                    menuLogo[20].SetActive(true);
+                    menuLogo[connectNode.ID_ERROR_PAGE].SetActive(true);
                     errorT.text = connectNode.createResult;
                     // When loadingEnd is set, the loading screen fades out for 1 s before being
                     // hidden. Otherwise the loading screen and click blocker stay as they are.
@@ -207,9 +207,9 @@ public partial class AccountPhotoPage : MonoBehaviour
                 webCamState = false;
                 webcamTexture.Stop();
             }
-            if (menuBtn == 6)
+            if (menuBtn == connectNode.ID_SETTING)
                 notiBtn.transform.GetComponent<Animator>().SetBool("notiState", notiState);
-            if (menuBtn == 12)
+            if (menuBtn == connectNode.ID_BOOKING)
             {
                 try
                 {
@@ -228,13 +228,13 @@ public partial class AccountPhotoPage : MonoBehaviour
                     Object.Destroy(child.gameObject);
                 createCalendar();
             }
-            if (menuBtn == 18)
+            if (menuBtn == connectNode.ID_BOOKING_P2)
                 dayTimeAdd();
             if (menuBtn == connectNode.ID_WORKOUT && workoutDownState != 0)
                 workoutDownChange(10);
-            // Every page with a "Scroll View" opens scrolled to the top, except page 22, which
-            // keeps its scroll position.
-            if (menuC[menuBtn].transform.Find("Scroll View") != null && menuBtn != 22)
+            // Every page with a "Scroll View" opens scrolled to the top, except the schedule
+            // list, which keeps its scroll position.
+            if (menuC[menuBtn].transform.Find("Scroll View") != null && menuBtn != connectNode.ID_MY_SEHCDULE)
             {
                 Transform content = menuC[menuBtn].transform.Find("Scroll View").Find("Viewport").Find("Content");
                 Vector3 contentPosition = content.localPosition;

@@ -149,9 +149,9 @@ public partial class AccountPhotoPage : MonoBehaviour {
 		
 		internal AccountPhotoPage owner;
 
-		public ProductPhotoNavigationGenerator(string action, AccountPhotoPage self_) {
+		public ProductPhotoNavigationGenerator(string action, AccountPhotoPage owner) {
 			this.action = action;
-			owner = self_;
+			this.owner = owner;
 		}
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator() {
@@ -166,9 +166,9 @@ public partial class AccountPhotoPage : MonoBehaviour {
 			
 			internal AccountPhotoPage owner;
 
-			public ProductPhotoNavigationEnumerator(string action, AccountPhotoPage self_) {
+			public ProductPhotoNavigationEnumerator(string action, AccountPhotoPage owner) {
 				this.action = action;
-				owner = self_;
+				this.owner = owner;
 			}
 
 			public override bool MoveNext() {
@@ -282,8 +282,8 @@ public partial class AccountPhotoPage : MonoBehaviour {
 	internal sealed class PhotoCaptureGenerator : GenericGenerator<UnityEngine.YieldInstruction> {
 		internal AccountPhotoPage owner;
 
-		public PhotoCaptureGenerator(AccountPhotoPage self_) {
-			owner = self_;
+		public PhotoCaptureGenerator(AccountPhotoPage owner) {
+			this.owner = owner;
 		}
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.YieldInstruction> GetEnumerator() {
@@ -294,8 +294,8 @@ public partial class AccountPhotoPage : MonoBehaviour {
 		internal sealed class PhotoCaptureEnumerator : GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator {
 			internal AccountPhotoPage owner;
 
-			public PhotoCaptureEnumerator(AccountPhotoPage self_) {
-				owner = self_;
+			public PhotoCaptureEnumerator(AccountPhotoPage owner) {
+				this.owner = owner;
 			}
 
 			public override bool MoveNext() {
@@ -360,8 +360,8 @@ public partial class AccountPhotoPage : MonoBehaviour {
 	internal sealed class WeightSubmitGenerator : GenericGenerator<UnityEngine.Coroutine> {
 		internal AccountPhotoPage owner;
 
-		public WeightSubmitGenerator(AccountPhotoPage self_) {
-			owner = self_;
+		public WeightSubmitGenerator(AccountPhotoPage owner) {
+			this.owner = owner;
 		}
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() {
@@ -372,8 +372,8 @@ public partial class AccountPhotoPage : MonoBehaviour {
 		internal sealed class WeightSubmitEnumerator : GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator {
 			internal AccountPhotoPage owner;
 
-			public WeightSubmitEnumerator(AccountPhotoPage self_) {
-				owner = self_;
+			public WeightSubmitEnumerator(AccountPhotoPage owner) {
+				this.owner = owner;
 			}
 
 			public override bool MoveNext() {
@@ -402,8 +402,8 @@ public partial class AccountPhotoPage : MonoBehaviour {
 	internal sealed class RefreshWorkoutsGenerator : GenericGenerator<UnityEngine.Coroutine> {
 		internal AccountPhotoPage owner;
 
-		public RefreshWorkoutsGenerator(AccountPhotoPage self_) {
-			owner = self_;
+		public RefreshWorkoutsGenerator(AccountPhotoPage owner) {
+			this.owner = owner;
 		}
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() {
@@ -414,8 +414,8 @@ public partial class AccountPhotoPage : MonoBehaviour {
 		internal sealed class RefreshWorkoutsEnumerator : GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator {
 			internal AccountPhotoPage owner;
 
-			public RefreshWorkoutsEnumerator(AccountPhotoPage self_) {
-				owner = self_;
+			public RefreshWorkoutsEnumerator(AccountPhotoPage owner) {
+				this.owner = owner;
 			}
 
 			public override bool MoveNext() {
@@ -443,8 +443,8 @@ public partial class AccountPhotoPage : MonoBehaviour {
 	internal sealed class ShowWorkoutGenerator : GenericGenerator<UnityEngine.YieldInstruction> {
 		internal AccountPhotoPage owner;
 
-		public ShowWorkoutGenerator(AccountPhotoPage self_) {
-			owner = self_;
+		public ShowWorkoutGenerator(AccountPhotoPage owner) {
+			this.owner = owner;
 		}
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.YieldInstruction> GetEnumerator() {
@@ -455,8 +455,8 @@ public partial class AccountPhotoPage : MonoBehaviour {
 		internal sealed class ShowWorkoutEnumerator : GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator {
 			internal AccountPhotoPage owner;
 
-			public ShowWorkoutEnumerator(AccountPhotoPage self_) {
-				owner = self_;
+			public ShowWorkoutEnumerator(AccountPhotoPage owner) {
+				this.owner = owner;
 			}
 
 			public override bool MoveNext() {
@@ -519,8 +519,8 @@ public partial class AccountPhotoPage : MonoBehaviour {
 				owner.workoutImage2.transform.GetComponent<RawImage>().texture = null;
 				if(owner.node.workouts.GetField("enable") != null) {owner.workoutCanUse = owner.node.workouts.GetField("enable").b;}
 				if (owner.node.workouts.GetField("workout") != null) {
-				    owner.StartCoroutine(owner.loadTexture(owner.cloundinaryCMYK, owner.node.workouts.GetField("workout")[owner.workoutDay].GetField("thumbnail").str, "load", owner.workoutImage1, 880));
-				    owner.StartCoroutine(owner.loadTexture(owner.cloundinaryCMYK, owner.node.workouts.GetField("workout")[owner.workoutDay].GetField("thumbnail").str, "load", owner.workoutImage2, 880));
+				    owner.StartCoroutine(owner.loadTexture(owner.cloudinaryCMYK, owner.node.workouts.GetField("workout")[owner.workoutDay].GetField("thumbnail").str, "load", owner.workoutImage1, 880));
+				    owner.StartCoroutine(owner.loadTexture(owner.cloudinaryCMYK, owner.node.workouts.GetField("workout")[owner.workoutDay].GetField("thumbnail").str, "load", owner.workoutImage2, 880));
 				}
 
 				owner.workoutsDay.transform.Find("workoutsGroup/title").GetComponent<Text>().text = Regex.Unescape(owner.node.workouts.GetField("workout")[owner.workoutDay].GetField("title").str);
@@ -576,9 +576,9 @@ public partial class AccountPhotoPage : MonoBehaviour {
 		
 		internal AccountPhotoPage owner;
 
-		public WorkoutDaySwitcher(string next, AccountPhotoPage self_) {
+		public WorkoutDaySwitcher(string next, AccountPhotoPage owner) {
 			action = next;
-			owner = self_;
+			this.owner = owner;
 		}
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator() {
@@ -593,9 +593,9 @@ public partial class AccountPhotoPage : MonoBehaviour {
 			
 			internal AccountPhotoPage Owner;
 
-			public WorkoutDaySwitchEnumerator(string next, AccountPhotoPage self_) {
+			public WorkoutDaySwitchEnumerator(string next, AccountPhotoPage owner) {
 				Direction = next;
-				Owner = self_;
+				Owner = owner;
 			}
 		}
 	}

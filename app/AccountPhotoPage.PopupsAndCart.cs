@@ -265,12 +265,12 @@ public partial class AccountPhotoPage : MonoBehaviour {
 
                     oe.transform.Find("readMoreBtn/readMoreBtn/readMore").GetComponent<Text>().text = this.languageChange.readmore;
 
-                    StartCoroutine(loadTexture(cloundinaryCMYK, node.home.GetField("promotion")[a].GetField("img").str, "load", oe, 1080));
+                    StartCoroutine(loadTexture(cloudinaryCMYK, node.home.GetField("promotion")[a].GetField("img").str, "load", oe, 1080));
                 }
             }
 
             if (node.home.HasField("banner"))
-                StartCoroutine(loadTexture(cloundinaryCMYK, node.home.GetField("banner").GetField("img").str, "load", newBanner, 1080));
+                StartCoroutine(loadTexture(cloudinaryCMYK, node.home.GetField("banner").GetField("img").str, "load", newBanner, 1080));
 
             // Scroll width matches the page layout: three promotions give 3240.
             int contentWidth = node.home.GetField("promotion") != null ? 1080 * node.home.GetField("promotion").Count : 0;
@@ -346,7 +346,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
                 else
                     oe.transform.Find("decrease").GetComponent<Button>().onClick.AddListener(() => { addProductNumOfCart(cartProductId, cartProductQuantity - 1); });
 
-                StartCoroutine(loadTexture(cloundinaryCMYKSmall, node.cart.GetField("cart")[r].GetField("thumbnail").str, "load", oe.transform.Find("cartPhoto/productImg").gameObject, 469));
+                StartCoroutine(loadTexture(cloudinaryCMYKSmall, node.cart.GetField("cart")[r].GetField("thumbnail").str, "load", oe.transform.Find("cartPhoto/productImg").gameObject, 469));
 
                 var myCartContentTransform = node.myCartContent.GetComponent<RectTransform>();
                 myCartContentTransform.localPosition = new Vector3(myCartContentTransform.localPosition.x, node.myCartContentPreY, myCartContentTransform.localPosition.z);

@@ -102,7 +102,7 @@ public partial class AccountPhotoPage : MonoBehaviour{
 				tempCart.GetComponent<RectTransform>().anchoredPosition3D = new Vector3 (181+(372*i),-202,0);
 				// Each thumbnail is awaited before the next one is created, so images load one at
 				// a time in list order.
-				yield return StartCoroutine(	loadTexture(cloundinaryCMYKSmall, node.cart.GetField("cart")[i].GetField("thumbnail").str, "load",  tempCart.transform.Find("cart/smallCartImg").gameObject , 350));
+				yield return StartCoroutine(	loadTexture(cloudinaryCMYKSmall, node.cart.GetField("cart")[i].GetField("thumbnail").str, "load",  tempCart.transform.Find("cart/smallCartImg").gameObject , 350));
 			}
 			// This second pass places the sections again with its own counter, using the same
 			// 560-unit step from -1068.
@@ -121,7 +121,7 @@ public partial class AccountPhotoPage : MonoBehaviour{
 				tempWorkH.transform.parent = smallWorkContent.transform;
 				tempWorkH.transform.localScale = new Vector3 (1, 1, 1);
 				tempWorkH.GetComponent<RectTransform>().anchoredPosition3D = new Vector3 (181+(372*i),-202,0);
-				yield return StartCoroutine(	loadTexture(cloundinaryCMYKSmall + "profileWorkout", link, "load",  tempWorkH.transform.Find("cart/smallCartImg").gameObject , 350));
+				yield return StartCoroutine(	loadTexture(cloudinaryCMYKSmall + "profileWorkout", link, "load",  tempWorkH.transform.Find("cart/smallCartImg").gameObject , 350));
                 tempWorkH.transform.Find("cart/smallCartImg").GetComponent<Button>().onClick.AddListener(delegate () { showWorkoutPhoto(); });
 
                 Debug.Log(link);

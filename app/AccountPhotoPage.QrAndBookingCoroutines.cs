@@ -6,13 +6,13 @@ using UnityEngine.UI;
 
 public partial class AccountPhotoPage : MonoBehaviour {
 
-	internal sealed partial class PlaceholderSequence : Boo.Lang.GenericGenerator<WaitForSeconds>
+	internal sealed partial class QrCodeWatchdog : Boo.Lang.GenericGenerator<WaitForSeconds>
 	{
 		internal AccountPhotoPage Owner;
 
-		public PlaceholderSequence (AccountPhotoPage self_)
+		public QrCodeWatchdog (AccountPhotoPage owner)
 		{
-			this.Owner = self_;
+			this.Owner = owner;
 		}
 
 		public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator ()
@@ -25,9 +25,9 @@ public partial class AccountPhotoPage : MonoBehaviour {
 		{
 			internal AccountPhotoPage Owner;
 
-			public QrCodeWatchdogEnumerator (AccountPhotoPage self_)
+			public QrCodeWatchdogEnumerator (AccountPhotoPage owner)
 			{
-				this.Owner = self_;
+				this.Owner = owner;
 			}
 
 			public override bool MoveNext ()
@@ -61,9 +61,9 @@ public partial class AccountPhotoPage : MonoBehaviour {
 	{
 		internal AccountPhotoPage Owner;
 
-		public TreatmentListBuilder (AccountPhotoPage self_)
+		public TreatmentListBuilder (AccountPhotoPage owner)
 		{
-			this.Owner = self_;
+			this.Owner = owner;
 		}
 
 		public override System.Collections.Generic.IEnumerator<WWW> GetEnumerator ()
@@ -90,9 +90,9 @@ public partial class AccountPhotoPage : MonoBehaviour {
 
 			internal AccountPhotoPage Owner;
 
-			public TreatmentListBuilderEnumerator (AccountPhotoPage self_)
+			public TreatmentListBuilderEnumerator (AccountPhotoPage owner)
 			{
-				this.Owner = self_;
+				this.Owner = owner;
 			}
 
 			public override bool MoveNext ()
@@ -197,9 +197,9 @@ public partial class AccountPhotoPage : MonoBehaviour {
 	{
 		internal AccountPhotoPage Owner;
 
-		public ScheduleListBuilder (AccountPhotoPage self_)
+		public ScheduleListBuilder (AccountPhotoPage owner)
 		{
-			this.Owner = self_;
+			this.Owner = owner;
 		}
 
 		public override System.Collections.Generic.IEnumerator<WWW> GetEnumerator ()
@@ -242,9 +242,9 @@ public partial class AccountPhotoPage : MonoBehaviour {
 
 			internal AccountPhotoPage Owner;
 
-			public ScheduleListBuilderEnumerator (AccountPhotoPage self_)
+			public ScheduleListBuilderEnumerator (AccountPhotoPage owner)
 			{
-				this.Owner = self_;
+				this.Owner = owner;
 			}
 
 			public override bool MoveNext ()
@@ -394,9 +394,9 @@ public partial class AccountPhotoPage : MonoBehaviour {
 	{
 		internal AccountPhotoPage Owner;
 
-		public ScheduleOpenRoutine (AccountPhotoPage self_)
+		public ScheduleOpenRoutine (AccountPhotoPage owner)
 		{
-			this.Owner = self_;
+			this.Owner = owner;
 		}
 
 		public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator ()
@@ -459,9 +459,9 @@ public partial class AccountPhotoPage : MonoBehaviour {
 
 			internal AccountPhotoPage Owner;
 
-			public ScheduleOpenRoutineEnumerator (AccountPhotoPage self_)
+			public ScheduleOpenRoutineEnumerator (AccountPhotoPage owner)
 			{
-				this.Owner = self_;
+				this.Owner = owner;
 			}
 
 			public override bool MoveNext ()
@@ -611,9 +611,9 @@ public partial class AccountPhotoPage : MonoBehaviour {
 	{
 		internal AccountPhotoPage Owner;
 
-		public NewsListGenerator (AccountPhotoPage self_)
+		public NewsListGenerator (AccountPhotoPage owner)
 		{
-			this.Owner = self_;
+			this.Owner = owner;
 		}
 
 		public override System.Collections.Generic.IEnumerator<WWW> GetEnumerator ()
@@ -650,9 +650,9 @@ public partial class AccountPhotoPage : MonoBehaviour {
 
 			internal AccountPhotoPage Owner;
 
-			public NewsListEnumerator (AccountPhotoPage self_)
+			public NewsListEnumerator (AccountPhotoPage owner)
 			{
-				this.Owner = self_;
+				this.Owner = owner;
 			}
 		}
 	}

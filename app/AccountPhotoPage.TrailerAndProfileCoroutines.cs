@@ -60,11 +60,11 @@ public partial class AccountPhotoPage : MonoBehaviour
 						// Going left, the new day loads into workoutImage1 and the day being left
 						// loads into workoutImage2. Going right, the two targets are swapped, so
 						// the two images are fed in opposite roles for each direction.
-						Owner.StartCoroutine(Owner.loadTexture(Owner.cloundinaryCMYK, Owner.node.workouts.GetField("workout")[Owner.workoutDay].GetField("thumbnail").str, "load", Owner.workoutImage1, 880));
+						Owner.StartCoroutine(Owner.loadTexture(Owner.cloudinaryCMYK, Owner.node.workouts.GetField("workout")[Owner.workoutDay].GetField("thumbnail").str, "load", Owner.workoutImage1, 880));
 					}
 					if (Owner.node.workouts.GetField("workout")[PreviousDay].GetField("thumbnail") != null)
 					{
-						Owner.StartCoroutine(Owner.loadTexture(Owner.cloundinaryCMYK, Owner.node.workouts.GetField("workout")[PreviousDay].GetField("thumbnail").str, "load", Owner.workoutImage2, 880));
+						Owner.StartCoroutine(Owner.loadTexture(Owner.cloudinaryCMYK, Owner.node.workouts.GetField("workout")[PreviousDay].GetField("thumbnail").str, "load", Owner.workoutImage2, 880));
 					}
 				}
 				else if (Direction == "right")
@@ -83,11 +83,11 @@ public partial class AccountPhotoPage : MonoBehaviour
 					Owner.workoutImage2.transform.GetComponent<RawImage>().texture = null;
 					if (Owner.node.workouts.GetField("workout")[Owner.workoutDay].GetField("thumbnail") != null)
 					{
-						Owner.StartCoroutine(Owner.loadTexture(Owner.cloundinaryCMYK, Owner.node.workouts.GetField("workout")[Owner.workoutDay].GetField("thumbnail").str, "load", Owner.workoutImage2, 880));
+						Owner.StartCoroutine(Owner.loadTexture(Owner.cloudinaryCMYK, Owner.node.workouts.GetField("workout")[Owner.workoutDay].GetField("thumbnail").str, "load", Owner.workoutImage2, 880));
 					}
 					if (Owner.node.workouts.GetField("workout")[PreviousDay].GetField("thumbnail") != null)
 					{
-						Owner.StartCoroutine(Owner.loadTexture(Owner.cloundinaryCMYK, Owner.node.workouts.GetField("workout")[PreviousDay].GetField("thumbnail").str, "load", Owner.workoutImage1, 880));
+						Owner.StartCoroutine(Owner.loadTexture(Owner.cloudinaryCMYK, Owner.node.workouts.GetField("workout")[PreviousDay].GetField("thumbnail").str, "load", Owner.workoutImage1, 880));
 					}
 				}
 				Owner.workoutsDay.transform.Find("workoutsGroup/title").GetComponent<Text>().text = System.Text.RegularExpressions.Regex.Unescape(Owner.node.workouts.GetField("workout")[Owner.workoutDay].GetField("title").str);
@@ -170,10 +170,10 @@ public partial class AccountPhotoPage : MonoBehaviour
 	{
 		internal AccountPhotoPage Owner;
 		
-		public TrailerBannerLoader(AccountPhotoPage self_)
+		public TrailerBannerLoader(AccountPhotoPage owner)
 			: base()
 		{
-			Owner = self_;
+			Owner = owner;
 		}
 		
 		public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
@@ -194,10 +194,10 @@ public partial class AccountPhotoPage : MonoBehaviour
 			
 			internal AccountPhotoPage Owner;
 			
-			public TrailerBannerEnumerator(AccountPhotoPage self_)
+			public TrailerBannerEnumerator(AccountPhotoPage owner)
 				: base()
 			{
-				Owner = self_;
+				Owner = owner;
 			}
 			
 			/// <summary>
@@ -261,7 +261,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 					YieldDefault(1);
 					return false;
 				}
-				return Yield(2, Owner.StartCoroutine(Owner.loadTexture(Owner.cloundinaryCMYK, Owner.node.workouts.GetField("trailer").GetField("thumbnail").str, "load", Owner.lockedBuy.transform.Find("lockBg/videoCover/videoImg").gameObject, 822)));
+				return Yield(2, Owner.StartCoroutine(Owner.loadTexture(Owner.cloudinaryCMYK, Owner.node.workouts.GetField("trailer").GetField("thumbnail").str, "load", Owner.lockedBuy.transform.Find("lockBg/videoCover/videoImg").gameObject, 822)));
 			}
 		}
 	}
@@ -271,10 +271,10 @@ public partial class AccountPhotoPage : MonoBehaviour
 	{
 		internal AccountPhotoPage Owner;
 		
-		public ProfileLoader(AccountPhotoPage self_)
+		public ProfileLoader(AccountPhotoPage owner)
 			: base()
 		{
-			Owner = self_;
+			Owner = owner;
 		}
 		
 		public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
@@ -355,10 +355,10 @@ public partial class AccountPhotoPage : MonoBehaviour
 			
 			internal AccountPhotoPage Owner;
 			
-			public ProfileEnumerator(AccountPhotoPage self_)
+			public ProfileEnumerator(AccountPhotoPage owner)
 				: base()
 			{
-				Owner = self_;
+				Owner = owner;
 			}
 			
 			/// <summary>
@@ -562,7 +562,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 				// Thumbnails are laid out horizontally 372 apart starting at x = 181, so item 2
 				// sits at 181 + 744 = 925.
 				CartItem.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(181 + 372 * Index, -202f, 0f);
-				return Yield(5, Owner.StartCoroutine(Owner.loadTexture(Owner.cloundinaryCMYKSmall, Owner.node.cart.GetField("cart")[Index].GetField("thumbnail").str, "load", CartItem.transform.Find("cart/smallCartImg").gameObject, 350)));
+				return Yield(5, Owner.StartCoroutine(Owner.loadTexture(Owner.cloudinaryCMYKSmall, Owner.node.cart.GetField("cart")[Index].GetField("thumbnail").str, "load", CartItem.transform.Find("cart/smallCartImg").gameObject, 350)));
 			}
 			
 			private bool ShowWorkoutHistory()
@@ -606,7 +606,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 				WorkItem.transform.parent = Owner.smallWorkContent.transform;
 				WorkItem.transform.localScale = new Vector3(1f, 1f, 1f);
 				WorkItem.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(181 + 372 * Index, -202f, 0f);
-				return Yield(6, Owner.StartCoroutine(Owner.loadTexture(Owner.cloundinaryCMYKSmall + "profileWorkout", ImageUrl, "load", WorkItem.transform.Find("cart/smallCartImg").gameObject, 350)));
+				return Yield(6, Owner.StartCoroutine(Owner.loadTexture(Owner.cloudinaryCMYKSmall + "profileWorkout", ImageUrl, "load", WorkItem.transform.Find("cart/smallCartImg").gameObject, 350)));
 			}
 		}
 	}
@@ -616,10 +616,10 @@ public partial class AccountPhotoPage : MonoBehaviour
 	{
 		internal AccountPhotoPage Owner;
 		
-		public WorkoutPhotoLoader(AccountPhotoPage self_)
+		public WorkoutPhotoLoader(AccountPhotoPage owner)
 			: base()
 		{
-			Owner = self_;
+			Owner = owner;
 		}
 		
 		public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
@@ -632,10 +632,10 @@ public partial class AccountPhotoPage : MonoBehaviour
 		{
 			internal AccountPhotoPage Owner;
 			
-			public WorkoutPhotoEnumerator(AccountPhotoPage self_)
+			public WorkoutPhotoEnumerator(AccountPhotoPage owner)
 				: base()
 			{
-				Owner = self_;
+				Owner = owner;
 			}
 			
 			public override bool MoveNext()

@@ -20,19 +20,19 @@ public partial class AccountPhotoPage : MonoBehaviour
 		}
 		for (int i = 0; i < node.treatmentObj.GetField("treatments").Count; i++)
 		{
-			GameObject gameObject = Instantiate(my_treatmentNew, new Vector3(0f, 0f, 0f), Quaternion.identity);
-			gameObject.transform.parent = treatmentAdd.transform;
-			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-			gameObject.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0f, -320 - 500 * i, 0f);
-			gameObject.name = "treatment" + (i + 1);
-			gameObject.transform.GetChild(1).GetChild(0).GetChild(0)
+			GameObject treatmentRow = Instantiate(my_treatmentNew, new Vector3(0f, 0f, 0f), Quaternion.identity);
+			treatmentRow.transform.parent = treatmentAdd.transform;
+			treatmentRow.transform.localScale = new Vector3(1f, 1f, 1f);
+			treatmentRow.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0f, -320 - 500 * i, 0f);
+			treatmentRow.name = "treatment" + (i + 1);
+			treatmentRow.transform.GetChild(1).GetChild(0).GetChild(0)
 				.GetComponent<Text>()
 				.text = node.treatmentObj.GetField("treatments")[i].GetField("treatmentName").ToString().Replace("\"", string.Empty);
-			gameObject.transform.GetChild(1).GetChild(0).GetChild(5)
+			treatmentRow.transform.GetChild(1).GetChild(0).GetChild(5)
 				.GetComponent<Button>()
 				.onClick
 				.AddListener(() => showContent(connectNode.ID_BOOKING));
-			gameObject.transform.GetChild(1).GetChild(0).GetChild(6)
+			treatmentRow.transform.GetChild(1).GetChild(0).GetChild(6)
 				.GetComponent<Button>()
 				.onClick
 				.AddListener(delegate
@@ -88,52 +88,52 @@ public partial class AccountPhotoPage : MonoBehaviour
 		ScheduleNumTotal = node.treatmentObj.GetField("treatments").Count;
 		for (int i = 0; i < node.treatmentObj.GetField("treatments").Count; i++)
 		{
-			GameObject gameObject = Instantiate(mySchedule, new Vector3(0f, 0f, 0f), Quaternion.identity);
-			gameObject.transform.parent = myScheduleAdd.transform;
-			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-			gameObject.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0f, -320 - 500 * i, 0f);
-			gameObject.name = "schedule" + (i + 1);
-			gameObject.transform.Find("Button/slide/title").GetComponent<Text>().text = node.treatmentObj.GetField("treatments")[i].GetField("treatmentName").ToString().Replace("\"", string.Empty);
-			gameObject.transform.Find("Button/slide/treatmentNum/totalNum").GetComponent<Text>().text = node.treatmentObj.GetField("treatments")[i].GetField("treatmentTotal").ToString().Replace("\"", string.Empty);
+			GameObject scheduleRow = Instantiate(mySchedule, new Vector3(0f, 0f, 0f), Quaternion.identity);
+			scheduleRow.transform.parent = myScheduleAdd.transform;
+			scheduleRow.transform.localScale = new Vector3(1f, 1f, 1f);
+			scheduleRow.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0f, -320 - 500 * i, 0f);
+			scheduleRow.name = "schedule" + (i + 1);
+			scheduleRow.transform.Find("Button/slide/title").GetComponent<Text>().text = node.treatmentObj.GetField("treatments")[i].GetField("treatmentName").ToString().Replace("\"", string.Empty);
+			scheduleRow.transform.Find("Button/slide/treatmentNum/totalNum").GetComponent<Text>().text = node.treatmentObj.GetField("treatments")[i].GetField("treatmentTotal").ToString().Replace("\"", string.Empty);
 			// Remaining sessions are treatmentTotal minus the number of appointments.
 			// treatmentTotal must parse as an integer.
-			gameObject.transform.Find("Button/slide/treatmentNum/bookingNum").GetComponent<Text>().text = (int.Parse(
+			scheduleRow.transform.Find("Button/slide/treatmentNum/bookingNum").GetComponent<Text>().text = (int.Parse(
 				node.treatmentObj.GetField("treatments")[i].GetField("treatmentTotal").ToString()) - node.treatmentObj.GetField("treatments")[i].GetField("appointments").Count).ToString().Replace("\"", string.Empty);
 			JSONObject tempTreatment = node.treatmentObj.GetField("treatments")[i];
 			if (tempTreatment.GetField("appointments").Count > 0)
 			{
 				// Only the date part before "T" of the last appointment is shown. It is read as
 				// year-month-day.
-				string[] array = tempTreatment.GetField("appointments")[tempTreatment.GetField("appointments").Count - 1].ToString().Replace("\"", string.Empty)
+				string[] timeParts = tempTreatment.GetField("appointments")[tempTreatment.GetField("appointments").Count - 1].ToString().Replace("\"", string.Empty)
 					.Split('T');
-				string[] array2 = array[0].Split('-');
-				string thisYear = array2[0];
-				string thisMonth = array2[1];
-				string thisDay = array2[2];
+				string[] dateParts = timeParts[0].Split('-');
+				string thisYear = dateParts[0];
+				string thisMonth = dateParts[1];
+				string thisDay = dateParts[2];
 				DateTime dateTime = new DateTime(int.Parse(thisYear), int.Parse(thisMonth), int.Parse(thisDay));
 				Debug.Log(dateTime.DayOfWeek);
-				gameObject.transform.Find("Button/slide/dateTimeBtn/day").GetComponent<Text>().text = thisYear + " / " + thisMonth + " / " + thisDay;
+				scheduleRow.transform.Find("Button/slide/dateTimeBtn/day").GetComponent<Text>().text = thisYear + " / " + thisMonth + " / " + thisDay;
 				// The weekday comes from the parsed date. Its enum name is shortened by
 				// weekStringToShort.
-				gameObject.transform.Find("Button/slide/dateTimeBtn/week").GetComponent<Text>().text = weekStringToShort(dateTime.DayOfWeek + string.Empty);
+				scheduleRow.transform.Find("Button/slide/dateTimeBtn/week").GetComponent<Text>().text = weekStringToShort(dateTime.DayOfWeek + string.Empty);
 				if (tempTreatment.GetField("appointmentNotes").Count > 0)
 				{
-					gameObject.transform.Find("Button/slide/dateTimeBtn/time").GetComponent<Text>().text = tempTreatment.GetField("appointmentNotes")[tempTreatment.GetField("appointments").Count - 1].ToString().Replace("\"", string.Empty);
+					scheduleRow.transform.Find("Button/slide/dateTimeBtn/time").GetComponent<Text>().text = tempTreatment.GetField("appointmentNotes")[tempTreatment.GetField("appointments").Count - 1].ToString().Replace("\"", string.Empty);
 				}
 				else
 				{
-					gameObject.transform.Find("Button/slide/dateTimeBtn/time").GetComponent<Text>().text = string.Empty;
+					scheduleRow.transform.Find("Button/slide/dateTimeBtn/time").GetComponent<Text>().text = string.Empty;
 				}
 			}
 			else
 			{
-				gameObject.transform.Find("Button/slide/dateTimeBtn/day").GetComponent<Text>().text = "No upcoming appointment";
-				gameObject.transform.Find("Button/slide/dateTimeBtn/week").GetComponent<Text>().text = string.Empty;
-				gameObject.transform.Find("Button/slide/dateTimeBtn/time").GetComponent<Text>().text = "--:--:-- --:--:--";
+				scheduleRow.transform.Find("Button/slide/dateTimeBtn/day").GetComponent<Text>().text = "No upcoming appointment";
+				scheduleRow.transform.Find("Button/slide/dateTimeBtn/week").GetComponent<Text>().text = string.Empty;
+				scheduleRow.transform.Find("Button/slide/dateTimeBtn/time").GetComponent<Text>().text = "--:--:-- --:--:--";
 			}
 			// A tap leaves selectScheduleNum at zero, so showHistory uses the tapped row.
-			gameObject.transform.Find("Button").GetComponent<Button>().onClick.AddListener(() => showHistoryF());
-			print(gameObject.name);
+			scheduleRow.transform.Find("Button").GetComponent<Button>().onClick.AddListener(() => showHistoryF());
+			print(scheduleRow.name);
 		}
 		RectTransform listRect = myScheduleAdd.transform.parent.GetComponent<RectTransform>();
 		Vector2 listSize = listRect.sizeDelta;
@@ -172,7 +172,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 	public virtual IEnumerator showHistory()
 	{
 		print("Click");
-		GameObject gameObject = null;
+		GameObject scheduleRow = null;
 		int scheduleNum = 0;
 		print(scheduleNum);
 		// Nonzero means the call came from the treatment list. The target row is scrolled to the
@@ -180,21 +180,21 @@ public partial class AccountPhotoPage : MonoBehaviour
 		if (selectScheduleNum != 0)
 		{
 			scheduleNum = selectScheduleNum;
-			gameObject = myScheduleAdd.transform.Find("schedule" + scheduleNum).gameObject;
-			RectTransform component = myScheduleAdd.transform.parent.GetComponent<RectTransform>();
-			Vector3 scrollPosition = component.anchoredPosition3D;
+			scheduleRow = myScheduleAdd.transform.Find("schedule" + scheduleNum).gameObject;
+			RectTransform scrollRect = myScheduleAdd.transform.parent.GetComponent<RectTransform>();
+			Vector3 scrollPosition = scrollRect.anchoredPosition3D;
 			// Rows sit at -320 - 500*(n-1), so this scrolls by 500*(n-1). For example, row 3 at
 			// -1320 gives a scroll of 1000.
-			scrollPosition.y = gameObject.GetComponent<RectTransform>().anchoredPosition3D.y * -1f - 320f;
-			component.anchoredPosition3D = scrollPosition;
+			scrollPosition.y = scheduleRow.GetComponent<RectTransform>().anchoredPosition3D.y * -1f - 320f;
+			scrollRect.anchoredPosition3D = scrollPosition;
 			print(scheduleNum + "Hey!!!");
 		}
 		else
 		{
 			// On a direct tap, the selected object is the row's Button, and its parent is the
 			// "scheduleN" row.
-			gameObject = EventSystem.current.currentSelectedGameObject.transform.parent.gameObject;
-			scheduleNum = int.Parse(gameObject.name.ToString().Replace("schedule", string.Empty));
+			scheduleRow = EventSystem.current.currentSelectedGameObject.transform.parent.gameObject;
+			scheduleNum = int.Parse(scheduleRow.name.ToString().Replace("schedule", string.Empty));
 		}
 		// Only one history panel exists at a time. It is removed before any rows move.
 		if (myScheduleAdd.transform.Find("openSchedule"))
@@ -240,7 +240,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 		GameObject tempOpenSchedule = Instantiate(openschedule, new Vector3(0f, 0f, 0f), Quaternion.identity);
 		tempOpenSchedule.transform.parent = myScheduleAdd.transform;
 		tempOpenSchedule.transform.localScale = new Vector3(1f, 1f, 1f);
-		tempOpenSchedule.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0f, gameObject.GetComponent<RectTransform>().anchoredPosition3D.y - 90f, 0f);
+		tempOpenSchedule.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0f, scheduleRow.GetComponent<RectTransform>().anchoredPosition3D.y - 90f, 0f);
 		RectTransform openRect = tempOpenSchedule.GetComponent<RectTransform>();
 		Vector2 openSize = openRect.sizeDelta;
 		// Each history line is 70 tall, plus 10 of padding. Three appointments give 220.
@@ -267,33 +267,33 @@ public partial class AccountPhotoPage : MonoBehaviour
 		listRect.sizeDelta = listSize;
 		for (int i = 1; i < tempTreatment.GetField("appointments").Count + 1; i++)
 		{
-			GameObject gameObject4 = Instantiate(dateTimeHist, new Vector3(0f, 0f, 0f), Quaternion.identity);
-			gameObject4.transform.parent = tempOpenSchedule.transform;
-			gameObject4.transform.localScale = new Vector3(1f, 1f, 1f);
+			GameObject historyLine = Instantiate(dateTimeHist, new Vector3(0f, 0f, 0f), Quaternion.identity);
+			historyLine.transform.parent = tempOpenSchedule.transform;
+			historyLine.transform.localScale = new Vector3(1f, 1f, 1f);
 			// Newest first. When i = 1 the last appointment is shown, and it is numbered with the
 			// full count.
-			gameObject4.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0f, -70 - (i - 1) * 70, 0f);
-			gameObject4.transform.Find("number").GetComponent<Text>().text = (tempTreatment.GetField("appointments").Count + 1 - i) + string.Empty;
-			string[] array = tempTreatment.GetField("appointments")[tempTreatment.GetField("appointments").Count - i].ToString().Replace("\"", string.Empty)
+			historyLine.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0f, -70 - (i - 1) * 70, 0f);
+			historyLine.transform.Find("number").GetComponent<Text>().text = (tempTreatment.GetField("appointments").Count + 1 - i) + string.Empty;
+			string[] timeParts = tempTreatment.GetField("appointments")[tempTreatment.GetField("appointments").Count - i].ToString().Replace("\"", string.Empty)
 				.Split('T');
-			string[] array2 = array[0].Split('-');
-			string thisYear = array2[0];
-			string thisMonth = array2[1];
-			string thisDay = array2[2];
+			string[] dateParts = timeParts[0].Split('-');
+			string thisYear = dateParts[0];
+			string thisMonth = dateParts[1];
+			string thisDay = dateParts[2];
 			DateTime dateTime = new DateTime(int.Parse(thisYear), int.Parse(thisMonth), int.Parse(thisDay));
 			Debug.Log(dateTime.DayOfWeek);
 			if (tempTreatment.GetField("appointmentNotes").Count > 0)
 			{
 				// The notes are indexed like the appointments, so appointmentNotes must have at
 				// least as many entries as appointments.
-				gameObject4.transform.Find("time").GetComponent<Text>().text = tempTreatment.GetField("appointmentNotes")[tempTreatment.GetField("appointments").Count - i].ToString().Replace("\"", string.Empty);
+				historyLine.transform.Find("time").GetComponent<Text>().text = tempTreatment.GetField("appointmentNotes")[tempTreatment.GetField("appointments").Count - i].ToString().Replace("\"", string.Empty);
 			}
 			else
 			{
-				gameObject4.transform.Find("time").GetComponent<Text>().text = string.Empty;
+				historyLine.transform.Find("time").GetComponent<Text>().text = string.Empty;
 			}
-			gameObject4.transform.Find("day").GetComponent<Text>().text = thisYear + " / " + thisMonth + " / " + thisDay;
-			gameObject4.transform.Find("week").GetComponent<Text>().text = weekStringToShort(dateTime.DayOfWeek + string.Empty);
+			historyLine.transform.Find("day").GetComponent<Text>().text = thisYear + " / " + thisMonth + " / " + thisDay;
+			historyLine.transform.Find("week").GetComponent<Text>().text = weekStringToShort(dateTime.DayOfWeek + string.Empty);
 		}
 	}
 
@@ -310,28 +310,28 @@ public partial class AccountPhotoPage : MonoBehaviour
 		}
 		for (int i = 0; i < node.orderObj.Count; i++)
 		{
-			GameObject gameObject = Instantiate(myOrderNew, new Vector3(0f, 0f, 0f), Quaternion.identity);
+			GameObject orderRow = Instantiate(myOrderNew, new Vector3(0f, 0f, 0f), Quaternion.identity);
 			// Rows are placed in reverse. The last order sits at y = 0, and each earlier one is
 			// 500 lower.
-			int num = node.orderObj.Count - 1 - i;
-			gameObject.transform.parent = orderAdd.transform;
-			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-			gameObject.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0f, 0 - 500 * num, 0f);
-			// The row name and title use the loop position, but the data is read from index num.
-			gameObject.name = "order" + (i + 1);
-			gameObject.transform.Find("Button").Find("slide").Find("title")
+			int orderIndex = node.orderObj.Count - 1 - i;
+			orderRow.transform.parent = orderAdd.transform;
+			orderRow.transform.localScale = new Vector3(1f, 1f, 1f);
+			orderRow.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0f, 0 - 500 * orderIndex, 0f);
+			// The row name and title use the loop position, but the data is read from index orderIndex.
+			orderRow.name = "order" + (i + 1);
+			orderRow.transform.Find("Button").Find("slide").Find("title")
 				.GetComponent<Text>()
 				.text = languageChange.orderString + (i + 1).ToString("00000");
-			gameObject.transform.Find("Button").Find("slide").Find("createDate")
+			orderRow.transform.Find("Button").Find("slide").Find("createDate")
 				.GetComponent<Text>()
-				.text = "Create Date: " + orderDate(node.orderObj[num].GetField("createdAt").ToString().Replace("\"", string.Empty));
-			gameObject.transform.Find("Button").Find("slide").Find("totalPrice")
+				.text = "Create Date: " + orderDate(node.orderObj[orderIndex].GetField("createdAt").ToString().Replace("\"", string.Empty));
+			orderRow.transform.Find("Button").Find("slide").Find("totalPrice")
 				.GetComponent<Text>()
-				.text = languageChange.orderPrice + node.orderObj[num].GetField("totalPrice").ToString().Replace("\"", string.Empty);
-			gameObject.transform.Find("Button").Find("slide").Find("scheduleBtn/Text")
+				.text = languageChange.orderPrice + node.orderObj[orderIndex].GetField("totalPrice").ToString().Replace("\"", string.Empty);
+			orderRow.transform.Find("Button").Find("slide").Find("scheduleBtn/Text")
 				.GetComponent<Text>()
 				.text = languageChange.orderDetail;
-			gameObject.transform.GetChild(1).GetChild(0).GetChild(6)
+			orderRow.transform.GetChild(1).GetChild(0).GetChild(6)
 				.GetComponent<Button>()
 				.onClick
 				.AddListener(delegate
@@ -353,13 +353,13 @@ public partial class AccountPhotoPage : MonoBehaviour
 	/// </summary>
 	public virtual int sortOrder(JSONObject a, JSONObject b)
 	{
-		string[] array = a.GetField("updateAt").ToString().Split('T');
-		string[] array2 = b.GetField("updateAt").ToString().Split('T');
-		string[] array3 = array[0].Split('-');
-		string[] array4 = array2[0].Split('-');
-		int num = int.Parse(array3[0].Trim('"')) * 10000 + int.Parse(array3[1]) * 100 + int.Parse(array3[2]);
-		int num2 = int.Parse(array4[0].Trim('"')) * 10000 + int.Parse(array4[1]) * 100 + int.Parse(array4[2]);
-		return num - num2;
+		string[] aTime = a.GetField("updateAt").ToString().Split('T');
+		string[] bTime = b.GetField("updateAt").ToString().Split('T');
+		string[] aDate = aTime[0].Split('-');
+		string[] bDate = bTime[0].Split('-');
+		int aValue = int.Parse(aDate[0].Trim('"')) * 10000 + int.Parse(aDate[1]) * 100 + int.Parse(aDate[2]);
+		int bValue = int.Parse(bDate[0].Trim('"')) * 10000 + int.Parse(bDate[1]) * 100 + int.Parse(bDate[2]);
+		return aValue - bValue;
 	}
 
 	public virtual void addUIOrder()
@@ -368,41 +368,41 @@ public partial class AccountPhotoPage : MonoBehaviour
 		{
 			UnityEngine.Object.Destroy(child.gameObject);
 		}
-		int num = 0;
-		// The loop runs backwards, and num2 counts up from 0. The title "#i+1" therefore runs in
+		int listHeight = 0;
+		// The loop runs backwards, and orderIndex counts up from 0. The title "#i+1" therefore runs in
 		// the opposite direction to the data index.
 		for (int i = node.orderObj.Count - 1; i >= 0; i--)
 		{
-			GameObject gameObject = Instantiate(orderDetail, new Vector3(0f, 0f, 0f), Quaternion.identity);
-			int num2 = node.orderObj.Count - 1 - i;
-			gameObject.transform.parent = orderInAdd.transform;
-			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-			// num is the running height, so each order card starts below all items and cards
+			GameObject orderCard = Instantiate(orderDetail, new Vector3(0f, 0f, 0f), Quaternion.identity);
+			int orderIndex = node.orderObj.Count - 1 - i;
+			orderCard.transform.parent = orderInAdd.transform;
+			orderCard.transform.localScale = new Vector3(1f, 1f, 1f);
+			// listHeight is the running height, so each order card starts below all items and cards
 			// before it.
-			gameObject.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0f, 0 - num, 0f);
-			gameObject.name = "orderDetail" + (i + 1);
+			orderCard.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0f, 0 - listHeight, 0f);
+			orderCard.name = "orderDetail" + (i + 1);
 			int j = 0;
 			try
 			{
-				for (; j < node.orderObj[num2].GetField("purchaseItemsDetail").Count; j++)
+				for (; j < node.orderObj[orderIndex].GetField("purchaseItemsDetail").Count; j++)
 				{
-					GameObject gameObject2 = Instantiate(orderItem, new Vector3(0f, 0f, 0f), Quaternion.identity);
+					GameObject itemRow = Instantiate(orderItem, new Vector3(0f, 0f, 0f), Quaternion.identity);
 					// Each item adds 200 to the running height. The card adds another 220 after
 					// its items.
-					num += 200;
-					gameObject2.transform.parent = gameObject.transform;
-					gameObject2.transform.localScale = new Vector3(1f, 1f, 1f);
-					gameObject2.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0f, 0 - 200 * (j + 1), 0f);
-					gameObject2.name = "item" + (j + 1);
-					gameObject2.transform.Find("name").GetComponent<Text>().text = node.orderObj[num2].GetField("purchaseItemsDetail")[j].GetField("name")
+					listHeight += 200;
+					itemRow.transform.parent = orderCard.transform;
+					itemRow.transform.localScale = new Vector3(1f, 1f, 1f);
+					itemRow.GetComponent<RectTransform>().anchoredPosition3D = new Vector3(0f, 0 - 200 * (j + 1), 0f);
+					itemRow.name = "item" + (j + 1);
+					itemRow.transform.Find("name").GetComponent<Text>().text = node.orderObj[orderIndex].GetField("purchaseItemsDetail")[j].GetField("name")
 						.ToString()
 						.Replace("\"", string.Empty);
-					gameObject2.transform.Find("price").GetComponent<Text>().text = "$" + node.orderObj[num2].GetField("purchaseItemsDetail")[j].GetField("price").ToString().Replace("\"", string.Empty);
-					gameObject2.transform.Find("num").GetComponent<Text>().text = orderItemString + node.orderObj[num2].GetField("purchaseItemsDetail")[j].GetField("quantity").ToString().Replace("\"", string.Empty);
+					itemRow.transform.Find("price").GetComponent<Text>().text = "$" + node.orderObj[orderIndex].GetField("purchaseItemsDetail")[j].GetField("price").ToString().Replace("\"", string.Empty);
+					itemRow.transform.Find("num").GetComponent<Text>().text = orderItemString + node.orderObj[orderIndex].GetField("purchaseItemsDetail")[j].GetField("quantity").ToString().Replace("\"", string.Empty);
 				}
-				gameObject.transform.Find("orderCode").GetComponent<Text>().text = "Order: #" + (i + 1).ToString("00000");
-				gameObject.transform.Find("date").GetComponent<Text>().text = orderInDate(node.orderObj[num2].GetField("createdAt").ToString().Replace("\"", string.Empty));
-				gameObject.transform.Find("price").GetComponent<Text>().text = "$" + node.orderObj[num2].GetField("totalPrice").ToString().Replace("\"", string.Empty);
+				orderCard.transform.Find("orderCode").GetComponent<Text>().text = "Order: #" + (i + 1).ToString("00000");
+				orderCard.transform.Find("date").GetComponent<Text>().text = orderInDate(node.orderObj[orderIndex].GetField("createdAt").ToString().Replace("\"", string.Empty));
+				orderCard.transform.Find("price").GetComponent<Text>().text = "$" + node.orderObj[orderIndex].GetField("totalPrice").ToString().Replace("\"", string.Empty);
 			}
 			catch (Exception)
 			{
@@ -410,15 +410,15 @@ public partial class AccountPhotoPage : MonoBehaviour
 				return;
 			}
 			// The card's price moves below its last item. With 2 items it goes to -235.
-			int num4 = j * -200 + 165;
-			gameObject.transform.Find("price").GetComponent<RectTransform>().localPosition = new Vector3(gameObject.transform.Find("price").GetComponent<RectTransform>().localPosition.x, num4, gameObject.transform.Find("price").GetComponent<RectTransform>().localPosition.z);
-			num += 220;
+			int priceY = j * -200 + 165;
+			orderCard.transform.Find("price").GetComponent<RectTransform>().localPosition = new Vector3(orderCard.transform.Find("price").GetComponent<RectTransform>().localPosition.x, priceY, orderCard.transform.Find("price").GetComponent<RectTransform>().localPosition.z);
+			listHeight += 220;
 		}
 		RectTransform infoRect = orderInAdd.transform.parent.GetComponent<RectTransform>();
 		Vector2 infoSize = infoRect.sizeDelta;
 		// The container height is the sum of all items and cards. Orders with 2 items and 1 item
 		// give 400 + 220 + 200 + 220 = 1040.
-		infoSize.y = num;
+		infoSize.y = listHeight;
 		infoRect.sizeDelta = infoSize;
 	}
 
@@ -428,17 +428,17 @@ public partial class AccountPhotoPage : MonoBehaviour
 	/// </summary>
 	public virtual string orderDate(string date)
 	{
-		string[] array = date.Split('T');
-		string[] array2 = array[1].Split('.');
-		return array[0] + " " + array2[0];
+		string[] dateAndTime = date.Split('T');
+		string[] timeParts = dateAndTime[1].Split('.');
+		return dateAndTime[0] + " " + timeParts[0];
 	}
 
 	public virtual string orderInDate(string date)
 	{
 		// Only the date part before "T" is returned. The split on "." keeps the same requirement
 		// of a time part.
-		string[] array = date.Split('T');
-		string[] array2 = array[1].Split('.');
-		return array[0];
+		string[] dateAndTime = date.Split('T');
+		string[] timeParts = dateAndTime[1].Split('.');
+		return dateAndTime[0];
 	}
 }

@@ -210,8 +210,8 @@ public virtual IEnumerator workoutShow(){
 	// When "enable" is absent, workoutCanUse keeps its previous value.
 	if(node.workouts.GetField("enable")!=null)workoutCanUse = node.workouts.GetField("enable").b;
 	if(node.workouts.GetField("workout")!=null){
-		StartCoroutine(loadTexture(cloundinaryCMYK,node.workouts.GetField("workout")[workoutDay].GetField("thumbnail").str,"load",workoutImage1,880));
-		StartCoroutine(loadTexture(cloundinaryCMYK,node.workouts.GetField("workout")[workoutDay].GetField("thumbnail").str,"load",workoutImage2,880));
+		StartCoroutine(loadTexture(cloudinaryCMYK,node.workouts.GetField("workout")[workoutDay].GetField("thumbnail").str,"load",workoutImage1,880));
+		StartCoroutine(loadTexture(cloudinaryCMYK,node.workouts.GetField("workout")[workoutDay].GetField("thumbnail").str,"load",workoutImage2,880));
 	}
 	workoutsDay.transform.Find("workoutsGroup/title").GetComponent<Text>().text = System.Text.RegularExpressions.Regex.Unescape(node.workouts.GetField("workout")[workoutDay].GetField("title").str);
 	workoutsDay.transform.Find("workoutsGroup/content").GetComponent<Text>().text = System.Text.RegularExpressions.Regex.Unescape(node.workouts.GetField("workout")[workoutDay].GetField("description").str);
@@ -287,8 +287,8 @@ public virtual IEnumerator workoutNext(string next){
 		// Going left, the new day loads into workoutImage1 and the previous day into
 		// workoutImage2. Going right, the slots are swapped, so each image sits on the side it
 		// slides in from.
-		if(node.workouts.GetField("workout")[workoutDay].GetField("thumbnail")!=null)StartCoroutine(loadTexture(cloundinaryCMYK,node.workouts.GetField("workout")[workoutDay].GetField("thumbnail").str,"load",workoutImage1,880));
-		if(node.workouts.GetField("workout")[pastDay].GetField("thumbnail")!=null)StartCoroutine(loadTexture(cloundinaryCMYK,node.workouts.GetField("workout")[pastDay].GetField("thumbnail").str,"load",workoutImage2,880));
+		if(node.workouts.GetField("workout")[workoutDay].GetField("thumbnail")!=null)StartCoroutine(loadTexture(cloudinaryCMYK,node.workouts.GetField("workout")[workoutDay].GetField("thumbnail").str,"load",workoutImage1,880));
+		if(node.workouts.GetField("workout")[pastDay].GetField("thumbnail")!=null)StartCoroutine(loadTexture(cloudinaryCMYK,node.workouts.GetField("workout")[pastDay].GetField("thumbnail").str,"load",workoutImage2,880));
 		
 	}else if(next == "right"){
 		pastDay = workoutDay;
@@ -297,8 +297,8 @@ public virtual IEnumerator workoutNext(string next){
 			workoutDay = 0;
 		workoutImage1.transform.GetComponent<RawImage>().texture = null;
 		workoutImage2.transform.GetComponent<RawImage>().texture = null;
-		if(node.workouts.GetField("workout")[workoutDay].GetField("thumbnail")!=null)StartCoroutine(loadTexture(cloundinaryCMYK,node.workouts.GetField("workout")[workoutDay].GetField("thumbnail").str,"load",workoutImage2,880));
-		if(node.workouts.GetField("workout")[pastDay].GetField("thumbnail")!=null)StartCoroutine(loadTexture(cloundinaryCMYK,node.workouts.GetField("workout")[pastDay].GetField("thumbnail").str,"load",workoutImage1,880));
+		if(node.workouts.GetField("workout")[workoutDay].GetField("thumbnail")!=null)StartCoroutine(loadTexture(cloudinaryCMYK,node.workouts.GetField("workout")[workoutDay].GetField("thumbnail").str,"load",workoutImage2,880));
+		if(node.workouts.GetField("workout")[pastDay].GetField("thumbnail")!=null)StartCoroutine(loadTexture(cloudinaryCMYK,node.workouts.GetField("workout")[pastDay].GetField("thumbnail").str,"load",workoutImage1,880));
 	}
 
 	workoutsDay.transform.Find("workoutsGroup/title").GetComponent<Text>().text = System.Text.RegularExpressions.Regex.Unescape(node.workouts.GetField("workout")[workoutDay].GetField("title").str);
@@ -357,8 +357,8 @@ public virtual void loadOther(){
 		if(node.workouts.GetField("workout")!=null)
 			leftDay = node.workouts.GetField("workout").Count-1;
 	}
-	StartCoroutine(loadTexture(cloundinaryCMYK,node.workouts.GetField("workout")[leftDay].GetField("thumbnail").str,"no",workoutImage1,880));
-	StartCoroutine(loadTexture(cloundinaryCMYK,node.workouts.GetField("workout")[rightDay].GetField("thumbnail").str,"no",workoutImage1,880));
+	StartCoroutine(loadTexture(cloudinaryCMYK,node.workouts.GetField("workout")[leftDay].GetField("thumbnail").str,"no",workoutImage1,880));
+	StartCoroutine(loadTexture(cloudinaryCMYK,node.workouts.GetField("workout")[rightDay].GetField("thumbnail").str,"no",workoutImage1,880));
 
 }
 /// <summary>
@@ -433,7 +433,7 @@ public virtual IEnumerator changeTrailerInfo(){
 	if(node.workouts.GetField("trailer").GetField("description")!=null)lockedBuy.transform.Find("lockBg/description").GetComponent<Text>().text = System.Text.RegularExpressions.Regex.Unescape(node.workouts.GetField("trailer").GetField("description").str);
 	if(node.workouts.GetField("trailer").GetField("thumbnail")!=null){
 		// Waits for the texture to load so it exists before being copied to the banner.
-		yield return StartCoroutine(loadTexture(cloundinaryCMYK,node.workouts.GetField("trailer").GetField("thumbnail").str,"load",lockedBuy.transform.Find("lockBg/videoCover/videoImg").gameObject,822));      
+		yield return StartCoroutine(loadTexture(cloudinaryCMYK,node.workouts.GetField("trailer").GetField("thumbnail").str,"load",lockedBuy.transform.Find("lockBg/videoCover/videoImg").gameObject,822));      
 		introBanner.transform.GetComponent<RawImage>().texture = lockedBuy.transform.Find("lockBg/videoCover/videoImg").GetComponent<RawImage>().texture; //為了首頁預覽影片所做的設計
 		if(introBanner.transform.GetComponent<RawImage>().texture != null){
 			// Scales the banner to a width of 1080 while keeping the image's aspect ratio. 1.0f

@@ -224,9 +224,9 @@ public partial class AccountPhotoPage : MonoBehaviour {
 	public GameObject lockedBuy;
 	public GameObject playVideo;
 
-	private string cloundinaryCMYK = "http://res.cloudinary.com/YOUR_CLOUD_NAME/image/fetch/cs_no_cmyk/w_700,f_jpg/";
-	private string cloundinaryCMYKSmall = "http://res.cloudinary.com/YOUR_CLOUD_NAME/image/fetch/cs_no_cmyk/w_480,f_jpg/";
-	private string cloundinaryCMYKWork = "http://res.cloudinary.com/YOUR_CLOUD_NAME/image/fetch/cs_no_cmyk/w_900,f_jpg/";
+	private string cloudinaryCMYK = "http://res.cloudinary.com/YOUR_CLOUD_NAME/image/fetch/cs_no_cmyk/w_700,f_jpg/";
+	private string cloudinaryCMYKSmall = "http://res.cloudinary.com/YOUR_CLOUD_NAME/image/fetch/cs_no_cmyk/w_480,f_jpg/";
+	private string cloudinaryCMYKWork = "http://res.cloudinary.com/YOUR_CLOUD_NAME/image/fetch/cs_no_cmyk/w_900,f_jpg/";
 
 	public Vector2 currentPosition;
 	public Vector2 lastPositon;
@@ -822,107 +822,107 @@ public partial class AccountPhotoPage : MonoBehaviour {
 
 
 			string analyticsMenu = string.Empty;
-			string screenPell = "NOT_DEFINED";
+			string screenName = "NOT_DEFINED";
 			switch (menuBtn) {
 			case connectNode.ID_LOADING:
-				screenPell = "ID_LOADING";
+				screenName = "ID_LOADING";
 				break;
 			case connectNode.ID_NEWS:
-				screenPell = "ID_NEWS";
+				screenName = "ID_NEWS";
 				break;
 			case connectNode.ID_PRODUCT:
-				screenPell = "ID_PRODUCT";
+				screenName = "ID_PRODUCT";
 				break;
 			case connectNode.ID_PORTAL:
-				screenPell = "ID_PORTAL";
+				screenName = "ID_PORTAL";
 				break;
 			case connectNode.ID_MINUS_PAY:
-				screenPell = "ID_MINUS_PAY";
+				screenName = "ID_MINUS_PAY";
 				break;
 			case connectNode.ID_ME:
-				screenPell = "ID_ME";
+				screenName = "ID_ME";
 				break;
 			case connectNode.ID_SETTING:
-				screenPell = "ID_SETTING";
+				screenName = "ID_SETTING";
 				break;
 			case connectNode.ID_LOGIN:
-				screenPell = "ID_LOGIN";
+				screenName = "ID_LOGIN";
 				break;
 			case connectNode.ID_MY_POUNDS:
-				screenPell = "ID_MY_POUNDS";
+				screenName = "ID_MY_POUNDS";
 				break;
 			case connectNode.ID_EDIT_PROFILE:
-				screenPell = "ID_EDIT_PROFILE";
+				screenName = "ID_EDIT_PROFILE";
 				break;
 			case connectNode.ID_TERMS:
-				screenPell = "ID_TERMS";
+				screenName = "ID_TERMS";
 				break;
 			case connectNode.ID_PRIVACY:
-				screenPell = "ID_PRIVACY";
+				screenName = "ID_PRIVACY";
 				break;
 			case connectNode.ID_BOOKING:
-				screenPell = "ID_BOOKING";
+				screenName = "ID_BOOKING";
 				break;
 			case connectNode.ID_SCHEDULE:
-				screenPell = "ID_SCHEDULE";
+				screenName = "ID_SCHEDULE";
 				break;
 			case connectNode.ID_FORGET_PASSWORD:
-				screenPell = "ID_FORGET_PASSWORD";
+				screenName = "ID_FORGET_PASSWORD";
 				break;
 			case connectNode.ID_NEW_AC:
-				screenPell = "ID_NEW_AC";
+				screenName = "ID_NEW_AC";
 				break;
 			// ID_VERIFY keeps the initial "NOT_DEFINED" label, the same as unknown ids.
 			case connectNode.ID_VERIFY:
 				break;
 			case connectNode.ID_REGISTER_SUCCESS:
-				screenPell = "ID_REGISTER_SUCCESS";
+				screenName = "ID_REGISTER_SUCCESS";
 				break;
 			case connectNode.ID_NEW_POST:
-				screenPell = "ID_NEW_POST";
+				screenName = "ID_NEW_POST";
 				break;
 			case connectNode.ID_BOOKING_P2:
-				screenPell = "ID_BOOKING_P2";
+				screenName = "ID_BOOKING_P2";
 				break;
 			case connectNode.ID_BOOKING_SUCCESS:
-				screenPell = "ID_BOOKING_SUCCESS";
+				screenName = "ID_BOOKING_SUCCESS";
 				break;
 			case connectNode.ID_PAYMENT_DETAIL:
-				screenPell = "ID_PAYMENT_DETAIL";
+				screenName = "ID_PAYMENT_DETAIL";
 				break;
 
 			case connectNode.ID_MY_SEHCDULE:
-				screenPell = "ID_MY_SEHCDULE";
+				screenName = "ID_MY_SEHCDULE";
 				break;
 			case connectNode.ID_PAYMENT_SUCCESS:
-				screenPell = "ID_PAYMENT_SUCCESS";
+				screenName = "ID_PAYMENT_SUCCESS";
 				break;
 			case connectNode.ID_ORDER_DETAIL:
-				screenPell = "ID_ORDER_DETAIL";
+				screenName = "ID_ORDER_DETAIL";
 				break;
 			case connectNode.ID_EDIT_SUCCESS:
-				screenPell = "ID_EDIT_SUCCESS";
+				screenName = "ID_EDIT_SUCCESS";
 				break;
 			case connectNode.ID_WORKOUT:
-				screenPell = "ID_WORKOUT";
+				screenName = "ID_WORKOUT";
 				break;
 			case connectNode.ID_MY_CART:
-				screenPell = "ID_MY_CART";
+				screenName = "ID_MY_CART";
 				break;
 			case connectNode.ID_CHECKOUT:
-				screenPell = "ID_CHECKOUT";
+				screenName = "ID_CHECKOUT";
 				break;
 			case connectNode.ID_BODY_TYPE:
-				screenPell = "ID_BODY_TYPE";
+				screenName = "ID_BODY_TYPE";
 				break;
 			default:
-				screenPell = "NOT_DEFINED";
+				screenName = "NOT_DEFINED";
 				break;
 			}
 
 			node.behaviorUser = node.behaviorUser + analyticsMenu;
 			//for Analytics
-			analytics.actionScreenChange(screenPell);
+			analytics.actionScreenChange(screenName);
 		}
 	}
 

@@ -38,7 +38,7 @@ public partial class tempChangeNews : MonoBehaviour
         contentIn.text = string.Empty;
         actionTextT.text = string.Empty;
         // If the chosen-language fields throw, the English fields are tried, and if those throw
-        // too, showContent(20) is called. A language other than the three listed leaves the texts
+        // too, the error page is shown. A language other than the three listed leaves the texts
         // empty without any exception.
         try
         {
@@ -74,7 +74,7 @@ public partial class tempChangeNews : MonoBehaviour
             }
             catch (Exception)
             {
-                this.game.showContent(20);
+                this.game.showContent(connectNode.ID_ERROR_PAGE);
             }
         }
         print(contentIn.text);
