@@ -432,37 +432,37 @@ public partial class AccountPhotoPage : MonoBehaviour
 		// order, only the first failure is shown, and a failure clears newEditPass.
 		if (this.newEditAccType[1].text != String.Empty && this.newEditAccType[1].text.Length < 8)
 		{
-			((newEditAccType[1]).gameObject.transform.Find("Text")).GetComponent<Text>().color = new Color(1f,0.1f,0.1f,1f);
-			((newEditAccType[1]).gameObject.transform.Find("Placeholder")).GetComponent<Text>().color = new Color(1f,0.1f,0.1f,0.27f);
+			newEditAccType[1].transform.Find("Text").GetComponent<Text>().color = new Color(1f,0.1f,0.1f,1f);
+			newEditAccType[1].transform.Find("Placeholder").GetComponent<Text>().color = new Color(1f,0.1f,0.1f,0.27f);
 			this.popUpHandle(this.languageChange.pwIncorrectFormat);
 			this.newEditPass = false;
 		}
 		else
 		{
-			((newEditAccType[1]).gameObject.transform.Find("Text")).GetComponent<Text>().color = new Color(0.2f,0.2f,0.2f,1f);
-			((newEditAccType[1]).gameObject.transform.Find("Placeholder")).GetComponent<Text>().color = new Color(0.2f,0.2f,0.2f,0.27f);
+			newEditAccType[1].transform.Find("Text").GetComponent<Text>().color = new Color(0.2f,0.2f,0.2f,1f);
+			newEditAccType[1].transform.Find("Placeholder").GetComponent<Text>().color = new Color(0.2f,0.2f,0.2f,0.27f);
 			if (this.newEditAccType[2].text != this.newEditAccType[1].text)
 			{
-				((newEditAccType[2]).gameObject.transform.Find("Text")).GetComponent<Text>().color = new Color(1f,0.1f,0.1f,1f);
-				((newEditAccType[2]).gameObject.transform.Find("Placeholder")).GetComponent<Text>().color = new Color(1f,0.1f,0.1f,0.27f);
+				newEditAccType[2].transform.Find("Text").GetComponent<Text>().color = new Color(1f,0.1f,0.1f,1f);
+				newEditAccType[2].transform.Find("Placeholder").GetComponent<Text>().color = new Color(1f,0.1f,0.1f,0.27f);
 				this.popUpHandle(this.languageChange.confirmIncorrect);
 				this.newEditPass = false;
 			}
 			else
 			{
-				((newEditAccType[2]).gameObject.transform.Find("Text")).GetComponent<Text>().color = new Color(0.2f,0.2f,0.2f,1f);
-				((newEditAccType[2]).gameObject.transform.Find("Placeholder")).GetComponent<Text>().color = new Color(0.2f,0.2f,0.2f,0.27f);
+				newEditAccType[2].transform.Find("Text").GetComponent<Text>().color = new Color(0.2f,0.2f,0.2f,1f);
+				newEditAccType[2].transform.Find("Placeholder").GetComponent<Text>().color = new Color(0.2f,0.2f,0.2f,0.27f);
 				if (this.newEditAccType[3].text == string.Empty)
 				{
-					((newEditAccType[3]).gameObject.transform.Find("Text")).GetComponent<Text>().color = new Color(1f,0.1f,0.1f,1f);
-					((newEditAccType[3]).gameObject.transform.Find("Placeholder")).GetComponent<Text>().color = new Color(1f,0.1f,0.1f,0.27f);
+					newEditAccType[3].transform.Find("Text").GetComponent<Text>().color = new Color(1f,0.1f,0.1f,1f);
+					newEditAccType[3].transform.Find("Placeholder").GetComponent<Text>().color = new Color(1f,0.1f,0.1f,0.27f);
 					this.popUpHandle(this.languageChange.fillUserName);
 					this.newEditPass = false;
 				}
 				else
 				{
-					((newEditAccType[3]).gameObject.transform.Find("Text")).GetComponent<Text>().color = new Color(0.2f,0.2f,0.2f,1f);
-					((newEditAccType[3]).gameObject.transform.Find("Placeholder")).GetComponent<Text>().color = new Color(0.2f,0.2f,0.2f,0.27f);
+					newEditAccType[3].transform.Find("Text").GetComponent<Text>().color = new Color(0.2f,0.2f,0.2f,1f);
+					newEditAccType[3].transform.Find("Placeholder").GetComponent<Text>().color = new Color(0.2f,0.2f,0.2f,0.27f);
 					this.popUpPWMsgShow();
 				}
 			}
@@ -470,8 +470,8 @@ public partial class AccountPhotoPage : MonoBehaviour
 	}
 	public virtual  void checkEditAccChange(int checkNum)
 	{
-		((newEditAccType[checkNum]).gameObject.transform.Find("Text")).GetComponent<Text>().color = new Color(0.2f,0.2f,0.2f,1f);
-		((newEditAccType[checkNum]).gameObject.transform.Find("Placeholder")).GetComponent<Text>().color = new Color(0.2f,0.2f,0.2f,0.27f);
+		newEditAccType[checkNum].transform.Find("Text").GetComponent<Text>().color = new Color(0.2f,0.2f,0.2f,1f);
+		newEditAccType[checkNum].transform.Find("Placeholder").GetComponent<Text>().color = new Color(0.2f,0.2f,0.2f,0.27f);
 	}
 	public virtual  void checkCreateAccAllF()
 	{

@@ -12,8 +12,8 @@ using VacuumShaders.TextureExtensions;
 
 public partial class AccountPhotoPage : MonoBehaviour {
 
-	internal sealed partial class ImageLoadGenerator : GenericGenerator<UnityEngine.WWW> {
-		internal sealed partial class ImageLoadEnumerator : GenericGeneratorEnumerator<UnityEngine.WWW>, System.Collections.IEnumerator {
+	internal sealed partial class ImageLoadGenerator : GenericGenerator<WWW> {
+		internal sealed partial class ImageLoadEnumerator : GenericGeneratorEnumerator<WWW>, IEnumerator {
 
 			public override bool MoveNext() {
 				switch (_state) {
@@ -130,7 +130,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
 				        }
 				    }
 				} else {
-				    UnityEngine.Debug.Log(Request.error);
+				    Debug.Log(Request.error);
 				}
 				// The request is disposed and assets unloaded on both success and error paths,
 				// before the coroutine ends in state 1.
@@ -144,7 +144,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
 	}
 
 	[System.Serializable]
-	internal sealed class ProductPhotoNavigationGenerator : GenericGenerator<UnityEngine.WaitForSeconds> {
+	internal sealed class ProductPhotoNavigationGenerator : GenericGenerator<WaitForSeconds> {
 		internal string action;
 		
 		internal AccountPhotoPage owner;
@@ -154,12 +154,12 @@ public partial class AccountPhotoPage : MonoBehaviour {
 			this.owner = owner;
 		}
 
-		public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator() {
+		public override IEnumerator<WaitForSeconds> GetEnumerator() {
 			return new ProductPhotoNavigationGenerator.ProductPhotoNavigationEnumerator(action, owner);
 		}
 
 		[System.Serializable]
-		internal sealed class ProductPhotoNavigationEnumerator : GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator {
+		internal sealed class ProductPhotoNavigationEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator {
 			internal int photoIndex;
 			
 			internal string action;
@@ -184,7 +184,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
 			}
 
 			private bool SlidePhoto() {
-				UnityEngine.Debug.Log(">>>>>productPhotoNext");
+				Debug.Log(">>>>>productPhotoNext");
 				// With exactly one product photo there is nothing to slide, so navigation is
 				// handed straight to productNextF.
 				if (owner.node.productDetail != null&&owner.node.productDetail.GetField("detail") != null&&owner.node.productDetail.GetField("detail").Count==1) {
@@ -279,19 +279,19 @@ public partial class AccountPhotoPage : MonoBehaviour {
 	}
 
 	[System.Serializable]
-	internal sealed class PhotoCaptureGenerator : GenericGenerator<UnityEngine.YieldInstruction> {
+	internal sealed class PhotoCaptureGenerator : GenericGenerator<YieldInstruction> {
 		internal AccountPhotoPage owner;
 
 		public PhotoCaptureGenerator(AccountPhotoPage owner) {
 			this.owner = owner;
 		}
 
-		public override System.Collections.Generic.IEnumerator<UnityEngine.YieldInstruction> GetEnumerator() {
+		public override IEnumerator<YieldInstruction> GetEnumerator() {
 			return new PhotoCaptureGenerator.PhotoCaptureEnumerator(owner);
 		}
 
 		[System.Serializable]
-		internal sealed class PhotoCaptureEnumerator : GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator {
+		internal sealed class PhotoCaptureEnumerator : GenericGeneratorEnumerator<YieldInstruction>, IEnumerator {
 			internal AccountPhotoPage owner;
 
 			public PhotoCaptureEnumerator(AccountPhotoPage owner) {
@@ -321,14 +321,14 @@ public partial class AccountPhotoPage : MonoBehaviour {
 			private bool CapturePhoto() {
 				if(owner.node.workouts != null&&owner.node.workouts.GetField("workout") != null){
 				    owner.workoutID = owner.node.workouts.GetField("workout")[owner.workoutDay].GetField("_id").str;
-				    UnityEngine.Debug.Log("workoutID: "+owner.workoutID+"workoutDay:"+owner.workoutDay);
+				    Debug.Log("workoutID: "+owner.workoutID+"workoutDay:"+owner.workoutDay);
 				}
 				owner.photoImg.GetComponent<RawImage>().texture = owner.webCamUI.GetComponent<RawImage>().texture;
 				owner.photoImg.gameObject.transform.localPosition = owner.webCamUI.gameObject.transform.localPosition;
 				owner.photoImg.gameObject.transform.localEulerAngles = owner.webCamUI.gameObject.transform.localEulerAngles;
 				owner.photoImg.gameObject.transform.localScale = owner.webCamUI.gameObject.transform.localScale;
 				owner.photoImg.gameObject.GetComponent<RectTransform>().sizeDelta = owner.webCamUI.gameObject.GetComponent<RectTransform>().sizeDelta;
-				UnityEngine.Debug.Log((owner.takePhoto.width-owner.takePhoto.height)/2);
+				Debug.Log((owner.takePhoto.width-owner.takePhoto.height)/2);
 				// The camera frame is cropped to a centered square on its shorter side.
 				// shootMoveValue shifts the crop along the longer side. It is given relative to
 				// 1080 pixels and scaled to the frame, so at 1920x1080 the crop starts at x = 420
@@ -338,12 +338,12 @@ public partial class AccountPhotoPage : MonoBehaviour {
 				    owner.newPhoto= new Texture2D(owner.takePhoto.height,owner.takePhoto.height,TextureFormat.RGB24,false);
 				    owner.shootMoveValue= owner.shootMoveValue*owner.takePhoto.height/1080;
 				    owner.newPhoto.SetPixels(owner.takePhoto.GetPixels((int)(((owner.takePhoto.width-owner.takePhoto.height)/2)+Mathf.Ceil(owner.shootMoveValue)),0,owner.takePhoto.height,owner.takePhoto.height));
-				    UnityEngine.Debug.Log(">>>>>>>>>>>>>>GiveScore"+((owner.takePhoto.width-owner.takePhoto.height)/2));
+				    Debug.Log(">>>>>>>>>>>>>>GiveScore"+((owner.takePhoto.width-owner.takePhoto.height)/2));
 				}else{
 				    owner.newPhoto= new Texture2D(owner.takePhoto.width,owner.takePhoto.width,TextureFormat.RGB24,false);
 				    owner.shootMoveValue= owner.shootMoveValue*owner.takePhoto.width/1080;
 				    owner.newPhoto.SetPixels(owner.takePhoto.GetPixels(0,(int)(((owner.takePhoto.height-owner.takePhoto.width)/2)+Mathf.Ceil(owner.shootMoveValue)),owner.takePhoto.width,owner.takePhoto.width));
-				    UnityEngine.Debug.Log(">>>>>>>>>>>>>>GiveScore"+((owner.takePhoto.width-owner.takePhoto.height)/2));
+				    Debug.Log(">>>>>>>>>>>>>>GiveScore"+((owner.takePhoto.width-owner.takePhoto.height)/2));
 				}
 				// Apply must run before EncodeToJPG so the copied pixels are in the texture that
 				// gets encoded.
@@ -357,19 +357,19 @@ public partial class AccountPhotoPage : MonoBehaviour {
 	}
 
 	[System.Serializable]
-	internal sealed class WeightSubmitGenerator : GenericGenerator<UnityEngine.Coroutine> {
+	internal sealed class WeightSubmitGenerator : GenericGenerator<Coroutine> {
 		internal AccountPhotoPage owner;
 
 		public WeightSubmitGenerator(AccountPhotoPage owner) {
 			this.owner = owner;
 		}
 
-		public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() {
+		public override IEnumerator<Coroutine> GetEnumerator() {
 			return new WeightSubmitGenerator.WeightSubmitEnumerator(owner);
 		}
 
 		[System.Serializable]
-		internal sealed class WeightSubmitEnumerator : GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator {
+		internal sealed class WeightSubmitEnumerator : GenericGeneratorEnumerator<Coroutine>, IEnumerator {
 			internal AccountPhotoPage owner;
 
 			public WeightSubmitEnumerator(AccountPhotoPage owner) {
@@ -388,7 +388,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
 					default:
 						if(owner.node.workouts != null&&owner.node.workouts.GetField("workout") != null){
 						    owner.workoutID = owner.node.workouts.GetField("workout")[owner.workoutDay].GetField("_id").str;
-						    UnityEngine.Debug.Log("workoutID: "+owner.workoutID+"workoutDay:"+owner.workoutDay);
+						    Debug.Log("workoutID: "+owner.workoutID+"workoutDay:"+owner.workoutDay);
 						}
 						// The check-in sends no score and no image, only the waist and weight text
 						// as typed. The inputs are passed without any validation here.
@@ -399,19 +399,19 @@ public partial class AccountPhotoPage : MonoBehaviour {
 	}
 
 	[System.Serializable]
-	internal sealed class RefreshWorkoutsGenerator : GenericGenerator<UnityEngine.Coroutine> {
+	internal sealed class RefreshWorkoutsGenerator : GenericGenerator<Coroutine> {
 		internal AccountPhotoPage owner;
 
 		public RefreshWorkoutsGenerator(AccountPhotoPage owner) {
 			this.owner = owner;
 		}
 
-		public override System.Collections.Generic.IEnumerator<UnityEngine.Coroutine> GetEnumerator() {
+		public override IEnumerator<Coroutine> GetEnumerator() {
 			return new RefreshWorkoutsGenerator.RefreshWorkoutsEnumerator(owner);
 		}
 
 		[System.Serializable]
-		internal sealed class RefreshWorkoutsEnumerator : GenericGeneratorEnumerator<UnityEngine.Coroutine>, System.Collections.IEnumerator {
+		internal sealed class RefreshWorkoutsEnumerator : GenericGeneratorEnumerator<Coroutine>, IEnumerator {
 			internal AccountPhotoPage owner;
 
 			public RefreshWorkoutsEnumerator(AccountPhotoPage owner) {
@@ -440,19 +440,19 @@ public partial class AccountPhotoPage : MonoBehaviour {
 	}
 
 	[System.Serializable]
-	internal sealed class ShowWorkoutGenerator : GenericGenerator<UnityEngine.YieldInstruction> {
+	internal sealed class ShowWorkoutGenerator : GenericGenerator<YieldInstruction> {
 		internal AccountPhotoPage owner;
 
 		public ShowWorkoutGenerator(AccountPhotoPage owner) {
 			this.owner = owner;
 		}
 
-		public override System.Collections.Generic.IEnumerator<UnityEngine.YieldInstruction> GetEnumerator() {
+		public override IEnumerator<YieldInstruction> GetEnumerator() {
 			return new ShowWorkoutGenerator.ShowWorkoutEnumerator(owner);
 		}
 
 		[System.Serializable]
-		internal sealed class ShowWorkoutEnumerator : GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator {
+		internal sealed class ShowWorkoutEnumerator : GenericGeneratorEnumerator<YieldInstruction>, IEnumerator {
 			internal AccountPhotoPage owner;
 
 			public ShowWorkoutEnumerator(AccountPhotoPage owner) {
@@ -535,10 +535,10 @@ public partial class AccountPhotoPage : MonoBehaviour {
 				} else {
 				    owner.workout_lockBg.SetActive(false);
 				    owner.workout_confirmBtn.SetActive(true);
-				    UnityEngine.Debug.Log("AAAAAAAAAAAA:"+owner.node.workouts.GetField("workout")[owner.workoutDay].GetField("completed")?.b+"workoutDay:   "+owner.workoutDay);
+				    Debug.Log("AAAAAAAAAAAA:"+owner.node.workouts.GetField("workout")[owner.workoutDay].GetField("completed")?.b+"workoutDay:   "+owner.workoutDay);
 				    if(owner.node.workouts.GetField("workout")[owner.workoutDay].GetField("completed") != null)if(owner.node.workouts.GetField("workout")[owner.workoutDay].GetField("completed").b){
-				        owner.workout_confirmBtn.transform.Find("Text").GetComponent<UnityEngine.UI.Text>().text = owner.languageChange.finishedWorkout;
-				        owner.workout_confirmBtn.transform.Find("Text").GetComponent<UnityEngine.UI.Text>().color = new Color(0.59f, 0.59f, 0.59f, 1f);
+				        owner.workout_confirmBtn.transform.Find("Text").GetComponent<Text>().text = owner.languageChange.finishedWorkout;
+				        owner.workout_confirmBtn.transform.Find("Text").GetComponent<Text>().color = new Color(0.59f, 0.59f, 0.59f, 1f);
 				        owner.workout_confirmBtn.transform.Find("outline").GetComponent<RawImage>().color = new Color(0f, 0f, 0f, 0.32f);
 				        // The weight upload panel is offered only on a completed day at zero-based
 				        // index 4, 9 or 14.
@@ -546,24 +546,24 @@ public partial class AccountPhotoPage : MonoBehaviour {
 				        	owner.uploadWeight.SetActive(true);
 				        }
 				    }else{
-				        owner.workout_confirmBtn.transform.Find("Text").GetComponent<UnityEngine.UI.Text>().text = owner.languageChange.doneWorkout;
-				        owner.workout_confirmBtn.transform.Find("Text").GetComponent<UnityEngine.UI.Text>().color = new Color(0.309f, 0.73f, 0.7f, 1f);
+				        owner.workout_confirmBtn.transform.Find("Text").GetComponent<Text>().text = owner.languageChange.doneWorkout;
+				        owner.workout_confirmBtn.transform.Find("Text").GetComponent<Text>().color = new Color(0.309f, 0.73f, 0.7f, 1f);
 				        owner.workout_confirmBtn.transform.Find("outline").GetComponent<RawImage>().color = new Color(1f, 1f, 1f, 1f);
 				    }
 				}
 				owner.workoutID = owner.node.workouts.GetField("workout")[owner.workoutDay].GetField("_id").str;
-				UnityEngine.Debug.Log("workoutID: "+owner.workoutID+"workoutDay:"+owner.workoutDay);
+				Debug.Log("workoutID: "+owner.workoutID+"workoutDay:"+owner.workoutDay);
 				// A day flagged "last" shows the rest panel. When next_date is present, the
 				// description is replaced with the next training date.
 				if (owner.node.workouts.GetField("workout")[owner.workoutDay].GetField("last") != null&&owner.node.workouts.GetField("workout")[owner.workoutDay].GetField("last").b) {
 				    owner.workout_Rest.SetActive(true);
-				    if (owner.workoutDay-1 >= 0) UnityEngine.Debug.Log(owner.node.workouts.GetField("workout")[owner.workoutDay-1].GetField("complete"));
-				    owner.workout_Rest.transform.Find("Text").GetComponent<UnityEngine.UI.Text>().text = owner.languageChange.restFirst;
-				    if(owner.node.workouts.GetField("workout")[owner.workoutDay].GetField("next_date") != null)	owner.workoutsDay.transform.Find("workoutsGroup/content").GetComponent<UnityEngine.UI.Text>().text = owner.languageChange.nextTrain+owner.node.workouts.GetField("workout")[owner.workoutDay].GetField("next_date").str;
+				    if (owner.workoutDay-1 >= 0) Debug.Log(owner.node.workouts.GetField("workout")[owner.workoutDay-1].GetField("complete"));
+				    owner.workout_Rest.transform.Find("Text").GetComponent<Text>().text = owner.languageChange.restFirst;
+				    if(owner.node.workouts.GetField("workout")[owner.workoutDay].GetField("next_date") != null)	owner.workoutsDay.transform.Find("workoutsGroup/content").GetComponent<Text>().text = owner.languageChange.nextTrain+owner.node.workouts.GetField("workout")[owner.workoutDay].GetField("next_date").str;
 				} else {
 				    owner.workout_Rest.SetActive(false);
 				}
-				UnityEngine.Debug.Log("workoutDayworkoutDayworkoutDay:  "+owner.workoutDay);
+				Debug.Log("workoutDayworkoutDayworkoutDay:  "+owner.workoutDay);
 				// loadOther runs half a second after the day is shown.
 				return Yield(3, new WaitForSeconds(0.5f));
 			}
@@ -571,7 +571,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
 	}
 
 	[System.Serializable]
-	internal sealed partial class WorkoutDaySwitcher : GenericGenerator<UnityEngine.WaitForSeconds> {
+	internal sealed partial class WorkoutDaySwitcher : GenericGenerator<WaitForSeconds> {
 		internal string action;
 		
 		internal AccountPhotoPage owner;
@@ -581,12 +581,12 @@ public partial class AccountPhotoPage : MonoBehaviour {
 			this.owner = owner;
 		}
 
-		public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator() {
+		public override IEnumerator<WaitForSeconds> GetEnumerator() {
 			return new WorkoutDaySwitcher.WorkoutDaySwitchEnumerator(action, owner);
 		}
 
 		[System.Serializable]
-		internal sealed partial class WorkoutDaySwitchEnumerator : GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator {
+		internal sealed partial class WorkoutDaySwitchEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator {
 			internal int PreviousDay;
 			
 			internal string Direction;

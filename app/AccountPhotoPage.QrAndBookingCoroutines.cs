@@ -3,10 +3,12 @@ using System.Collections;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using Boo.Lang;
+using System.Collections.Generic;
 
 public partial class AccountPhotoPage : MonoBehaviour {
 
-	internal sealed partial class QrCodeWatchdog : Boo.Lang.GenericGenerator<WaitForSeconds>
+	internal sealed partial class QrCodeWatchdog : GenericGenerator<WaitForSeconds>
 	{
 		internal AccountPhotoPage Owner;
 
@@ -15,13 +17,13 @@ public partial class AccountPhotoPage : MonoBehaviour {
 			this.Owner = owner;
 		}
 
-		public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator ()
+		public override IEnumerator<WaitForSeconds> GetEnumerator ()
 		{
 			return new QrCodeWatchdogEnumerator(this.Owner);
 		}
 
 		[System.Serializable]
-		internal sealed class QrCodeWatchdogEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed class QrCodeWatchdogEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
 			internal AccountPhotoPage Owner;
 
@@ -57,7 +59,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
 	}
 
 	[System.Serializable]
-	internal sealed class TreatmentListBuilder : Boo.Lang.GenericGenerator<WWW>
+	internal sealed class TreatmentListBuilder : GenericGenerator<WWW>
 	{
 		internal AccountPhotoPage Owner;
 
@@ -66,13 +68,13 @@ public partial class AccountPhotoPage : MonoBehaviour {
 			this.Owner = owner;
 		}
 
-		public override System.Collections.Generic.IEnumerator<WWW> GetEnumerator ()
+		public override IEnumerator<WWW> GetEnumerator ()
 		{
 			return new TreatmentListBuilderEnumerator(this.Owner);
 		}
 
 		[System.Serializable]
-		internal sealed class TreatmentListBuilderEnumerator : Boo.Lang.GenericGeneratorEnumerator<WWW>, System.Collections.IEnumerator
+		internal sealed class TreatmentListBuilderEnumerator : GenericGeneratorEnumerator<WWW>, IEnumerator
 		{
 			internal Transform ChildTransform;
 
@@ -193,7 +195,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
 	}
 
 	[System.Serializable]
-	internal sealed class ScheduleListBuilder : Boo.Lang.GenericGenerator<WWW>
+	internal sealed class ScheduleListBuilder : GenericGenerator<WWW>
 	{
 		internal AccountPhotoPage Owner;
 
@@ -202,13 +204,13 @@ public partial class AccountPhotoPage : MonoBehaviour {
 			this.Owner = owner;
 		}
 
-		public override System.Collections.Generic.IEnumerator<WWW> GetEnumerator ()
+		public override IEnumerator<WWW> GetEnumerator ()
 		{
 			return new ScheduleListBuilderEnumerator(this.Owner);
 		}
 
 		[System.Serializable]
-		internal sealed class ScheduleListBuilderEnumerator : Boo.Lang.GenericGeneratorEnumerator<WWW>, System.Collections.IEnumerator
+		internal sealed class ScheduleListBuilderEnumerator : GenericGeneratorEnumerator<WWW>, IEnumerator
 		{
 			internal Transform ChildTransform;
 
@@ -318,7 +320,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
 							monthText = dateParts[1];
 							dayText = dateParts[2];
 							appointmentDate = new DateTime(int.Parse(yearText), int.Parse(monthText), int.Parse(dayText));
-							UnityEngine.Debug.Log(appointmentDate.DayOfWeek);
+							Debug.Log(appointmentDate.DayOfWeek);
 							day = (yearText+" / "+monthText+" / "+dayText);
 							week = this.Owner.weekStringToShort(appointmentDate.DayOfWeek+string.Empty);
 							time = "";
@@ -390,7 +392,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
 	}
 
 	[System.Serializable]
-	internal sealed class ScheduleOpenRoutine : Boo.Lang.GenericGenerator<WaitForSeconds>
+	internal sealed class ScheduleOpenRoutine : GenericGenerator<WaitForSeconds>
 	{
 		internal AccountPhotoPage Owner;
 
@@ -399,13 +401,13 @@ public partial class AccountPhotoPage : MonoBehaviour {
 			this.Owner = owner;
 		}
 
-		public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator ()
+		public override IEnumerator<WaitForSeconds> GetEnumerator ()
 		{
 			return new ScheduleOpenRoutineEnumerator(this.Owner);
 		}
 
 		[System.Serializable]
-		internal sealed class ScheduleOpenRoutineEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed class ScheduleOpenRoutineEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
 			internal GameObject selectedItem;
 
@@ -592,7 +594,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
 					monthText = dateParts[1];
 					dayText = dateParts[2];
 					appointmentDate = new DateTime(int.Parse(yearText), int.Parse(monthText), int.Parse(dayText));
-					UnityEngine.Debug.Log(appointmentDate.DayOfWeek);
+					Debug.Log(appointmentDate.DayOfWeek);
 					if (treatment.GetField("appointmentNotes").Count > 0)
 						dateTimeItem.transform.Find("time").GetComponent<Text>().text = treatment.GetField("appointmentNotes")[treatment.GetField("appointments").Count-loopIndex].ToString().Replace("\"", string.Empty);
 					else
@@ -607,7 +609,7 @@ public partial class AccountPhotoPage : MonoBehaviour {
 	}
 
 	[System.Serializable]
-	internal sealed partial class NewsListGenerator : Boo.Lang.GenericGenerator<WWW>
+	internal sealed partial class NewsListGenerator : GenericGenerator<WWW>
 	{
 		internal AccountPhotoPage Owner;
 
@@ -616,13 +618,13 @@ public partial class AccountPhotoPage : MonoBehaviour {
 			this.Owner = owner;
 		}
 
-		public override System.Collections.Generic.IEnumerator<WWW> GetEnumerator ()
+		public override IEnumerator<WWW> GetEnumerator ()
 		{
 			return new NewsListEnumerator(this.Owner);
 		}
 
 		[System.Serializable]
-		internal sealed partial class NewsListEnumerator : Boo.Lang.GenericGeneratorEnumerator<WWW>, System.Collections.IEnumerator
+		internal sealed partial class NewsListEnumerator : GenericGeneratorEnumerator<WWW>, IEnumerator
 		{
 			internal Transform ChildTransform;
 

@@ -116,8 +116,6 @@ public partial class AccountPhotoPage : MonoBehaviour {
                 // least as many template rows as body types.
                 for (int i = 0; i < node.productDetail.GetField("body_type_array").Count; i++)
                 {
-                    
-                    var iString = node.productDetail.GetField("body_type_array")[i].GetField("_id").str.ToString();
                     popSelectMsg.transform.Find("Template/Viewport/Content/" + i + "/id").gameObject.transform.GetComponent<Text>().text = node.productDetail.GetField("body_type_array")[i].GetField("_id").str;
                     Debug.Log( node.productDetail.GetField("body_type_array")[i].GetField("_id").str);
                     popSelectMsg.transform.Find("Template/Viewport/Content/" + i + "/Item Label").gameObject.transform.GetComponent<Text>().text = node.productDetail.GetField("body_type_array")[i].GetField("name").str;

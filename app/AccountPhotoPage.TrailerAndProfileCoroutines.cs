@@ -3,12 +3,13 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using System.Text.RegularExpressions;
+using Boo.Lang;
 
 public partial class AccountPhotoPage : MonoBehaviour
 {
-	internal sealed partial class WorkoutDaySwitcher : Boo.Lang.GenericGenerator<WaitForSeconds>
+	internal sealed partial class WorkoutDaySwitcher : GenericGenerator<WaitForSeconds>
 	{
-		internal sealed partial class WorkoutDaySwitchEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed partial class WorkoutDaySwitchEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
 			/// <summary>
 			/// Resumable step of the day-switch coroutine. State 0 does the switch and then waits
@@ -166,7 +167,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 	}
 	
 	[System.Serializable]
-	internal sealed class TrailerBannerLoader : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed class TrailerBannerLoader : GenericGenerator<Coroutine>
 	{
 		internal AccountPhotoPage Owner;
 		
@@ -176,13 +177,13 @@ public partial class AccountPhotoPage : MonoBehaviour
 			Owner = owner;
 		}
 		
-		public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+		public override IEnumerator<Coroutine> GetEnumerator()
         {
 			return new TrailerBannerLoader.TrailerBannerEnumerator(Owner);
         }
 		
 		[System.Serializable]
-		internal sealed class TrailerBannerEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
+		internal sealed class TrailerBannerEnumerator : GenericGeneratorEnumerator<Coroutine>, IEnumerator
 		{
 			internal float BannerHeight;
 			
@@ -267,7 +268,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 	}
 	
 	[System.Serializable]
-	internal sealed class ProfileLoader : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed class ProfileLoader : GenericGenerator<Coroutine>
 	{
 		internal AccountPhotoPage Owner;
 		
@@ -277,13 +278,13 @@ public partial class AccountPhotoPage : MonoBehaviour
 			Owner = owner;
 		}
 		
-		public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+		public override IEnumerator<Coroutine> GetEnumerator()
         {
 			return new ProfileLoader.ProfileEnumerator(Owner);
         }
 		
 		[System.Serializable]
-		internal sealed class ProfileEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
+		internal sealed class ProfileEnumerator : GenericGeneratorEnumerator<Coroutine>, IEnumerator
 		{
 			internal int CartOffset;
 			
@@ -612,7 +613,7 @@ public partial class AccountPhotoPage : MonoBehaviour
 	}
 	
 	[System.Serializable]
-	internal sealed class WorkoutPhotoLoader : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed class WorkoutPhotoLoader : GenericGenerator<Coroutine>
 	{
 		internal AccountPhotoPage Owner;
 		
@@ -622,13 +623,13 @@ public partial class AccountPhotoPage : MonoBehaviour
 			Owner = owner;
 		}
 		
-		public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+		public override IEnumerator<Coroutine> GetEnumerator()
         {
 			return new WorkoutPhotoLoader.WorkoutPhotoEnumerator(Owner);
         }
 		
 		[System.Serializable]
-		internal sealed class WorkoutPhotoEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
+		internal sealed class WorkoutPhotoEnumerator : GenericGeneratorEnumerator<Coroutine>, IEnumerator
 		{
 			internal AccountPhotoPage Owner;
 			

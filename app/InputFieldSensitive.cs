@@ -14,8 +14,4 @@ public class InputFieldSensitive : MonoBehaviour
     {
         inputField.Select();
     }
-
-    public void Main()
-    {
-    }
 }

@@ -46,7 +46,4 @@ public class SignupFormSubmitter : MonoBehaviour
         Debug.Log(download.text);
         download.Dispose();
     }
-    public void Main()
-    {
-    }
 }
