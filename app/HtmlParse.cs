@@ -51,7 +51,7 @@ public class HtmlParse : MonoBehaviour
         
         html = html.Replace("\"#000000\"", "#000000");
 
-        html = RestSharp.Contrib.HttpUtility.HtmlDecode(html);
+        html = HttpUtility.HtmlDecode(html);
         // p태그 인식
         html = html.Replace("</p>", "\n");
         html = html.Replace("<strong>", string.Empty);
@@ -66,12 +66,9 @@ public class HtmlParse : MonoBehaviour
         //span 처리
         foreach( string s in all ){ 
                if(s.Contains("<span style=\"font-size:")){  
-                string[] div = new string[0]; 
-                string[] div2 = new string[0]; 
-               
-                 div = Regex.Split(s, "style=\"font-size:"); 
+                 string[] div = Regex.Split(s, "style=\"font-size:"); 
 
-                 div2= Regex.Split(div[1], "px");
+                 string[] div2= Regex.Split(div[1], "px");
 
                  // The pixel value, rounded, is offset by 14 before it becomes a rich-text size;
                  // for example "font-size:4px;" becomes <size=18> and "font-size:12.5px" <size=26>.
@@ -79,23 +76,19 @@ public class HtmlParse : MonoBehaviour
                }
                if(s.Contains("color: rgb(")){
             
-                string[] div = new string[0]; 
-                string[] div2 = new string[0];
-                string[] div3 = new string[0];
-               
-                 div = Regex.Split(s, "color: rgb"); 
+                 string[] div = Regex.Split(s, "color: rgb"); 
                  div[1] = div[1].Replace("(", string.Empty)
                  .Replace(")", string.Empty)
                  .Replace(" ", string.Empty);
 
-                 div2= Regex.Split(div[1], ";");
-                 div3 = Regex.Split(div2[0], ",");
+                 string[] div2= Regex.Split(div[1], ";");
+                 string[] div3 = Regex.Split(div2[0], ",");
 
                  // Each rgb channel is divided by 255 to get Unity's 0..1 range; for example
                  // "255,128,0" gives 1, about 0.502 and 0, and ToHtmlStringRGB then writes FF8000.
                  Color color = new Color((float.Parse(div3[0])/255), 
                  (float.Parse(div3[1])/255), 
-                 (float.Parse(div3[2])/255), (float)1);
+                 (float.Parse(div3[2])/255), 1f);
 
                html += "<color=#"+ColorUtility.ToHtmlStringRGB(color)+">";
 

@@ -64,3 +64,20 @@ class AndroidBoard : IBoard
         return cb.CallStatic<string>("getText");
     }
 }
+
+/// <summary>
+/// A clipboard: UniClipboard picks the one for the platform it runs on.
+/// </summary>
+internal interface IBoard
+{
+    /// <summary>
+    /// Puts the text on the clipboard.
+    /// </summary>
+    void SetText(string str);
+
+    /// <summary>
+    /// Gets the text.
+    /// </summary>
+    /// <returns>the text on the clipboard</returns>
+    string GetText();
+}

@@ -39,19 +39,17 @@ public class ZXingScanner : MonoBehaviour
 
 	void OnEnable()
 	{
-		List<ZXing.BarcodeFormat> supportedBarcodeFormats = new List<BarcodeFormat>();
-		supportedBarcodeFormats.Add(ZXing.BarcodeFormat.QR_CODE);
+		List<BarcodeFormat> supportedBarcodeFormats = new List<BarcodeFormat>();
+		supportedBarcodeFormats.Add(BarcodeFormat.QR_CODE);
 
 		// Only QR_CODE is tried, and TryHarder trades speed for accuracy, which is why decoding is
 		// throttled in Update.
 		barcodeReader = new BarcodeReader
 		{
 			AutoRotate=false,
-			Options = new ZXing.Common.DecodingOptions
+			Options = new DecodingOptions
 			{ PossibleFormats = supportedBarcodeFormats, TryHarder = true  }
 		};
-
-		webCamTexture = null; 
 
 		// Null unless the RawImage currently shows a WebCamTexture; Update keeps retrying this
 		// lookup.
@@ -72,7 +70,7 @@ public class ZXingScanner : MonoBehaviour
 
 		Dictionary<EncodeHintType, object> hints = new Dictionary<EncodeHintType, object>();
 		hints.Add (EncodeHintType.CHARACTER_SET, "UTF-8");
-		bitMatrix = new MultiFormatWriter ().encode (userQR, ZXing.BarcodeFormat.QR_CODE, 512, 512, hints);
+		bitMatrix = new MultiFormatWriter ().encode (userQR, BarcodeFormat.QR_CODE, 512, 512, hints);
 
 
 
@@ -154,8 +152,7 @@ public class ZXingScanner : MonoBehaviour
 		switch (obj.type) {
 		case JSONObject.Type.OBJECT:
 			for(int i = 0; i < obj.list.Count; i++){
-				string key = (string)obj.keys[i];
-				JSONObject j = (JSONObject)obj.list [i];
+				JSONObject j = obj.list [i];
 				accessData (j);
 			}
 			break;
@@ -178,44 +175,27 @@ public class ZXingScanner : MonoBehaviour
 
 		if (qrObject.Count > 0) {
 
-			string ress = string.Empty;
+			string resultText = string.Empty;
 
 				for (int i = 0; i < qrObject.Count; i++) {
 					// Entries lacking id, q or p are skipped. The n segment is optional.
 					if (qrObject [i].GetField ("id")  && qrObject [i].GetField ("q") && qrObject [i].GetField ("p") ) {
-					ress += qrObject[i].GetField ("id").ToString() + ":" + qrObject[i].GetField ("q").ToString() + ":" + qrObject[i].GetField ("p").ToString ()+":";						
-						ress += qrObject[i].GetField ("c").ToString ();
+					resultText += qrObject[i].GetField ("id").ToString() + ":" + qrObject[i].GetField ("q").ToString() + ":" + qrObject[i].GetField ("p").ToString ()+":";						
+						resultText += qrObject[i].GetField ("c").ToString ();
 						if(qrObject[i].GetField ("n"))
 						{
-							ress =  ress + ":" + qrObject[i].GetField ("n").ToString () + ",";
+							resultText =  resultText + ":" + qrObject[i].GetField ("n").ToString () + ",";
 						}
 						else
 						{
-							ress += ",";
+							resultText += ",";
 						}
 					
 					}
 				}
-				resultT.text = ress;
+				resultT.text = resultText;
 		}
 	}
 
 
-}
-/// <summary>
-/// Implement this interface if you need to interact with the board.
-/// </summary>
-internal interface IBoard
-{
-    /// <summary>
-    /// Sets the text to the value as decoded from the barcode
-    /// </summary>
-    /// <param name="str">The str.</param>
-    void SetText(string str);
-
-    /// <summary>
-    /// Gets the text.
-    /// </summary>
-    /// <returns> the text that will be encoded to the barcode</returns>
-    string GetText();
 }

@@ -178,8 +178,6 @@ public class ts20MediaPlayer : MonoBehaviour {
 	/// </summary>
 	public IEnumerator videoCount(string rotate) {
 
-		float ratioNum = 1*(Screen.height*1f/Screen.width*1f);
-
 		while(true) {
 
 			// The time text refreshes only while playing, so a pause keeps the last value. With
