@@ -23,23 +23,23 @@ public partial class AccountPhotoPage : MonoBehaviour
 		int bb = Int32.Parse(b);
 		// The digit strings are compared, not the parsed values, so "Y:05" against "Y:5" moves on
 		// to the month even though both years are equal.
-		if ((a != b))
+		if (a != b)
 		{
-			return (aa - bb);
+			return aa - bb;
 		}
 		a = aL[1].Replace("M:", String.Empty);
 		b = bL[1].Replace("M:", String.Empty);
 		aa = Int32.Parse(a);
 		bb = Int32.Parse(b);
-		if ((a != b))
+		if (a != b)
 		{
-			return (aa - bb);
+			return aa - bb;
 		}
 		a = aL[2].Replace("D:", String.Empty);
 		b = bL[2].Replace("D:", String.Empty);
 		aa = Int32.Parse(a);
 		bb = Int32.Parse(b);
-		return (aa - bb);
+		return aa - bb;
 	}
 	/// <summary>
 	/// Copies the album image into an RGB24 texture so that it can be encoded as JPEG, and shows it
